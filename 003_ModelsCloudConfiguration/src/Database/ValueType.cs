@@ -1,0 +1,10 @@
+namespace Models.CloudConfiguration.Database
+{
+    public enum ValueType
+    {
+        String,
+        Boolean,
+        Integer,
+        Decimal
+    }
+}

@@ -1,0 +1,23 @@
+using System.Text;
+using Models.CloudConfiguration.JsonConverters;
+using Newtonsoft.Json;
+
+namespace Models.CloudConfiguration
+{
+    public class UpdateResult
+    {
+        public UpdateResult()
+        {
+            UpdateLog = new StringBuilder();
+        }
+
+        UpdateType UpdateType { get; set; }
+
+        public int ItemsUpdated { get; set; }
+
+        public int Errors { get; set; }
+
+        [JsonConverter(typeof(StringBuilderToStringConverter))]
+        public StringBuilder UpdateLog { get; set; }
+    }
+}

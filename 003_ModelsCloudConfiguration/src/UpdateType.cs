@@ -1,0 +1,10 @@
+namespace Models.CloudConfiguration
+{
+    public enum UpdateType
+    {
+        All,
+        Configuration,
+        Feature,
+        Wording
+    }
+}

@@ -1,0 +1,7 @@
+namespace LanteVan.Pages.ContactPopUp
+{
+    public enum TypeContact
+    {
+        Unspecified, Result, Promotion, Proposal, Dossier
+    }
+}

@@ -1,0 +1,7 @@
+namespace LanteVan.Pages.FilterJob
+{
+    public enum EnumTypeTagMetier
+    {
+        MOTCLE, METIER, COMPETENCE
+    }
+}

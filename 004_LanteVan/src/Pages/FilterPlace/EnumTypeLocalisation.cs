@@ -1,0 +1,7 @@
+namespace LanteVan.Pages.FilterPlace
+{
+    public enum EnumTypeLocalisation
+    {
+        COMMUNE, DEPARTEMENT, REGION, PAYS, CONTINENT
+    }
+}

@@ -1,0 +1,21 @@
+using LanteVan.Services;
+using LanteVan.Services.Interfaces;
+using Network.Facades.EX018;
+using Prism;
+using Prism.Commands;
+using Prism.Navigation;
+using Prism.Services;
+using Xamarin.CommunityToolkit.UI.Views;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+
+namespace LanteVan.Pages.FilterPlace
+{
+	public class LocalisationResultItem
+	{
+		public string Category { get; set; }
+		public string Value { get; set; }
+		public EnumTypeLocalisation CategoryEnum { get; set; }
+		public Lieu Lieu { get; set; }
+	}
+}

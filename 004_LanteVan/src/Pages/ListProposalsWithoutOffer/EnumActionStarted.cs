@@ -1,0 +1,7 @@
+namespace LanteVan.Pages.ListProposalsWithoutOffer
+{
+    public enum EnumActionStarted
+    {
+        Prolong, Reactivate, Suspend, Close
+    }
+}

@@ -1,0 +1,7 @@
+namespace LanteVan.Pages.SendProposalContactInfoPage
+{
+    public enum SendProposalValidationEmailStatus
+    {
+        EmailOk, EmailError
+    }
+}

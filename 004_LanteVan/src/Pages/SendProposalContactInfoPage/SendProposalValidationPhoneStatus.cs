@@ -1,0 +1,7 @@
+namespace LanteVan.Pages.SendProposalContactInfoPage
+{
+    public enum SendProposalValidationPhoneStatus
+    {
+        PhoneOK, PhoneError
+    }
+}

@@ -1,0 +1,7 @@
+namespace LanteVan.Services.AuthenticateUserService
+{
+    public enum CertifiedState
+    {
+        UnCertified, Certified
+    }
+}

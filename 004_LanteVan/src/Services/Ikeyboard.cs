@@ -1,0 +1,7 @@
+namespace LanteVan.Services
+{
+    public interface IKeyBoard
+    {
+        void HideKeyboard();
+    }
+}

@@ -1,0 +1,29 @@
+using Xamarin.Forms;
+using Utilities.Validation;
+using Utilities.Xaml.MarkupExtensions;
+using Xunit;
+
+namespace Utilities_UnitTests.Validation
+{
+    public class DoubleField_UnitTest
+    {
+        /// <summary>
+        /// Control update of values
+        /// </summary>
+        [Fact]
+        public void ChangeFormValueBySettingVariable()
+        {
+            var field = new DoubleField();
+
+            Assert.NotNull(field);
+
+            double? testValue = 10;
+            field.Value = testValue;
+            Assert.Equal(testValue, field.Value);
+
+
+        }
+
+    }
+
+}

@@ -1,0 +1,7 @@
+namespace LanteVan.ViewModels
+{
+    public enum ExperienceCodes
+    {
+        N, D, E, C
+    }
+}

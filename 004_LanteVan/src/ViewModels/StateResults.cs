@@ -1,0 +1,7 @@
+namespace LanteVan.ViewModels
+{
+    public enum StateResults
+    {
+        HasResults, NoResults, TooFiltered
+    }
+}

@@ -1,0 +1,68 @@
+using LanteVan.Services;
+using LanteVan.ViewModels;
+using System;
+using Xamarin.CommunityToolkit.UI.Views;
+using Xamarin.Forms;
+using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
+using Syncfusion.XForms.Core;
+
+namespace LanteVan.Views.SearchResultPage
+{
+    public partial class SearchResultPage : ContentPage
+    {
+
+        public SearchResultPage()
+        {
+            InitializeComponent();
+            RotateCoronaImage();
+            On<Xamarin.Forms.PlatformConfiguration.iOS>().SetUseSafeArea(true);
+        }
+
+
+        private async void RotateCoronaImage()
+        {
+            while (coronaExpander.IsExpanded)
+            {
+                await imageCorona.RelRotateTo(360, 20000);
+            }
+        }
+
+
+        private void ListView_ItemAppearing(object sender, ItemVisibilityEventArgs e)
+        {
+            var vm = BindingContext as SearchResultPageViewModel;
+            vm.CheckAndLoadMoreProfils(e.ItemIndex);
+        }
+
+        private void popupLayout_Closing(object sender, Syncfusion.XForms.Core.CancelEventArgs e)
+        {
+            DependencyService.Get<IKeyBoard>().HideKeyboard();
+        }
+
+        private void ListView_ItemTapped(object sender, ItemTappedEventArgs e)
+        {
+            SearchResultPageViewModel vm = BindingContext as SearchResultPageViewModel;
+            vm.NavigateToProfilDetail(e.ItemIndex);
+        }
+
+        protected override bool OnBackButtonPressed()
+        {
+            try
+            {
+                SearchResultPageViewModel conn = BindingContext as SearchResultPageViewModel;
+                if (conn.ShowCreateAbonnement)
+                {
+                    conn.ShowCreateAbonnement = false;
+                    return true;
+                }
+                else
+                    return base.OnBackButtonPressed();
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+
+        }
+    }
+}

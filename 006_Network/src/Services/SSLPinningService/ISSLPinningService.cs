@@ -1,0 +1,8 @@
+namespace Network.Services.SSLPinningService
+{
+    public interface ISSLPinningService
+    {
+        void Initialize();
+        bool IsCertificateValid(string URL, string PublicKey);
+    }
+}
