@@ -3,11 +3,9 @@ using Xamarin.Forms;
 using Serilog;
 using Prism.Ioc;
 using Prism.Services;
-using Prism.Events;
 using System.Threading.Tasks;
 
 using Prism;
-using Prism.Modularity;
 using Prism.Common;
 using Prism.Services.Dialogs;
 namespace Utilities.Services.BusyIndicatorService

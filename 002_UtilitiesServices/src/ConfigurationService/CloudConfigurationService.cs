@@ -18,7 +18,7 @@ namespace Utilities.Services.ConfigurationService
             LocalConfigurations = new Models.CloudConfiguration.ConfigurationResult();
             Configurations = new Configuration.Application.CloudConfigurationParameters();
             LoadLocalConfigurations();
-            UpdateConfigurationFromCloudConfigurations(Models.CloudConfiguration.UpdateType.FULL_UPDATE);
+            UpdateConfigurationFromCloudConfigurations(Models.CloudConfiguration.UpdateType.All);
             Configurations = MergeConfigurations(LocalConfigurations, Configurations);
         }
 
@@ -30,6 +30,9 @@ namespace Utilities.Services.ConfigurationService
         int clientVersion => (_storageService.GetObject<int>("CLOUD_CONFIGURATION_CLIENT_VERSION") == 0) ? 136 : _storageService.GetObject<int>("CLOUD_CONFIGURATION_CLIENT_VERSION");
 
         #region Public
+        public static string ConfigurationUrl { get; set; } = "https://cloudconfiguration-api.example/api/Configuration/GetConfigurations";
+        public static string ApiKey { get; set; } = "YOUR_API_KEY";
+
         public event Action OnConfigurationUpdated;
 
         public string GetParameter(string parameterName)
@@ -55,14 +58,14 @@ namespace Utilities.Services.ConfigurationService
             Guid guid;
             if (Guid.TryParse(parameters["ApplicationId"], out guid))
             {
-                UpdateConfigurationFromCloudConfigurations(Models.CloudConfiguration.UpdateType.FULL_UPDATE, guid);
+                UpdateConfigurationFromCloudConfigurations(Models.CloudConfiguration.UpdateType.All, guid);
                 Configurations = MergeConfigurations(LocalConfigurations, Configurations);
             }
         }
 
         public async Task Refresh()
         {
-            UpdateConfigurationFromCloudConfigurations(Models.CloudConfiguration.UpdateType.FULL_UPDATE);
+            UpdateConfigurationFromCloudConfigurations(Models.CloudConfiguration.UpdateType.All);
             Configurations = MergeConfigurations(LocalConfigurations, Configurations);
         }
         #endregion
@@ -154,7 +157,7 @@ namespace Utilities.Services.ConfigurationService
 
             try
             {
-                var results = "https://cloudconfiguration-api.example/api/Configuration/GetConfigurations".WithHeader("X-Api-Key", "YOUR_API_KEY").PostJsonAsync(configRequest).ReceiveJson<Models.CloudConfiguration.ConfigurationResult>().Result;
+                var results = ConfigurationUrl.WithHeader("X-Api-Key", ApiKey).PostJsonAsync(configRequest).ReceiveJson<Models.CloudConfiguration.ConfigurationResult>().Result;
                 LocalConfigurations = MergeConfigurations(results, LocalConfigurations);
                 SaveConfigurations();
 

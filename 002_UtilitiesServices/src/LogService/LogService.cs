@@ -20,7 +20,7 @@ namespace Utilities.Services.LogService
         public LogService()
         {
             _logFilepath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + "/log.db";
-            _logger = new LoggerConfiguration().WriteTo.Sink<AlviRelSink>(LogEventLevel.Error).CreateLogger();
+            _logger = new LoggerConfiguration().WriteTo.Sink<AlviRelSink>(LogEventLevel.Error).WriteTo.Sink(new LocalLogSink(_logFilepath)).CreateLogger();
         }
 
         public List<LogEntry> LogData

@@ -3,7 +3,6 @@ using Flurl.Http.Configuration;
 using Network.Services;
 using Network.Services.ConnectionService;
 using Network.Services.PerformanceMonitorService;
-using Network.Services.PersistanceService;
 using Polly;
 
 namespace Network.Common

@@ -1,5 +1,6 @@
 using System;
 using Network.Authentication.OAuth2;
+using Network.Enumerations;
 using Network.Services.ConnectionService;
 using Network.ViewModels;
 using Prism.Commands;
@@ -123,6 +124,7 @@ namespace Network.Dialogs.AuthWebViewDialog
         {
             try
             {
+                OAuth2Credentials.AuthorizationCode = new TokenInfos { TokenType = TokenType.Authorization, TokenValue = AuthorizationCode };
                 RequestClose.Invoke (new DialogParameters ());
             }
             catch (Exception)

@@ -163,7 +163,7 @@ namespace Network.Facades.EX006
             var request = await url.OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired);
 
             var result = await request.WithHeader("Accept", @"application/json")
-                .PutJsonAsync(token);
+                .PutAsync(null, token);
 
             return result.StatusCode;
         }

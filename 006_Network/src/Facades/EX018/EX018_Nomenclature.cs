@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using Configuration.Network.Constants.Facades;
+using Flurl.Http;
 using Network.ExtensionMethods;
 using Newtonsoft.Json;
 
@@ -12,8 +13,8 @@ namespace Network.Facades.EX018
     {
         public static async Task<List<Lieu>> GetRechercheMultilieux(string cityName, CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = false)
         {
-            List<Lieu> result = await URLFacades.URL_EX018_RECHERCHE_AUTOCOMPLETION_MULTILIEUX
-                                                    .OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired)
+            List<Lieu> result = await (await URLFacades.URL_EX018_RECHERCHE_AUTOCOMPLETION_MULTILIEUX
+                                                    .OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                                                     .WithHeader("Accept", "application/json")
                                                     .WithHeader("nbMaxResult", "20")
                                                     .SetQueryParam("libelle", cityName, Flurl.NullValueHandling.Remove)
@@ -23,8 +24,8 @@ namespace Network.Facades.EX018
 
         public static async Task<Nomenclatures> GetNomenclatures(CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = false)
         {
-            Nomenclatures result = await URLFacades.URL_EX018_NOMENCLATURE
-                                                    .OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired)
+            Nomenclatures result = await (await URLFacades.URL_EX018_NOMENCLATURE
+                                                    .OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                                                     .WithHeader("Accept", "application/json")
                                                     .GetJsonAsync<Nomenclatures>(token);
             return result;
@@ -36,7 +37,7 @@ namespace Network.Facades.EX018
             url = url.Replace("{COMPETENCE}", WantSkills.ToString());
             url = url + motRecherche;
 
-            List<Metier> result = await url.OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired)
+            List<Metier> result = await (await url.OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                                                     .WithHeader("Accept", "application/json")
                                                     .GetJsonAsync<List<Metier>>(token);
             return result;
@@ -44,8 +45,8 @@ namespace Network.Facades.EX018
 
         public static async Task<List<CodeLibelleFlagRecruteurType>> GetDomainesFormation(CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = false)
         {
-            List<CodeLibelleFlagRecruteurType> result = await URLFacades.URL_EX018_DOMAINE_FORMATION
-                                                    .OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired)
+            List<CodeLibelleFlagRecruteurType> result = await (await URLFacades.URL_EX018_DOMAINE_FORMATION
+                                                    .OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                                                     .WithHeader("Accept", "application/json")
                                                     .GetJsonAsync<List<CodeLibelleFlagRecruteurType>>(token);
             return result;
@@ -53,8 +54,8 @@ namespace Network.Facades.EX018
 
         public static async Task<List<CodeLibelleType>> GetDisponibilites(CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = false)
         {
-            List<CodeLibelleType> result = await URLFacades.URL_EX018_DISPONIBILITES
-                                                    .OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired)
+            List<CodeLibelleType> result = await (await URLFacades.URL_EX018_DISPONIBILITES
+                                                    .OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                                                     .WithHeader("Accept", "application/json")
                                                     .GetJsonAsync<List<CodeLibelleType>>(token);
             return result;
@@ -62,8 +63,8 @@ namespace Network.Facades.EX018
 
         public static async Task<List<CodeLibelleType>> GetDureesTravail(CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = false)
         {
-            List<CodeLibelleType> result = await URLFacades.URL_EX018_DUREES_TRAVAIL
-                                                    .OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired)
+            List<CodeLibelleType> result = await (await URLFacades.URL_EX018_DUREES_TRAVAIL
+                                                    .OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                                                     .WithHeader("Accept", "application/json")
                                                     .GetJsonAsync<List<CodeLibelleType>>(token);
             return result;
@@ -71,8 +72,8 @@ namespace Network.Facades.EX018
 
         public static async Task<List<ContractType>> GetContractsType(CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = false)
         {
-            List<ContractType> result = await URLFacades.URL_EX018_CONTRACTS
-                                                    .OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired)
+            List<ContractType> result = await (await URLFacades.URL_EX018_CONTRACTS
+                                                    .OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                                                     .WithHeader("Accept", "application/json")
                                                     .GetJsonAsync<List<ContractType>>(token);
             return result;
@@ -80,8 +81,8 @@ namespace Network.Facades.EX018
 
         public static async Task<List<CodeLibelleLibelleLongFragRecruteurType>> GetLangues(CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = false)
         {
-            List<CodeLibelleLibelleLongFragRecruteurType> result = await URLFacades.URL_EX018_LANGUES
-                                                    .OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired)
+            List<CodeLibelleLibelleLongFragRecruteurType> result = await (await URLFacades.URL_EX018_LANGUES
+                                                    .OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                                                     .WithHeader("Accept", "application/json")
                                                     .GetJsonAsync<List<CodeLibelleLibelleLongFragRecruteurType>>(token);
             return result;
@@ -89,8 +90,8 @@ namespace Network.Facades.EX018
 
         public static async Task<List<CodeLibelleType>> GetNiveauxLangue(CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = false)
         {
-            List<CodeLibelleType> result = await URLFacades.URL_EX018_NIVEAUX_LANGUE
-                                                    .OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired)
+            List<CodeLibelleType> result = await (await URLFacades.URL_EX018_NIVEAUX_LANGUE
+                                                    .OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                                                     .WithHeader("Accept", "application/json")
                                                     .GetJsonAsync<List<CodeLibelleType>>(token);
             return result;
@@ -98,8 +99,8 @@ namespace Network.Facades.EX018
 
         public static async Task<List<CodeLibelle>> GetPermis(CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = false)
         {
-            List<CodeLibelle> result = await URLFacades.URL_EX018_PERMIS
-                                                    .OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired)
+            List<CodeLibelle> result = await (await URLFacades.URL_EX018_PERMIS
+                                                    .OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                                                     .WithHeader("Accept", "application/json")
                                                     .GetJsonAsync<List<CodeLibelle>>(token);
             return result;

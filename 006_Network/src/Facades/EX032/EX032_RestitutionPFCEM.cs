@@ -191,7 +191,7 @@ namespace Network.Facades.EX032
             return r;
         }
 
-        public static async Task<MobilityNames> GetMobilityText(Lieu lieu, CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = false)
+        public static async Task<MobilityNames> GetMobilityText(EX018.Lieu lieu, CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = false)
         {
             try
             {

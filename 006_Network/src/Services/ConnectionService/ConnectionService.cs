@@ -114,8 +114,8 @@ namespace Network.Services.ConnectionService
                         }
                         else
                         {
-                            await OAuth2TokenStore.GetFreshAccessToken(OAuthConnectionType.ApplicationCredentials);
                             Disconnect();
+                            await OAuth2TokenStore.GetFreshAccessToken(OAuthConnectionType.ApplicationCredentials);
                         }
                     }
                 }
@@ -146,6 +146,7 @@ namespace Network.Services.ConnectionService
 
             DialogParameters dialogParameters = new DialogParameters();
             dialogParameters.Add(nameof(AuthWebViewHeaderParameters), authWebViewHeaderParameters);
+            dialogParameters.Add("OAuth2Credentials", OAuth2TokenStore);
 
             Disconnect();
             bool allTokenExist = false;

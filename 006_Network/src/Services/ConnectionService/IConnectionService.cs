@@ -20,7 +20,7 @@ namespace Network.Services.ConnectionService
 
         VALTERENAuthorizationType DefaultVALTERENCredentials { get; set; }
 
-        OAuth2TokenStore OAuth2TokenStore { get; }
+        OAuth2TokenStore OAuth2TokenStore { get; set; }
 
         Task<bool> AuthenticateUser(AuthWebViewHeaderParameters authWebViewHeaderParameters = null);
 

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+using Serilog;
+
+namespace Utilities.Services.LogService
+{
+    public interface ILogService
+    {
+        ILogger Logger { get; }
+        List<LogEntry> LogData { get; }
+    }
+}

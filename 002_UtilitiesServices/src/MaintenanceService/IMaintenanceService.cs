@@ -1,0 +1,10 @@
+using System.Threading.Tasks;
+
+namespace Utilities.Services.MaintenanceService
+{
+    public interface IMaintenanceService
+    {
+        void Initialize();
+        Task refresh();
+    }
+}

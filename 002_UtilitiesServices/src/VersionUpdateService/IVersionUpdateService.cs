@@ -1,0 +1,7 @@
+namespace Utilities.Services.VersionUpdateService
+{
+    public interface IVersionUpdateService
+    {
+        void Initialize();
+    }
+}

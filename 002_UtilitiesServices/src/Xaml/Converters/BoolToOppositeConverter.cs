@@ -1,0 +1,15 @@
+using System;
+using System.Globalization;
+using Xamarin.Forms;
+
+namespace Utilities.Xaml.Converters
+{
+    public class BoolToOppositeConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+            => !(value is bool b && b);
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+            => !(value is bool b && b);
+    }
+}

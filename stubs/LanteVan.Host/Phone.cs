@@ -1,0 +1,166 @@
+// Stands in for the Android phone that runs the app: starts it on this host's platform services, then is its
+// screen and touch in text (Screen prints the page on top, Do plays one command), waiting each time until the
+// app is idle (no main-thread work, no timer due soon, no HTTP call in flight).
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading;
+using Xamarin.Forms;
+using Xamarin.Forms.Internals;
+
+namespace LanteVan.Host
+{
+    public partial class Phone : IDisposable
+    {
+        static readonly TimeSpan MaxWait = TimeSpan.FromSeconds(5);
+        static readonly TimeSpan Quiet = TimeSpan.FromMilliseconds(150);
+        static readonly TimeSpan Soon = TimeSpan.FromSeconds(1);
+
+        readonly List<string> _notes = new List<string>();
+        readonly List<Timer> _timers = new List<Timer>();
+        readonly Dictionary<Timer, DateTime> _due = new Dictionary<Timer, DateTime>();
+        readonly List<object> _alerts = new List<object>();
+        HttpWatch _http;
+        LoopTicker _ticker;
+        int _work;
+
+        internal MainLoop Loop { get; private set; }
+
+        public Application App { get; private set; }
+
+        public bool Ended { get; private set; }
+
+        public void Start(Func<Application> create)
+        {
+            Loop = new MainLoop(e =>
+            {
+                Console.Error.WriteLine(e);
+                Note("unhandled " + e.GetType().Name + ": " + e.Message);
+            });
+            _http = new HttpWatch();
+            Loop.Send(_ =>
+            {
+                Device.PlatformServices = new PlatformServices(this);
+                Device.Info = new PhoneInfo();
+                Device.SetIdiom(TargetIdiom.Phone);
+                Ticker.SetDefault(_ticker = new LoopTicker(this));
+                DependencyService.RegisterSingleton<ISystemResourcesProvider>(new SystemResources());
+                MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (page, alert) => _alerts.Add(alert));
+                MessagingCenter.Subscribe<Page, ActionSheetArguments>(this, Page.ActionSheetSignalName, (page, sheet) => _alerts.Add(sheet));
+                PrepareApp();
+                App = create();
+                Application.Current = App;
+                App.SendStart();
+            }, null);
+        }
+
+        // What the app needs of its own host before it is created (its platform services, its settings).
+        partial void PrepareApp();
+
+        public string Screen()
+        {
+            Settle();
+            lock (_notes)
+            {
+                var notes = string.Concat(_notes.Select(n => "! " + n + "\n"));
+                _notes.Clear();
+                return _screen + notes;
+            }
+        }
+
+        public string Do(string command)
+        {
+            var output = "> " + command + "\n";
+            string refusal;
+            try
+            {
+                refusal = Loop.Invoke(() => Execute(command.Trim()));
+            }
+            catch (InvalidOperationException e)
+            {
+                Console.Error.WriteLine(e.InnerException);
+                refusal = "error: " + e.InnerException.GetType().Name + ": " + e.InnerException.Message;
+            }
+            if (refusal != null)
+                output += "! " + refusal + "\n";
+            return Ended ? output : output + Screen();
+        }
+
+        internal void Outward(string what) => Note(what);
+
+        void Note(string line)
+        {
+            lock (_notes)
+                _notes.Add(line);
+        }
+
+        internal void Quit()
+        {
+            if (Ended)
+                return;
+            Ended = true;
+            App?.SendSleep();
+        }
+
+        internal void StartTimer(TimeSpan interval, Func<bool> callback)
+        {
+            Timer timer = null;
+            timer = new Timer(_ => Loop.Post(__ =>
+            {
+                lock (_timers)
+                    _due[timer] = DateTime.UtcNow + interval;
+                if (!callback())
+                    lock (_timers)
+                    {
+                        _timers.Remove(timer);
+                        _due.Remove(timer);
+                        timer.Dispose();
+                    }
+            }, null), null, interval, interval);
+            lock (_timers)
+            {
+                _timers.Add(timer);
+                _due[timer] = DateTime.UtcNow + interval;
+            }
+        }
+
+        bool TimerDueSoon()
+        {
+            lock (_timers)
+                return _due.Values.Any(due => due - DateTime.UtcNow < Soon);
+        }
+
+        bool Idle => !Loop.Busy && _http.InFlight == 0 && Volatile.Read(ref _work) == 0 && !TimerDueSoon() && !_ticker.Running;
+
+        // Waits until the app is idle, lets the "renderers" do their part (items, web views, appearing), and
+        // again until that started nothing more; then the screen is printed.
+        void Settle()
+        {
+            var clock = Stopwatch.StartNew();
+            while (true)
+            {
+                var quiet = Stopwatch.StartNew();
+                while (clock.Elapsed < MaxWait && quiet.Elapsed < Quiet)
+                {
+                    if (!Idle)
+                        quiet.Restart();
+                    Thread.Sleep(10);
+                }
+                var changed = Loop.Invoke(Render);
+                if (!changed || clock.Elapsed >= MaxWait)
+                    break;
+            }
+        }
+
+        public void Dispose()
+        {
+            MessagingCenter.Unsubscribe<Page, AlertArguments>(this, Page.AlertSignalName);
+            MessagingCenter.Unsubscribe<Page, ActionSheetArguments>(this, Page.ActionSheetSignalName);
+            lock (_timers)
+                _timers.ForEach(t => t.Dispose());
+            _http?.Dispose();
+            Loop?.Stop();
+        }
+    }
+}

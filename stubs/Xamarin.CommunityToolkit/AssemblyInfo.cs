@@ -1,0 +1,4 @@
+// Stand-in for Xamarin.CommunityToolkit's XAML namespace: the XAML's xmlns "http://xamarin.com/schemas/2020/toolkit".
+using Xamarin.Forms;
+
+[assembly: XmlnsDefinition("http://xamarin.com/schemas/2020/toolkit", "Xamarin.CommunityToolkit.UI.Views")]
