@@ -11,6 +11,13 @@ using Prism.Unity;
 using Prism.Services;
 using Utilities.Services;
 using System.Linq;
+using LanteVan.Pages.Acceuil;
+using LanteVan.Services.AuthenticateUserService;
+using LanteVan.Services.FolderManagerService;
+using LanteVan.Views.Dialogs;
+using Network.Initialize;
+using Utilities.Initialize;
+using Utilities.Services.TagCommanderService;
 using XApplication = Xamarin.Forms.Application;
 
 namespace LanteVan
@@ -42,13 +49,22 @@ namespace LanteVan
 
                 ForceSyncFusionLigthTheme();                
 
+                // Configuration first: the network layer reads its addresses from it.
+                _ = UtilitiesServicesLocator.ConfigurationService;
+                InitializeNetwork.Initialize(Container);
+
                 _networkService = NetworkServiceLocator.NetworkService;
 
                 // Subscribed after the service is assigned, since the handler reads its network
                 // state.
                 _networkService.OnSendHttpRequest += _networkService_OnSendHttpRequest;
+                // The debug mode lists every call of this run, so its service listens from the start.
+                Container.Resolve<Services.DebugService.IDebugService>();
 
                 await NavigationService.NavigateAsync($"{nameof(NavigationPage)}/AcceuilPage");                
+
+                UtilitiesServicesLocator.VersionUpdateService.Initialize();
+                UtilitiesServicesLocator.MaintenanceService.Initialize();
             }
             catch (System.Exception ex)
             {
@@ -96,7 +112,43 @@ namespace LanteVan
 
         protected override async void RegisterTypes(IContainerRegistry containerRegistry)
         {
+            UtilitiesServicesLocator.Container = Container;
+            NetworkServiceLocator.Container = Container;
 
+            InitializeUtilities.RegisterTypes(containerRegistry);
+            InitializeNetwork.RegisterTypes(containerRegistry);
+            containerRegistry.RegisterSingleton<IAuthenticateUserService, AuthenticateUserService>();
+            containerRegistry.RegisterSingleton<IFolderManagerService, FolderManagerService>();
+            containerRegistry.RegisterSingleton<ITagCommanderService, Models.TagCommander.TagCommanderLanteVanService>();
+            containerRegistry.RegisterSingleton<Services.DebugService.IDebugService, Services.DebugService.DebugService>();
+
+            containerRegistry.RegisterForNavigation<NavigationPage>();
+            containerRegistry.RegisterForNavigation<AcceuilPage>();
+            containerRegistry.RegisterForNavigation<Pages.CGU.CguPage>();
+            containerRegistry.RegisterForNavigation<Pages.ConsentPage>();
+            containerRegistry.RegisterForNavigation<Pages.DebugMode.DebugPage>();
+            containerRegistry.RegisterForNavigation<CarouselViewProfilDetail>();
+            containerRegistry.RegisterForNavigation<FolderChoicePage>();
+            containerRegistry.RegisterForNavigation<DetailFolderPage>();
+            containerRegistry.RegisterForNavigation<PromotionProfilListPage>();
+            containerRegistry.RegisterForNavigation<PDFPage>();
+            containerRegistry.RegisterForNavigation<Pages.SendProposalPage.SendProposalPage>();
+            containerRegistry.RegisterForNavigation<Pages.SendProposalConfirmationPage.SendProposalConfirmationPage>();
+            containerRegistry.RegisterForNavigation<Pages.ListProposalsWithoutOffer.ListProposalsWithoutOffer>();
+            containerRegistry.RegisterForNavigation<PropositionDetailPage>();
+            containerRegistry.RegisterForNavigation<DetailOffrePage>();
+            containerRegistry.RegisterForNavigation<Views.SearchQueryPage.SearchParametersPage>();
+            containerRegistry.RegisterForNavigation<Views.SearchResultPage.SearchResultPage>();
+            containerRegistry.RegisterForNavigation<Pages.FilterJob.FilterJobPage>();
+            containerRegistry.RegisterForNavigation<FilterPlacePage>();
+            containerRegistry.RegisterForNavigation<FormationSelectionPage>();
+            containerRegistry.RegisterForNavigation<FilterDomainFormationPage>();
+            containerRegistry.RegisterForNavigation<LanguageSelectionPage>();
+            containerRegistry.RegisterForNavigation<FilterDomainLanguagePage>();
+
+            containerRegistry.RegisterDialog<DefaultBusyDialogView, DefaultBusyDialogViewModel>("DefaultBusyDialogView");
+            containerRegistry.RegisterDialog<Pages.DebugMode.Dialogs.LogDetailsDialog>("LogDetailsDialog");
+            containerRegistry.RegisterDialog<Pages.DebugMode.Dialogs.NetworkDetailsDialog>("NetworkDetailsDialog");
         }
 
         protected override void OnResume()

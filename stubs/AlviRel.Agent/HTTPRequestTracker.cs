@@ -1,13 +1,15 @@
 // Stand-in for the AlviRel agent's HTTP tracking API (HTTPRequestTracker, IHttpRequestTracker,
-// ServerCorrelationHeaders): a tracker keeps what it is told and is kept by Instrumentation when done.
+// ServerCorrelationHeaders): a tracker is begun on the Android binding (001) and told the outcome when done.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using Android.Runtime;
+using Binding = AlviRel.Agent.Droid.Binding;
 
 namespace AlviRel.Agent
 {
     public interface IHttpRequestTracker
     {
-        Uri Url { get; }
         Exception Exception { get; set; }
         int ResponseCode { get; set; }
         string StatusLine { get; set; }
@@ -17,12 +19,13 @@ namespace AlviRel.Agent
 
     public class HTTPRequestTracker : IHttpRequestTracker
     {
+        readonly Binding.IHttpRequestTracker tracker;
+
         HTTPRequestTracker(Uri url)
         {
-            Url = url;
+            tracker = Binding.Instrumentation.BeginHttpRequest(new Java.Net.URL(url.AbsoluteUri));
         }
 
-        public Uri Url { get; }
         public Exception Exception { get; set; }
         public int ResponseCode { get; set; }
         public string StatusLine { get; set; }
@@ -30,12 +33,25 @@ namespace AlviRel.Agent
 
         public static IHttpRequestTracker Create(Uri url) => new HTTPRequestTracker(url);
 
-        public void ReportDone() => Instrumentation.Report(this);
+        public void ReportDone()
+        {
+            tracker.WithResponseCode(ResponseCode);
+            tracker.WithStatusLine(StatusLine);
+            if (ResponseHeaderFields != null)
+            {
+                var headers = ResponseHeaderFields.ToDictionary(h => h.Key, h => (IList<string>)h.Value.ToList());
+                tracker.WithResponseHeaderFields(Java.Lang.Object.GetObject<Java.Util.IMap>(
+                    JavaDictionary<string, IList<string>>.ToLocalJniHandle(headers), JniHandleOwnership.TransferLocalRef));
+            }
+            if (Exception != null)
+                tracker.WithThrowable(Java.Lang.Throwable.FromException(Exception));
+            tracker.ReportDone();
+        }
     }
 
     public static class ServerCorrelationHeaders
     {
-        // The correlation headers to add to a request: none, the stand-in correlates with no server agent.
-        public static Dictionary<string, List<string>> Generate => new Dictionary<string, List<string>>();
+        // The correlation headers to add to a request, as the agent generates them.
+        public static IDictionary<string, IList<string>> Generate => Binding.ServerCorrelationHeaders.Generate();
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the AlviRel agent's portable API (Instrumentation, ErrorSeverityLevel, AgentConfiguration,
-// IAgentConfiguration): for now it keeps what it is given (configuration, user data, reported errors).
+// IAgentConfiguration): each call is handed on to the project's own Android binding (001), as on Android.
 using System;
-using System.Collections.Generic;
+using Binding = AlviRel.Agent.Droid.Binding;
 
 namespace AlviRel.Agent
 {
@@ -40,35 +40,26 @@ namespace AlviRel.Agent
 
     public static class Instrumentation
     {
-        static readonly object sync = new object();
-        internal static IAgentConfiguration Configuration;
-        internal static readonly Dictionary<string, string> UserData = new Dictionary<string, string>();
-        internal static readonly List<KeyValuePair<Exception, ErrorSeverityLevel>> Errors = new List<KeyValuePair<Exception, ErrorSeverityLevel>>();
-        internal static readonly List<IHttpRequestTracker> Requests = new List<IHttpRequestTracker>();
-
         public static void InitWithConfiguration(IAgentConfiguration configuration)
         {
-            Configuration = configuration ?? throw new ArgumentNullException(nameof(configuration));
+            if (configuration == null)
+                throw new ArgumentNullException(nameof(configuration));
+            Binding.Instrumentation.Start(Binding.AgentConfiguration.InvokeBuilder()
+                .WithAppKey(configuration.AppKey)
+                .WithCollectorURL(configuration.CollectorURL)
+                .WithApplicationName(configuration.ApplicationName)
+                .WithContext(Android.App.Application.Context)
+                .Build());
         }
 
-        public static void SetUserData(string key, string value)
-        {
-            lock (sync) UserData[key] = value;
-        }
+        public static void SetUserData(string key, string value) => Binding.Instrumentation.SetUserData(key, value);
 
-        public static void RemoveUserData(string key)
-        {
-            lock (sync) UserData.Remove(key);
-        }
+        // The agent drops a user data key set to null.
+        public static void RemoveUserData(string key) => Binding.Instrumentation.SetUserData(key, null);
 
         public static void ReportError(Exception exception, ErrorSeverityLevel severity)
         {
-            lock (sync) Errors.Add(new KeyValuePair<Exception, ErrorSeverityLevel>(exception, severity));
-        }
-
-        internal static void Report(IHttpRequestTracker tracker)
-        {
-            lock (sync) Requests.Add(tracker);
+            Binding.Instrumentation.ReportError(exception == null ? null : Java.Lang.Throwable.FromException(exception), (int)severity);
         }
     }
 }

@@ -1,7 +1,6 @@
 // Stands in for the Android renderers and the phone's screen: shows the pages (they count as shown, appear and
 // disappear), builds the items of the lists from their templates, and prints the page on top as numbered lines.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -44,38 +43,44 @@ namespace LanteVan.Host
             _out = new StringBuilder();
             _targets.Clear();
             _seen = new HashSet<Element>();
-            var shown = ShownPages();
-            foreach (var page in shown)
-                page.IsPlatformEnabled = true;
-            foreach (var page in Enumerable.Reverse(_shown).Except(shown).ToList())
+            try
             {
-                page.SendDisappearing();
-                _changed = true;
+                var shown = ShownPages();
+                foreach (var page in shown)
+                    page.IsPlatformEnabled = true;
+                foreach (var page in Enumerable.Reverse(_shown).Except(shown).ToList())
+                {
+                    page.SendDisappearing();
+                    _changed = true;
+                }
+                var previous = _shown;
+                _shown = shown;
+                foreach (var page in shown.Except(previous))
+                {
+                    page.SendAppearing();
+                    _changed = true;
+                }
+                var top = shown.LastOrDefault();
+                _out.AppendLine("== " + top?.Title + " ==");
+                Walk(top, 0);
+                foreach (var open in _alerts)
+                    if (open is AlertArguments alert)
+                    {
+                        _out.AppendLine("-- alert: " + Flat(alert.Title));
+                        Line(1, null, alert.Message);
+                        Line(1, null, string.Concat(new[] { alert.Accept, alert.Cancel }.Where(b => b != null).Select(b => "[" + b + "] ")));
+                    }
+                    else if (open is ActionSheetArguments sheet)
+                    {
+                        _out.AppendLine("-- action sheet: " + Flat(sheet.Title));
+                        var buttons = new[] { sheet.Destruction }.Concat(sheet.Buttons ?? Enumerable.Empty<string>()).Concat(new[] { sheet.Cancel });
+                        Line(1, null, string.Concat(buttons.Where(b => b != null).Select(b => "[" + b + "] ")));
+                    }
             }
-            var previous = _shown;
-            _shown = shown;
-            foreach (var page in shown.Except(previous))
+            finally
             {
-                page.SendAppearing();
-                _changed = true;
+                _screen = _out.ToString();
             }
-            var top = shown.LastOrDefault();
-            _out.AppendLine("== " + top?.Title + " ==");
-            Walk(top, 0);
-            foreach (var open in _alerts)
-                if (open is AlertArguments alert)
-                {
-                    _out.AppendLine("-- alert: " + Flat(alert.Title));
-                    Line(1, null, alert.Message);
-                    Line(1, null, string.Concat(new[] { alert.Accept, alert.Cancel }.Where(b => b != null).Select(b => "[" + b + "] ")));
-                }
-                else if (open is ActionSheetArguments sheet)
-                {
-                    _out.AppendLine("-- action sheet: " + Flat(sheet.Title));
-                    var buttons = new[] { sheet.Destruction }.Concat(sheet.Buttons ?? Enumerable.Empty<string>()).Concat(new[] { sheet.Cancel });
-                    Line(1, null, string.Concat(buttons.Where(b => b != null).Select(b => "[" + b + "] ")));
-                }
-            _screen = _out.ToString();
             return _changed;
         }
 
@@ -107,7 +112,8 @@ namespace LanteVan.Host
                     Line(depth, Touchable(label), Transform(label.TextType == TextType.Html ? PlainText(text) : text, label.TextTransform));
                     return;
                 case Button button:
-                    Line(depth, button, "button: " + (string.IsNullOrEmpty(button.Text) ? ImageName(button.ImageSource) : Transform(button.Text, button.TextTransform)) + Disabled(button));
+                    Line(depth, button, "button" + (!string.IsNullOrEmpty(button.Text) ? ": " + Transform(button.Text, button.TextTransform)
+                        : button.ImageSource != null ? ": " + ImageName(button.ImageSource) : Under(button)) + Disabled(button));
                     return;
                 case ImageButton imageButton:
                     Line(depth, imageButton, "image button: " + ImageName(imageButton.Source) + Disabled(imageButton));
@@ -155,6 +161,18 @@ namespace LanteVan.Host
                 Line(depth++, element, "(" + element.GetType().Name + ")");
             foreach (var child in Children(element))
                 Walk(child, depth);
+        }
+
+        // A button with neither text nor image laid over labels of its grid: their text.
+        static string Under(Button button)
+        {
+            if (!(button.Parent is Grid grid))
+                return "";
+            int row = Grid.GetRow(button), column = Grid.GetColumn(button);
+            var labels = grid.Children.OfType<Label>().Where(l => l.IsVisible && !string.IsNullOrEmpty(l.Text)
+                && Grid.GetRow(l) >= row && Grid.GetRow(l) < row + Grid.GetRowSpan(button)
+                && Grid.GetColumn(l) >= column && Grid.GetColumn(l) < column + Grid.GetColumnSpan(button));
+            return labels.Any() ? " over \"" + string.Join(" ", labels.Select(l => l.Text)) + "\"" : "";
         }
 
         static IEnumerable<Element> Children(Element element)

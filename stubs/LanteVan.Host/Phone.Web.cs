@@ -58,6 +58,7 @@ namespace LanteVan.Host
             var url = page.Url;
             try
             {
+                await Task.Yield(); // after the screen is drawn, as a renderer would
                 while (url != null)
                 {
                     var navigating = new WebNavigatingEventArgs(WebNavigationEvent.NewPage, web.Source, url);

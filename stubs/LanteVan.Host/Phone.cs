@@ -18,8 +18,7 @@ namespace LanteVan.Host
         static readonly TimeSpan Soon = TimeSpan.FromSeconds(1);
 
         readonly List<string> _notes = new List<string>();
-        readonly List<Timer> _timers = new List<Timer>();
-        readonly Dictionary<Timer, DateTime> _due = new Dictionary<Timer, DateTime>();
+        readonly Dictionary<Timer, DateTime> _timers = new Dictionary<Timer, DateTime>();
         readonly List<object> _alerts = new List<object>();
         HttpWatch _http;
         LoopTicker _ticker;
@@ -33,11 +32,7 @@ namespace LanteVan.Host
 
         public void Start(Func<Application> create)
         {
-            Loop = new MainLoop(e =>
-            {
-                Console.Error.WriteLine(e);
-                Note("unhandled " + e.GetType().Name + ": " + e.Message);
-            });
+            Loop = new MainLoop(Unhandled);
             _http = new HttpWatch();
             Loop.Send(_ =>
             {
@@ -80,19 +75,24 @@ namespace LanteVan.Host
             catch (InvalidOperationException e)
             {
                 Console.Error.WriteLine(e.InnerException);
-                refusal = "error: " + e.InnerException.GetType().Name + ": " + e.InnerException.Message;
+                refusal = "error " + e.InnerException.GetType().Name + ": " + e.InnerException.Message;
             }
             if (refusal != null)
                 output += "! " + refusal + "\n";
             return Ended ? output : output + Screen();
         }
 
-        internal void Outward(string what) => Note(what);
-
-        void Note(string line)
+        // A line told under the next screen (an outward action, an error the app didn't catch).
+        internal void Note(string line)
         {
             lock (_notes)
                 _notes.Add(line);
+        }
+
+        void Unhandled(Exception e)
+        {
+            Console.Error.WriteLine(e);
+            Note("unhandled " + e.GetType().Name + ": " + e.Message);
         }
 
         internal void Quit()
@@ -109,26 +109,22 @@ namespace LanteVan.Host
             timer = new Timer(_ => Loop.Post(__ =>
             {
                 lock (_timers)
-                    _due[timer] = DateTime.UtcNow + interval;
+                    _timers[timer] = DateTime.UtcNow + interval;
                 if (!callback())
                     lock (_timers)
                     {
                         _timers.Remove(timer);
-                        _due.Remove(timer);
                         timer.Dispose();
                     }
             }, null), null, interval, interval);
             lock (_timers)
-            {
-                _timers.Add(timer);
-                _due[timer] = DateTime.UtcNow + interval;
-            }
+                _timers[timer] = DateTime.UtcNow + interval;
         }
 
         bool TimerDueSoon()
         {
             lock (_timers)
-                return _due.Values.Any(due => due - DateTime.UtcNow < Soon);
+                return _timers.Values.Any(due => due - DateTime.UtcNow < Soon);
         }
 
         bool Idle => !Loop.Busy && _http.InFlight == 0 && Volatile.Read(ref _work) == 0 && !TimerDueSoon() && !_ticker.Running;
@@ -147,7 +143,16 @@ namespace LanteVan.Host
                         quiet.Restart();
                     Thread.Sleep(10);
                 }
-                var changed = Loop.Invoke(Render);
+                bool changed;
+                try
+                {
+                    changed = Loop.Invoke(Render);
+                }
+                catch (InvalidOperationException e)
+                {
+                    Unhandled(e.InnerException);
+                    break;
+                }
                 if (!changed || clock.Elapsed >= MaxWait)
                     break;
             }
@@ -158,7 +163,8 @@ namespace LanteVan.Host
             MessagingCenter.Unsubscribe<Page, AlertArguments>(this, Page.AlertSignalName);
             MessagingCenter.Unsubscribe<Page, ActionSheetArguments>(this, Page.ActionSheetSignalName);
             lock (_timers)
-                _timers.ForEach(t => t.Dispose());
+                foreach (var timer in _timers.Keys)
+                    timer.Dispose();
             _http?.Dispose();
             Loop?.Stop();
         }

@@ -68,9 +68,9 @@ namespace LanteVan.Host
             return response.IsSuccessStatusCode ? new MemoryStream(await response.Content.ReadAsByteArrayAsync(cancellationToken).ConfigureAwait(false)) : null;
         }
 
-        public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotSupportedException("no isolated storage on this host");
+        public IIsolatedStorageFile GetUserStoreForApplication() => new FolderStore();
 
-        public void OpenUriAction(Uri uri) => _phone.Outward("open " + uri);
+        public void OpenUriAction(Uri uri) => _phone.Note("open " + uri);
 
         public void StartTimer(TimeSpan interval, Func<bool> callback) => _phone.StartTimer(interval, callback);
 
@@ -127,5 +127,25 @@ namespace LanteVan.Host
         }
 
         static Style LabelStyle(double size) => new Style(typeof(Label)) { Setters = { new Setter { Property = Label.FontSizeProperty, Value = size } } };
+    }
+
+    // The app's isolated storage (Xamarin.Forms' image cache): files under the app's data folder.
+    sealed class FolderStore : IIsolatedStorageFile
+    {
+        static readonly string Root = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "isolated");
+
+        static string At(string path) => Path.Combine(Root, path);
+
+        public Task CreateDirectoryAsync(string path) { Directory.CreateDirectory(At(path)); return Task.CompletedTask; }
+        public Task<bool> GetDirectoryExistsAsync(string path) => Task.FromResult(Directory.Exists(At(path)));
+        public Task<bool> GetFileExistsAsync(string path) => Task.FromResult(File.Exists(At(path)));
+        public Task<DateTimeOffset> GetLastWriteTimeAsync(string path) => Task.FromResult(new DateTimeOffset(File.GetLastWriteTimeUtc(At(path))));
+        public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access) => OpenFileAsync(path, mode, access, FileShare.Read);
+
+        public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access, FileShare share)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(At(path)));
+            return Task.FromResult<Stream>(new FileStream(At(path), mode, access, share));
+        }
     }
 }

@@ -144,7 +144,8 @@ namespace LanteVan.Server
             var cartes = body?["listCartesVisite"] as JsonArray;
             var idOffre = S(body?["idOffre"]);
             if (string.IsNullOrWhiteSpace(idOffre)) idOffre = null;
-            if (cartes == null || cartes.Count == 0 || string.IsNullOrWhiteSpace(S(body["intitule"])))
+            // An e-mail (canal MAIL) has no title; a proposal must have one.
+            if (cartes == null || cartes.Count == 0 || (string.IsNullOrWhiteSpace(S(body["intitule"])) && S(body["canal"]) != "MAIL"))
                 return Results.BadRequest(new { message = "intitule et listCartesVisite sont obligatoires" });
             if (idOffre != null && d.Offres.All(o => o.Id != idOffre)) return Results.NotFound(new { message = "offre inconnue" });
 

@@ -2,7 +2,7 @@ using Xamarin.Forms;
 
 namespace LanteVan.Constants
 {
-    public static class UIConstants
+    public static partial class UIConstants
     {
         public static string FONT_FAMILY_LIGHT => Styles.Fonts.FONT_FAMILY_LIGHT;
         public static string FONT_FAMILY_REGULAR => Styles.Fonts.FONT_FAMILY_REGULAR;
@@ -13,7 +13,6 @@ namespace LanteVan.Constants
         public static int HeroFit_Distance_unit_font_size = 25;
 
         public static int Header_text_font_size => 22;
-        public static Color CLASSICAL_BLUE = Color.FromHex("#0166DE");
 
         public static int SMALL_SPACE = 4;
         public static int MEDIUM_SPACE = 8;

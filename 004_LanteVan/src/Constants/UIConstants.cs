@@ -2,7 +2,7 @@ using Xamarin.Forms;
 
 namespace LanteVan.Constants
 {
-    public static class UIConstants
+    public static partial class UIConstants
     {
         public static readonly Color CHERRY_COLOR = Color.FromHex("#D24156");
         public static readonly Color FRESH_GRASS_COLOR = Color.FromHex("#278635");

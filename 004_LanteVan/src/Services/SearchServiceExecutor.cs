@@ -27,7 +27,7 @@ namespace LanteVan.Services
 			return false;
 		}
 
-		public async Task<int> Count(CancellationToken token)
+		public async Task<int> Count(CancellationToken token = default)
 		{
 			try
 			{

@@ -4,7 +4,6 @@ using Network.Facades.EX018;
 using Network.Facades.EX032;
 using Network.Facades.EX032.Models;
 using Network.Facades.EX032.Models.Response;
-using Network.Models.Exceptions.Http;
 using Prism.Commands;
 using Prism.Navigation;
 using Prism.Services;
@@ -381,7 +380,7 @@ namespace LanteVan.ViewModels
         {
             try
             {
-                if (Network.Services.NetworkServiceLocator.ConnectionService.OAuth2TokenStore.OAuthConnectionType == Network.Authentication.OAuth2.Enumerations.OAuthConnectionType.Authenticated)
+                if (Network.Services.NetworkServiceLocator.ConnectionService.OAuth2TokenStore.OAuthConnectionType == Network.Authentication.OAuth2.Enumerations.OAuthConnectionType.UserCredentials)
                 {
                     UtilitiesServicesLocator.TagCommanderService.SendTags(new string[] { "Name=Detail_CV::Ajout_CV_dossier", "eventType=click", "typeClick=A", "PageOfClick=Detail_CV" });
                     await NavigationService.NavigateAsync("FolderChoicePage");
@@ -470,10 +469,11 @@ namespace LanteVan.ViewModels
             }
             else
             {
-                if (Index == NumberOfProfils)
+                if (Index == NumberOfProfils - 1)
                 {
                     int oldIndex = Index;
                     CurrentItem = SearchResult[Index-1];
+                    Index = oldIndex - 1;
                     SearchResult.RemoveAt(oldIndex);
                 }
                 else
@@ -499,7 +499,7 @@ namespace LanteVan.ViewModels
         {
             try
             {
-                if (Network.Services.NetworkServiceLocator.ConnectionService.OAuth2TokenStore.OAuthConnectionType == Network.Authentication.OAuth2.Enumerations.OAuthConnectionType.Authenticated)
+                if (Network.Services.NetworkServiceLocator.ConnectionService.OAuth2TokenStore.OAuthConnectionType == Network.Authentication.OAuth2.Enumerations.OAuthConnectionType.UserCredentials)
                 {
 
                     if (ListRaisonSignalement == null)
@@ -565,7 +565,7 @@ namespace LanteVan.ViewModels
         {
             try
             {
-                bool success = await EX032_RestitutionPFCEM.PostReportProfil(new ReportProfil { idRci = CurrentItem.Profil.idRci.ToString(), motif = SelectedRaisonSignalement.libelle });
+                bool success = await EX032_RestitutionPFCEM.PostReportProfil(new ReportProfil { idRci = CurrentItem.Profil.idRci.ToString(), motif = SelectedRaisonSignalement.libelle }, System.Threading.CancellationToken.None);
                 await Task.Delay(600);
                 if (success)
                 {
@@ -653,15 +653,14 @@ namespace LanteVan.ViewModels
         {
             try
             {
-                if (Network.Services.NetworkServiceLocator.ConnectionService.OAuth2TokenStore.OAuthConnectionType == Network.Authentication.OAuth2.Enumerations.OAuthConnectionType.Authenticated)
+                if (Network.Services.NetworkServiceLocator.ConnectionService.OAuth2TokenStore.OAuthConnectionType == Network.Authentication.OAuth2.Enumerations.OAuthConnectionType.UserCredentials)
                 {
                     if (_authenticateUserService.CertifiedState == Services.AuthenticateUserService.CertifiedState.Certified )
                     {
                         TypeDocEnum typeFormat = document.format;
                         switch (typeFormat)
                         {
-                            case TypeDocEnum.PDF:
-                            case TypeDocEnum.PDF_AUTRE:
+                            case TypeDocEnum.DOCUMENT:
                                 await _busyIndicatorService.ShowBusyDialog(DownloadAndOpenBusyIndicated(document), "DefaultBusyDialogView");
 
                                 break;
@@ -679,8 +678,7 @@ namespace LanteVan.ViewModels
                         TypeDocEnum typeFormat = document.format;
                         switch (typeFormat)
                         {
-                            case TypeDocEnum.PDF:
-                            case TypeDocEnum.PDF_AUTRE:
+                            case TypeDocEnum.DOCUMENT:
                                 if (document.type.libelle == "CV")
                                 {
                                     await _dialogService.DisplayAlertAsync(_configurationService.GetWording("CarouselProfilDetailPagePortfolioNotConnectedCVTitle"),
@@ -720,8 +718,7 @@ namespace LanteVan.ViewModels
                     TypeDocEnum typeFormat = document.format;
                     switch (typeFormat)
                     {
-                        case TypeDocEnum.PDF:
-                        case TypeDocEnum.PDF_AUTRE:
+                        case TypeDocEnum.DOCUMENT:
                             if (document.type.libelle == "CV")
                             {
                                 toConnect = await _dialogService.DisplayAlertAsync(_configurationService.GetWording("CarouselProfilDetailPagePortfolioNotConnectedCVTitle"),
@@ -790,7 +787,7 @@ namespace LanteVan.ViewModels
                     }
                     else
                     {
-                        byte[] stream = await EX032_RestitutionPFCEM.GetDownloadFileByteArray(CurrentItem.Profil.idRci.ToString(), document.idGed, forceCache: true);
+                        byte[] stream = await EX032_RestitutionPFCEM.GetDownloadFileByteArray(CurrentItem.Profil.idRci.ToString(), document.idGed, System.Threading.CancellationToken.None);
                         byte[] bytes = stream.ToArray();
 
                         _storageService.SaveByteObject(document.idGed + ".pdf", bytes);

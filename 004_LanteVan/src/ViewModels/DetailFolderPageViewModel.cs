@@ -190,7 +190,7 @@ namespace LanteVan.ViewModels
                 ProfilsViewModels = _fullresults;
             }
 
-            HasResults = ProfilsViewModels.Count > 0 ? StateResults.HasResults : StateResults.NoFilterResult;
+            HasResults = ProfilsViewModels.Count > 0 ? StateResults.HasResults : StateResults.TooFiltered;
             NumberOfProfils = ProfilsViewModels.Count.ToString();
         }
 
@@ -203,7 +203,7 @@ namespace LanteVan.ViewModels
             IsFilteringEmail = false;
             IsFilteringTelephone = false;
             ProfilsViewModels = _fullresults;
-            HasResults = ProfilsViewModels.Count > 0 ? StateResults.HasResults : StateResults.NoFilterResult;
+            HasResults = ProfilsViewModels.Count > 0 ? StateResults.HasResults : StateResults.TooFiltered;
         }
 
         private DelegateCommand _popUpSelectOneMinimumCommand;
@@ -450,7 +450,7 @@ namespace LanteVan.ViewModels
                     IsSubFolder = true;
                 }
             }
-            HasResults = ProfilsViewModels?.Count > 0 ? StateResults.HasResults : StateResults.NoResult;
+            HasResults = ProfilsViewModels?.Count > 0 ? StateResults.HasResults : StateResults.NoResults;
             DisplayFilterBar = ProfilsViewModels?.Count > 0 && !HasSelectedElements;
         }
 

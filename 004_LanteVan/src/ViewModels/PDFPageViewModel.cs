@@ -36,7 +36,7 @@ namespace LanteVan.ViewModels
 			// without a document.
 			try
 			{
-				PdfDocumentStream = await EX032_RestitutionPFCEM.GetDownloadFile(IdRcin, pdfFileName);
+				PdfDocumentStream = await EX032_RestitutionPFCEM.GetDownloadFile(IdRcin, pdfFileName, System.Threading.CancellationToken.None);
 			}
 			catch
 			{

@@ -5,7 +5,6 @@ using System.Linq;
 using LanteVan.Pages.ContactPopUp;
 using LanteVan.Services.AuthenticateUserService;
 using LanteVan.Services.FolderManagerService;
-using LanteVan.ViewModels.Agregateurs;
 using LanteVan.Views.SearchResultPage.ProfilViewModel;
 using Prism.Commands;
 using Prism.Navigation;

@@ -10,7 +10,7 @@ namespace LanteVan.Views
 	/// </summary>
 	public partial class CarouselViewProfilDetail : ContentPage
 	{
-		private DataTemplate CreateFolderListTemplate()
+		internal DataTemplate CreateFolderListTemplate()
 		{
 			return new global::Xamarin.Forms.DataTemplate(delegate
 			{

@@ -1,5 +1,4 @@
 using System;
-using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Prism;
@@ -8,30 +7,19 @@ using Syncfusion.XForms.ComboBox;
 using Utilities.Components.Helper;
 using Utilities.Xaml.MarkupExtensions;
 using LanteVan.Constants;
-using LanteVan.Pages.NavigationBareFolder;
 using LanteVan.ViewModels;
-using static LanteVan.Views.Page.PropositionDetailPage;
 
 namespace LanteVan.Views
 {
     public partial class CarouselViewProfilDetail : ContentPage
     {
-        private void RejectPromotionPopUp(object sender, PopupLayoutPopup args)
-        {
-            if (BindingContext is CarouselViewProfilDetailViewModel vm)
-            {
-                vm.IsShowRejectPromotionPopUpCandidature = false;
-                vm.CancelRejectProfil.Execute(null);
-            }
-        }
-
         private static string GetWording(string key)
         {
             var extension = new GetWordingExtension { Text = key };
             return ((IMarkupExtension<string>)extension).ProvideValue(null);
         }
 
-        private object LoadRejectPromotionPopUpTemplate()
+        internal static object LoadRejectPromotionPopUpTemplate()
         {
             var rootGrid = new Grid
             {

@@ -1,28 +1,19 @@
 using LanteVan.Constants;
 using Utilities.Components.Helper;
-using LanteVan.ViewModels.Pages.CarouselProfilDetail;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace LanteVan.Views
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class CarouselViewProfilDetail : ContentPage
 	{
-		public CarouselViewProfilDetail ()
-		{
-
-            InitializeComponent();
-
-        }
-
         private static T WithBinding<T>(T bindable, BindableProperty property, string path) where T : BindableObject
         {
             bindable.SetBinding(property, path);
             return bindable;
         }
 
-        private View LoadDataTemplate()
+        internal static View LoadAddToFolderTemplate()
         {
             Thickness safeThickness = SafeAreaRegulator.SafeThickness;
 
@@ -52,7 +43,7 @@ namespace LanteVan.Views
                         {
                             new Label
                             {
-                                Text = Util.GetWording("CarouselProfilDetailPagePopUpCreateFolderTitle"),
+                                Text = GetWording("CarouselProfilDetailPagePopUpCreateFolderTitle"),
                                 TextColor = UIConstants.CHARCOAL_BLACK,
                                 Margin = new Thickness(5,0,0,0),
                                 FontAttributes = FontAttributes.Bold,
@@ -75,7 +66,7 @@ namespace LanteVan.Views
                     {
                         new Label
                         {
-                            Text = Util.GetWording("CarouselProfilDetailPagePopUpCreateFolderSubTitle"),
+                            Text = GetWording("CarouselProfilDetailPagePopUpCreateFolderSubTitle"),
                             TextColor = UIConstants.CHARCOAL_BLACK,
                             Margin = new Thickness(5,8,5,0),
                             FontAttributes = FontAttributes.Bold,
@@ -122,7 +113,7 @@ namespace LanteVan.Views
                             {
                                 WithBinding(new Button
                                 {
-                                    Text = Util.GetWording("CarouselProfilDetailPagePopUpReportProfilAnnulerBouton"),
+                                    Text = GetWording("CarouselProfilDetailPagePopUpReportProfilAnnulerBouton"),
                                     BorderColor = UIConstants.CLASSICAL_BLUE,
                                     BorderWidth = 1,
                                     BackgroundColor=Color.White,
@@ -132,7 +123,7 @@ namespace LanteVan.Views
                                 {
                                     WithBinding(new Button
                                     {
-                                        Text = Util.GetWording("CarouselProfilDetailPagePopUpCreateFolderButton"),
+                                        Text = GetWording("CarouselProfilDetailPagePopUpCreateFolderButton"),
                                         FontSize = 18,
                                         BackgroundColor = UIConstants.RASPBERRY_COLOR,
                                         TextColor = Color.White

@@ -4,7 +4,7 @@ namespace LanteVan.Views
 {
     public partial class CarouselViewProfilDetail
     {
-        private static DataTemplate CreateSnackBarMessageTemplate()
+        internal static DataTemplate CreateSnackBarMessageTemplate()
         {
             return new DataTemplate(() =>
             {

@@ -9,11 +9,5 @@ namespace LanteVan.Views
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class DetailFolderPage : ContentPage
     {
-        [TagCommander()]
-        public DetailFolderPage()
-        {
-            InitializeComponent();
-            On<Xamarin.Forms.PlatformConfiguration.iOS>().SetUseSafeArea(true);
-        }
     }
 }

@@ -10,6 +10,8 @@ namespace LanteVan.Views
     {
         private sealed partial class ef
         {
+            internal object[] parentValues;
+
             internal object LoadDataTemplate ()
             {
                 ViewCell cell = new ViewCell ();
@@ -250,7 +252,7 @@ namespace LanteVan.Views
             {
                 foreach (object parent in parentValues)
                 {
-                    if (parent is IResourcesProvider provider && provider.IsResourcesCreated
+                    if (parent is VisualElement provider
                         && provider.Resources.TryGetValue (key, out object value))
                         return value;
                 }

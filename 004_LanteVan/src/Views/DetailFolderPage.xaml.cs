@@ -15,6 +15,8 @@ namespace LanteVan.Views
         public DetailFolderPage()
 		{
 			InitializeComponent();			
+            ListViewProfils.ItemTemplate = new DataTemplate(() => new ef { parentValues = new object[] { this } }.LoadDataTemplate());
+            popupLayout.PopupView.ContentTemplate = new DataTemplate(() => new eg().LoadDataTemplate());
         }
 
         void popupLayout_Closing(System.Object sender, Syncfusion.XForms.Core.CancelEventArgs e)

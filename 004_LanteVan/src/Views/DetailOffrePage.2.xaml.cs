@@ -14,12 +14,8 @@ using Utilities.AOP.Analytics;
 
 namespace LanteVan.Views
 {
-    [XamlFilePath("Pages/DetailOffre/DetailOffrePage.xaml")]
     public partial class DetailOffrePage : ContentPage
     {
-        [TagCommanderAttribute]
-        public DetailOffrePage() => InitializeComponent();
-
         /// <summary>
         /// Each row gets a fresh grid. The two templates differ only in how the label is centred
         /// vertically.

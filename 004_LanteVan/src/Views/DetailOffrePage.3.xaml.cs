@@ -7,6 +7,8 @@ namespace LanteVan.Views
 	{
 		private sealed partial class el
 		{
+			internal object[] parentValues;
+
 			internal object LoadDataTemplate()
 			{
 				var grid = new Grid

@@ -16,6 +16,8 @@ namespace LanteVan.Views
         public DetailOffrePage()
         {
             InitializeComponent();
+            BindableLayout.SetItemTemplate(SkillsLayout, CreateSkillTemplate());
+            BindableLayout.SetItemTemplate(ContactsLayout, new DataTemplate(new el().LoadDataTemplate));
         }
 
         private void ScrollView_Scrolled(object sender, ScrolledEventArgs e)

@@ -1,4 +1,3 @@
-using LanteVan.ViewModels.Pages;
 using Prism.Mvvm;
 using Syncfusion.Licensing;
 using Utilities.Components.Helper;

@@ -142,7 +142,7 @@ namespace LanteVan.Views
 
             var confirmButton = new Button
             {
-                Text = GetWording("PropositionDetailPagePopUpCandidatureRejectButton"),
+                Text = GetWording("PropositionDetailPagePopUpCandidatureRetainButton"),
                 FontSize = 18,
                 BackgroundColor = UIConstants.RASPBERRY_COLOR,
                 TextColor = Color.White

@@ -7,10 +7,16 @@ using LanteVan.ViewModels;
 
 namespace LanteVan.Views
 {
+    [Xamarin.Forms.Xaml.XamlCompilation(Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
     public partial class PropositionDetailPage : ContentPage
     {
         [TagCommanderAttribute(Parameters = new string[] { "Name=Propositions::Detail_proposition", "eventType=screen" })]
-        public PropositionDetailPage() => InitializeComponent();
+        public PropositionDetailPage()
+        {
+            InitializeComponent();
+            popupLayout.PopupView.ContentTemplate = new DataTemplate(CreateAcceptCandidaturePopupContent);
+            popupLayoutReject.PopupView.ContentTemplate = new DataTemplate(LoadDataTemplate);
+        }
 
         void popupLayout_Closing(object sender, CancelEventArgs e)
         {

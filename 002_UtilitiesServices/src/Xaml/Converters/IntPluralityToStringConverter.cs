@@ -7,7 +7,7 @@ namespace Utilities.Xaml.Converters
 {
     /// <summary>
     /// Nombre vers son texte selon le paramètre "zero=…|single=…|plural=…" : le texte de zéro seul,
-    /// sinon le nombre suivi du texte du singulier ou du pluriel.
+    /// sinon le texte du singulier ou du pluriel.
     /// </summary>
     public class IntPluralityToStringConverter : IValueConverter
     {
@@ -21,7 +21,7 @@ namespace Utilities.Xaml.Converters
             string text;
             if (count == 0)
                 return texts.TryGetValue("zero", out text) ? text : "0";
-            return texts.TryGetValue(count == 1 ? "single" : "plural", out text) ? $"{count} {text}" : count.ToString();
+            return texts.TryGetValue(count == 1 ? "single" : "plural", out text) ? text : count.ToString();
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

@@ -22,6 +22,7 @@ namespace LanteVan.Models.TagCommander
                 {
                     existingConsent.IsAccepted = item.IsAccepted;
                     SaveAllItems();
+                    OnCollectionChanged(new System.Collections.Specialized.NotifyCollectionChangedEventArgs(System.Collections.Specialized.NotifyCollectionChangedAction.Reset));
                 }
             }
             else

@@ -7,12 +7,9 @@ using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;
 using Syncfusion.XForms.PopupLayout;
 using Syncfusion.XForms.TabView;
-using LanteVan.Services.VersionsConsents;
-using CloudConfiguration;
 
 namespace LanteVan.Pages.Acceuil
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class AcceuilPage : ContentPage
     {
         private SfPopupLayout popupLayou;
@@ -29,13 +26,6 @@ namespace LanteVan.Pages.Acceuil
         private Image ImageProposition;
         private Label LabelOngletPropositions;
         private LanteVan.Pages.Acceuil.OngletProposition.PropositionTab OngletProposition;
-
-        public AcceuilPage() : base()
-        {
-            InitializeComponent();
-        
-
-        }
 
         #region Layout
 
@@ -441,60 +431,9 @@ namespace LanteVan.Pages.Acceuil
 
         #endregion
 
-        #region PopUp Of consent
-
-        #region CloseConsentPopUP
-
-        private void popupLayou_Closing(object sender, Syncfusion.XForms.Core.CancelEventArgs e)
-        {
-            if (CrossAppCenter.Current.IsSupportedInInfraTest)
-                e.Cancel = true;
-        }
-
-        #endregion
-
-        #region ListenPopUpOpenAndClose
-
-        private void popUp_Opened(object sender, EventArgs e)
-        {
-        }
-
-        private void popUp_Closed(object sender, EventArgs e)
-        {
-
-        }
-
-        #endregion
-
-        #endregion
-
-        #region Menu
-
-        private void ButtonSeeAll_Clicked(object sender, EventArgs e)
-        {
-        }
-
-        #endregion
-
         #region Active and diactive onglet with or whitout image
 
         #region IsActiveTabHasImage
-
-        public void Handle_SelectionChanged(object sender, Syncfusion.XForms.TabView.SelectionChangedEventArgs e)
-        {
-            if (e.Index == 0)
-            {
-                OngletRechercheIsActive();
-            }
-            else if (e.Index == 1)
-            {
-                OngletSelectionIsActive();
-            }
-            else
-            {
-                OngletPropositionIsActive();
-            }
-        }
 
         private void OngletPropositionIsActive()
         {
@@ -528,7 +467,7 @@ namespace LanteVan.Pages.Acceuil
         {
             ImageProposition.Source = "dashboard_tabbar_proposals";
             LabelOngletPropositions.Text = "Propositions";
-            LabelOngletPropositions.FontAttributes = FontAttributes.Default;
+            LabelOngletPropositions.FontAttributes = FontAttributes.None;
 
         }
 
@@ -538,7 +477,7 @@ namespace LanteVan.Pages.Acceuil
         {
             ImageSelection.Source = "dashboard_tabbar_cv_selection";
             LabelOngletSelection.Text = "Sélection";
-            LabelOngletSelection.FontAttributes = FontAttributes.Default;
+            LabelOngletSelection.FontAttributes = FontAttributes.None;
         }
 
         private void ApparitionOngletProposition()
@@ -555,7 +494,7 @@ namespace LanteVan.Pages.Acceuil
         {
             ImageResearch.Source = "dashboard_tabbar_cv_searches";
             LabelOngletRecherche.Text = "Recherches";
-            LabelOngletRecherche.FontAttributes = FontAttributes.Default;
+            LabelOngletRecherche.FontAttributes = FontAttributes.None;
         }
 
         private void ApparitionOngletSelection()
@@ -563,22 +502,6 @@ namespace LanteVan.Pages.Acceuil
             ImageSelection.Source = "dashboard_tabbar_cv_selection_selected";
             LabelOngletSelection.Text = "Sélection";
             LabelOngletSelection.FontAttributes = FontAttributes.Bold;
-        }
-
-        #endregion
-
-        #region IsBindingContext
-
-        private void Recherche_BindingContextChanged(object sender, EventArgs e)
-        {
-        }
-
-        private void OngletDossier_BindingContextChanged(object sender, EventArgs e)
-        {
-        }
-
-        private void OngletProposition_BindingContextChanged(object sender, EventArgs e)
-        {
         }
 
         #endregion

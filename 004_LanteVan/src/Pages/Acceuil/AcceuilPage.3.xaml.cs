@@ -10,6 +10,8 @@ namespace LanteVan.Pages.Acceuil
     {
         private sealed class ConsentPopupTemplate
         {
+            internal object[] parentValues;
+            internal AcceuilPage root;
             internal object LoadDataTemplate()
             {
                 var root = new Grid

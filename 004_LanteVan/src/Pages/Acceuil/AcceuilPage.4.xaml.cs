@@ -1,5 +1,4 @@
 using LanteVan.Constants;
-using Prism.AppModel;
 using Prism.Mvvm;
 using Prism.Navigation;
 using Prism.Services;
@@ -15,6 +14,10 @@ namespace LanteVan.Pages.Acceuil
 {
 	public partial class AcceuilPage : ContentPage
 	{
+        private sealed class MenuPopupTemplate
+        {
+            internal object[] parentValues;
+            internal AcceuilPage root;
         internal object LoadDataTemplate()
         {
 			var connectionImage = new Image
@@ -45,7 +48,7 @@ namespace LanteVan.Pages.Acceuil
 				BackgroundColor = Color.Transparent,
 			};
 			connectionButton.SetBinding(Button.CommandProperty, "ConnectOrDisconnectCommand");
-			connectionButton.Clicked += Button_Clicked;
+			connectionButton.Clicked += root.Button_Clicked;
 
 			var cguImage = new Image
 			{
@@ -75,7 +78,7 @@ namespace LanteVan.Pages.Acceuil
 				BackgroundColor = Color.Transparent,
 			};
 			cguButton.SetBinding(Button.CommandProperty, "OpenCguCommand");
-			cguButton.Clicked += Button_Clicked;
+			cguButton.Clicked += root.Button_Clicked;
 
 			var consentImage = new Image
 			{
@@ -105,7 +108,7 @@ namespace LanteVan.Pages.Acceuil
 				BackgroundColor = Color.Transparent,
 			};
 			consentButton.SetBinding(Button.CommandProperty, "GoToConsentPageCommand");
-			consentButton.Clicked += Button_Clicked;
+			consentButton.Clicked += root.Button_Clicked;
 
             return new Grid
             {
@@ -145,6 +148,7 @@ namespace LanteVan.Pages.Acceuil
 					{ consentButton, 0, 2, 4, 5 },
 				}
             };
+        }
         }
     }
 }

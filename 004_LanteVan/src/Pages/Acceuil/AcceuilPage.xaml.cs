@@ -1,24 +1,7 @@
 using System;
 using System.Diagnostics;
-using LanteVan.Config.ConfigService;
 using LanteVan.Constants;
-using LanteVan.Document;
-using LanteVan.Dossier.ViewModels;
-using LanteVan.Effects;
-using LanteVan.Erreurs;
-using LanteVan.GeneratePDF;
-using LanteVan.Interfaces;
-using LanteVan.JobOffer;
-using LanteVan.Notifications.Interfaces;
-using LanteVan.PopUp;
-using LanteVan.ProcessusRecrutement;
-using LanteVan.RendezVous.Interfaces;
-using LanteVan.ResponseServer;
-using LanteVan.Selection.ViewModels;
-using LanteVan.UIEvents;
-using LanteVan.UserInfos;
 using Prism.Commands;
-using Prism.Events;
 using Prism.Navigation;
 using Serilog;
 using Syncfusion.SfPdfViewer.XForms;
@@ -46,6 +29,7 @@ namespace LanteVan.Pages.Acceuil
 			switch (e.Index)
 			{
 				case 0:
+					OngletRechercheIsActive();
 					ImageResearch.Source = "dashboard_tabbar_cv_searches_selected";
 					ImageSelection.Source = "dashboard_tabbar_cv_selection";
 					ImageProposition.Source = "dashboard_tabbar_proposals";
@@ -58,6 +42,7 @@ namespace LanteVan.Pages.Acceuil
 					break;
 
 				case 1:
+					OngletSelectionIsActive();
 					ImageResearch.Source = "dashboard_tabbar_cv_searches";
 					ImageSelection.Source = "dashboard_tabbar_cv_selection_selected";
 					ImageProposition.Source = "dashboard_tabbar_proposals";
@@ -72,6 +57,7 @@ namespace LanteVan.Pages.Acceuil
 					break;
 
 				case 2:
+					OngletPropositionIsActive();
 					ImageResearch.Source = "dashboard_tabbar_cv_searches";
 					ImageSelection.Source = "dashboard_tabbar_cv_selection";
 					ImageProposition.Source = "dashboard_tabbar_proposals_selected";

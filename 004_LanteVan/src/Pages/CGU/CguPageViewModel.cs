@@ -30,6 +30,7 @@ namespace LanteVan.Pages.CGU
 		[SafeCommand]
 		private void ExecuteOpenDebugCommand()
 		{
+			NavigationService.NavigateAsync("DebugPage");
 		}
 
 

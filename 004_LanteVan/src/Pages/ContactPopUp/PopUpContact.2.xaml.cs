@@ -10,7 +10,6 @@ using static LanteVan.Constants.UIConstants;
 
 namespace LanteVan.Pages.ContactPopUp
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PopUpContact : SfPopupLayout
     {
     }

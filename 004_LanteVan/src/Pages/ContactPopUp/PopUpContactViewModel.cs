@@ -164,7 +164,7 @@ namespace LanteVan.Pages.ContactPopUp
         {
             // Contact options are built only for an authenticated token. Otherwise the profiles
             // are still kept so that ConnectCommand can reload the same selection after sign-in.
-            if (NetworkServiceLocator.ConnectionService.OAuth2TokenStore.OAuthConnectionType == OAuthConnectionType.Authenticated)
+            if (NetworkServiceLocator.ConnectionService.OAuth2TokenStore.OAuthConnectionType == OAuthConnectionType.UserCredentials)
             {
                 // On affiche la liste de téléphones et mails pour l'envoi à plusieurs
                 _fromList = true;
@@ -258,7 +258,7 @@ namespace LanteVan.Pages.ContactPopUp
             _typeContact = typeContact;
             PopUpTitle = _configurationService.GetWording("CarouselProfilDetailPageContactProfilButtonText");
 
-            if (NetworkServiceLocator.ConnectionService.OAuth2TokenStore.OAuthConnectionType == OAuthConnectionType.Authenticated)
+            if (NetworkServiceLocator.ConnectionService.OAuth2TokenStore.OAuthConnectionType == OAuthConnectionType.UserCredentials)
             {
                 if (_authenticateUserService.CertifiedState == CertifiedState.Certified)
                 {

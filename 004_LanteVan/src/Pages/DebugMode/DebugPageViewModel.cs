@@ -13,11 +13,8 @@ using Utilities.Services;
 using System;
 using Utilities.Services.ConfigurationService;
 using Utilities.AOP.SafeCommand;
-using Utilities.Services.NavigationService;
 using System.Threading.Tasks;
-using Network.Api.Client;
 using Network.Services;
-using Network.Events.EventArgsTypes;
 using Xamarin.Forms;
 
 namespace LanteVan.Pages.DebugMode
@@ -119,7 +116,7 @@ namespace LanteVan.Pages.DebugMode
         {
       // Selection de l'item cliqué
       var network = parameter.SelectedItem as NetworkCall;
-      _dialogService.ShowDialog("NetworkDetailsDialog", new DialogParameters($"URL={network?.URL}&Content={network?.Content}&Type={network?.Type}&Headers={network?.Headers}&ButtonText=OK"));
+      _dialogService.ShowDialog("NetworkDetailsDialog", new DialogParameters { { "URL", network?.URL }, { "Content", network?.Content }, { "Type", network?.Type }, { "Headers", network?.Headers }, { "ButtonText", "OK" } });
     }
 
         public DelegateCommand<SfComboBox> EnvironmentSelectionChangedCommand

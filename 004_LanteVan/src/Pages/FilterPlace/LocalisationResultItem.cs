@@ -1,5 +1,4 @@
 using LanteVan.Services;
-using LanteVan.Services.Interfaces;
 using Network.Facades.EX018;
 using Prism;
 using Prism.Commands;
@@ -17,5 +16,8 @@ namespace LanteVan.Pages.FilterPlace
 		public string Value { get; set; }
 		public EnumTypeLocalisation CategoryEnum { get; set; }
 		public Lieu Lieu { get; set; }
+		//Affichage dans l'historique des lieux
+		public string Title => Value;
+		public string Image => "autocompletion_item_icon_history";
 	}
 }

@@ -1,7 +1,5 @@
 using LanteVan.Constants;
-using LanteVan.Interfaces.Offre;
 using Prism.Navigation;
-using Utilities.Interfaces;
 using Utilities.Xaml.MarkupExtensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -10,13 +8,6 @@ namespace LanteVan.Pages.ListProposalsWithoutOffer
 {
     public partial class ListProposalsWithoutOffer : Xamarin.Forms.ContentPage
     {
-        #region Constructors
-        public ListProposalsWithoutOffer()
-        {
-            InitializeComponent();
-        }
-        #endregion
-
         #region Templates
         private sealed class ProposalItemTemplate
         {

@@ -4,13 +4,13 @@ using Xamarin.Forms.Xaml;
 
 namespace LanteVan.Pages.ListProposalsWithoutOffer;
 
-[XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class ListProposalsWithoutOffer : ContentPage
 {
-    public ListProposalsWithoutOffer()
+    /// <summary>
+    /// The proposal card of itemsListView; the constructor calls it after InitializeComponent.
+    /// </summary>
+    void CreateItemTemplate()
     {
-        InitializeComponent();
-
         itemsListView.ItemTemplate = new DataTemplate(() =>
         {
             var isNotNullOrEmptyConverter = (IValueConverter)Application.Current.Resources[

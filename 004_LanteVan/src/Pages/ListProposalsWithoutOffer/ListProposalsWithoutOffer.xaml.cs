@@ -14,6 +14,8 @@ namespace LanteVan.Pages.ListProposalsWithoutOffer
         public ListProposalsWithoutOffer()
         {
             InitializeComponent();
+            CreateItemTemplate();
+            OfferHeader.Content = (View)new ProposalItemTemplate().LoadDataTemplate();
         }
 
         void ListView_ItemTapped(object sender, ItemTappedEventArgs e)

@@ -87,7 +87,7 @@ namespace LanteVan.Pages.SendProposalConfirmationPage
                 {
                     UtilitiesServicesLocator.TagCommanderService.SendTags(new[] { $"Name=Proposition::Confirmation::Groupe_avec_offre", "eventType=screen" });
                 }
-                else if(SendProposalNavigationParameters.ProposalType == ProposalType.Proposal550)
+                else if(SendProposalNavigationParameters.ProposalType == ProposalType.Proposal550 || SendProposalNavigationParameters.ProposalType == ProposalType.ProposalWithOffre550)
                 {
                     if (SendProposalNavigationParameters.IdOffer != null)
                     {
@@ -109,7 +109,7 @@ namespace LanteVan.Pages.SendProposalConfirmationPage
                 {
                     UtilitiesServicesLocator.TagCommanderService.SendTags(new[] { $"Name=Proposition::Confirmation::Unitaire_avec_offre", "eventType=screen" });
                 }
-                else if (SendProposalNavigationParameters.ProposalType == ProposalType.Proposal550)
+                else if (SendProposalNavigationParameters.ProposalType == ProposalType.Proposal550 || SendProposalNavigationParameters.ProposalType == ProposalType.ProposalWithOffre550)
                 {
                     if (SendProposalNavigationParameters.IdOffer != null)
                     {
@@ -140,11 +140,10 @@ namespace LanteVan.Pages.SendProposalConfirmationPage
                 {
                     case ProposalType.Mail:
                     case ProposalType.ProposalWithOffer:
-                        await NavigationService.NavigateAsync($"../../");
-                        break;
                     case ProposalType.ProposalWithoutOffer:
                     case ProposalType.Proposal550:
-                        await NavigationService.NavigateAsync($"../../../");
+                    case ProposalType.ProposalWithOffre550:
+                        await NavigationService.NavigateAsync($"../../");
                         break;
 
 

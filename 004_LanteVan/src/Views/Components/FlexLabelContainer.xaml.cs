@@ -55,32 +55,31 @@ namespace LanteVan.Views.Components
             var backgroundColor = new Color();
             var textColor = new Color();
 
-            // Colours depend on typeElement, and for competences also on typeCompetence. Softskill
-            // and Contact share the social skill colours. A Competence whose typeCompetence is
-            // neither of these, and any kind not listed, keeps the initial colours set above.
+            // Colours depend on typeElement, and for competences also on typeCompetence. QUALITEPRO
+            // takes the social skill colours, STRUCTUREE the knowledge colours. A Competence whose
+            // typeCompetence is neither, and any kind not listed, keeps the initial colours set above.
             switch (elementFront.typeElement)
             {
-                case CompetenceLanguePermisEnum.Competence:
+                case CompetenceLanguePermisEnum.COMPETENCE:
                     switch (elementFront.typeCompetence)
                     {
-                        case TypeCompetenceEnum.Softskill:
-                        case TypeCompetenceEnum.Contact:
+                        case TypeCompetenceEnum.QUALITEPRO:
                             backgroundColor = SkillColors.SocialSkill;
                             textColor = SkillColors.SocialSkillText;
                             break;
-                        case TypeCompetenceEnum.Knowledge:
+                        case TypeCompetenceEnum.STRUCTUREE:
                             backgroundColor = SkillColors.Knowledge;
                             textColor = SkillColors.KnowledgeText;
                             break;
                     }
                     break;
 
-                case CompetenceLanguePermisEnum.Language:
+                case CompetenceLanguePermisEnum.LANGUE:
                     backgroundColor = SkillColors.Language;
                     textColor = SkillColors.LanguageText;
                     break;
 
-                case CompetenceLanguePermisEnum.Drivinglicence:
+                case CompetenceLanguePermisEnum.PERMIS:
                     backgroundColor = SkillColors.DrivingLicence;
                     textColor = SkillColors.DrivingLicenceText;
                     break;

@@ -1,24 +1,15 @@
-using LanteVan.Styles;
-using Syncfusion.ListView.XForms;
 using System;
 using System.Globalization;
+using Utilities.Services;
 using Xamarin.Forms;
 
 namespace LanteVan.Views.Converters
 {
     public class CategoryToLabelTextConverter : IValueConverter
     {
-        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            GroupResult categoryGroupedItem = (GroupResult)value;
-
-            switch (parameter as string)
-            {
-                case "LabelText":
-                    return categoryGroupedItem.Group.ToString();
-                default:
-                    throw new NotImplementedException();
-            }
+            return UtilitiesServicesLocator.ConfigurationService.GetWording(string.Format("FilterJobPageType.{0}", value ?? ""));
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

@@ -1,25 +1,17 @@
-using LanteVan.Constants;
-using Syncfusion.ListView.XForms;
 using System;
 using System.Globalization;
+using Utilities.Services;
 using Xamarin.Forms;
 
 namespace LanteVan.Views.Converters
 {
     public class CategoryToShowMoreTextConverter : IValueConverter
     {
+
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-			GroupResult categoryGroupedItem = (GroupResult)value;
-			switch ((int)categoryGroupedItem.ItemsCount)
-			{
-				case 0:
-				case 1:
-					return "les prérequis à candidater";
-				default:
-					return "ces " + (int)categoryGroupedItem.ItemsCount + " " + "critères à candidater";
-			}
-		}
+            return UtilitiesServicesLocator.ConfigurationService.GetWording(string.Format("FilterJobPageShowMore.{0}", value ?? ""));
+        }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {

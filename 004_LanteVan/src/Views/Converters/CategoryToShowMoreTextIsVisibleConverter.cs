@@ -1,5 +1,6 @@
-using Syncfusion.ListView.XForms;
+using LanteVan.Pages.FilterJob;
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using Xamarin.Forms;
 
@@ -9,8 +10,21 @@ namespace LanteVan.Views.Converters
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            GroupResult categoryGroupedItem = (GroupResult)value;
-            return ((categoryGroupedItem.ItemsCount > 1));
+            if (JobFilterContext.Counters == null)
+                JobFilterContext.Counters = new Dictionary<string, int>();
+
+            if (JobFilterContext.Counters.ContainsKey(value.ToString()))
+            {
+                if (JobFilterContext.Counters[value.ToString()] < 5)
+                    return false;
+            }
+
+            if (value.ToString() == "METIER")
+                return !JobFilterContext.ShowMoreMetiers;
+            else if (value.ToString() == "COMPETENCE")
+                return !JobFilterContext.ShowMoreCompetences;
+            else
+                return true;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

@@ -2,7 +2,6 @@ using System;
 using LanteVan.Constants;
 using LanteVan.Pages.FilterJob;
 using LanteVan.ViewModels;
-using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Forms;
 
 namespace LanteVan.Views.SearchQueryPage

@@ -1,4 +1,5 @@
 using Xamarin.Forms;
+using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 using Xamarin.Forms.Xaml;
 using Prism.Navigation;
 using Utilities.AOP.Analytics;
@@ -13,6 +14,7 @@ namespace LanteVan.Views.SearchQueryPage
         public SearchParametersPage()
         {
             InitializeComponent();
+            On<Xamarin.Forms.PlatformConfiguration.iOS>().SetUseSafeArea(true);
         }
 
         private void Button_Clicked(object sender, System.EventArgs e)

@@ -22,17 +22,6 @@ namespace LanteVan.Views.SearchResultPage
 
         private static readonly Color HeaderTextColor = Color.FromRgb(202, 229, 246);
 
-        public SearchResultPage()
-        {
-            InitializeComponent();
-        }
-
-        private static string GetWording(string key)
-        {
-            IMarkupExtension<string> wording = new GetWordingExtension { Text = key };
-            return wording.ProvideValue(null);
-        }
-
         private void InitializeComponent()
         {
             var intPluralityConverter = new IntPluralityToStringConverter();

@@ -1,7 +1,6 @@
 using LanteVan.Constants;
 using Utilities.Components.Helper;
 using Utilities.Xaml.MarkupExtensions;
-using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,8 +1,10 @@
 using LanteVan.Services;
 using LanteVan.ViewModels;
 using System;
+using System.IO;
 using Xamarin.CommunityToolkit.UI.Views;
 using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 using Syncfusion.XForms.Core;
 
@@ -63,6 +65,42 @@ namespace LanteVan.Views.SearchResultPage
                 return false;
             }
 
+        }
+
+        // Modèles que InitializeComponent (SearchResultPage.2) confie à la liste, au bandeau et au popup
+
+        // Fiche d'un profil : le modèle "LoadDataTemplate" des ressources de SearchResultPage.xaml
+        private class SearchResultItemTemplate
+        {
+            public object[] parentValues;
+            public SearchResultPage root;
+            private static DataTemplate _fiche;
+
+            public object LoadDataTemplate()
+            {
+                if (_fiche == null)
+                {
+                    using (var xaml = new StreamReader(typeof(SearchResultPage).Assembly.GetManifestResourceStream("LanteVan.src.Views.SearchResultPage.SearchResultPage.xaml")))
+                        _fiche = (DataTemplate)new ContentPage().LoadFromXaml(xaml.ReadToEnd()).Resources["LoadDataTemplate"];
+                }
+                return _fiche.CreateContent();
+            }
+        }
+
+        private class BottomBarTemplate
+        {
+            public object[] parentValues;
+            public SearchResultPage root;
+
+            public object LoadDataTemplate() => root.CreateSnackbarTemplate().CreateContent();
+        }
+
+        private class CreateAbonnementPopupTemplate
+        {
+            public object[] parentValues;
+            public SearchResultPage root;
+
+            public object LoadDataTemplate() => root.LoadDataTemplate().CreateContent();
         }
     }
 }

@@ -4,13 +4,6 @@ using LanteVan.ViewModels;
 using Network.Facades.EX006;
 using Network.Facades.EX008.Models;
 using Network.Facades.EX018;
-using Network.Facades.EX018.Models;
-using Network.Facades.EX019;
-using Network.Facades.EX019.Models;
-using Network.Facades.EX263;
-using Network.Facades.EX264;
-using Network.Facades.EX265;
-using Network.Facades.EX266;
 
 namespace LanteVan.Models.ViewModels.VMOffers
 {

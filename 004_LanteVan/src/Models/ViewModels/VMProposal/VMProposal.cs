@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using LanteVan.ViewModels;
-using Network.Facades.EX002;
 using Network.Facades.EX005;
 using Network.Facades.EX005.Models;
 using Network.Facades.EX006;

@@ -12,6 +12,10 @@ namespace LanteVan.Pages.Acceuil.OngletDossier
         public DossierTab()
         {
             InitializeComponent();
+            ExpanderTop.ContentTemplate = CreateRefreshIndicatorTemplate();
+            ListViewSubFolders.ItemTemplate = new DataTemplate(new jd().LoadDataTemplate);
+            ExpanderSnackBar.ContentTemplate = new DataTemplate(new je { root = this }.LoadDataTemplate);
+            popupLayou.PopupView.ContentTemplate = new DataTemplate(new CreateFolderDialogTemplate().LoadDataTemplate);
         }
 
         private void popupLayout_Closing(object sender, Syncfusion.XForms.Core.CancelEventArgs e)
@@ -30,6 +34,7 @@ namespace LanteVan.Pages.Acceuil.OngletDossier
                 // Uses the list's SelectedItem, not the tapped item from the event arguments.
                 var dossier = (Network.Facades.EX006.Dossier)((ListView)sender).SelectedItem;
                 viewmodel.NavigateToFolder(dossier);
+                ((ListView)sender).SelectedItem = null;
             }
             catch (Exception ex)
 			{

@@ -188,7 +188,7 @@ namespace LanteVan.Pages.Acceuil.OngletDossier
             _busyIndicatorService = UtilitiesServicesLocator.BusyIndicatorService;
             _storageService = UtilitiesServicesLocator.StorageService;
 
-            IsConnected = _connectionService.OAuth2TokenStore.OAuthConnectionType == OAuthConnectionType.Recruteur;
+            IsConnected = _connectionService.OAuth2TokenStore.OAuthConnectionType == OAuthConnectionType.UserCredentials;
         }
 
         private void _connectionService_OnDisconnected()
@@ -224,7 +224,7 @@ namespace LanteVan.Pages.Acceuil.OngletDossier
         {
             try
             {
-                if (!BlockRefresh && _connectionService.OAuth2TokenStore.OAuthConnectionType == OAuthConnectionType.Recruteur)
+                if (!BlockRefresh && _connectionService.OAuth2TokenStore.OAuthConnectionType == OAuthConnectionType.UserCredentials)
                 {
                     BlockRefresh = true;
                     DisplaySmallRefresh = true;
@@ -460,7 +460,7 @@ namespace LanteVan.Pages.Acceuil.OngletDossier
             try
             {
                 _parameters = new NavigationParameters();
-                ContenuDossier folder = await EX006_DossierRecrutement.GetProfilsDeDossier(dossier.idDossier.ToString());
+                ContenuDossier folder = await EX006_DossierRecrutement.GetProfilsDeDossier(dossier.idDossier.ToString(), default);
                 if (folder.elementsRecrutement.Count > 0)
                 {
                     List<IdRciIdCarteVisite> listProfils = new List<IdRciIdCarteVisite>();

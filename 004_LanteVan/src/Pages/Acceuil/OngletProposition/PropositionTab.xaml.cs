@@ -1,5 +1,4 @@
 using LanteVan.Constants;
-using LanteVan.Models.ViewModels.Dashboard;
 using LanteVan.Models.ViewModels.VMOffers;
 using System;
 using Xamarin.Forms;

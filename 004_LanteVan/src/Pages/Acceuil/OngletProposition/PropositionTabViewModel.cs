@@ -4,20 +4,12 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Threading.Tasks;
-using LanteVan.Models.SQLite.BDDRec;
-using LanteVan.Models.SQLite.BDDSan;
 using LanteVan.Services.AuthenticateUserService;
-using LanteVan.Services.BaseConnaissanceService;
-using LanteVan.Services.DetailsAnnonceService;
-using LanteVan.Services.FavorisService;
-using LanteVan.Services.ListesService;
 using LanteVan.ViewModels;
 using Network.Authentication.OAuth2.Enumerations;
-using Network.Facades.DR161;
 using Network.Facades.EX005.Models;
 using Network.Facades.EX006;
 using Network.Facades.EX008.Models;
-using Network.Facades.EX028;
 using Network.Facades.EX032;
 using Network.Facades.EX032.Models;
 using Network.Services.ConnectionService;
@@ -26,9 +18,7 @@ using Utilities.Services.BusyIndicatorService;
 using UtilitiesServicesLocator = Utilities.Services.UtilitiesServicesLocator;
 using Network.Services;
 using LanteVan.Models.ViewModels.VMProposal;
-using Network.Utils;
 using Serilog;
-using Utilities.AOP.Interceptors;
 using Utilities.AOP.Analytics;
 using Utilities.AOP.SafeCommand;
 
@@ -84,7 +74,7 @@ namespace LanteVan.Pages.Acceuil.OngletProposition
 
             _busyIndicatorService = UtilitiesServicesLocator.BusyIndicatorService;
             _storageService = Utilities.Services.UtilitiesServicesLocator.StorageService;
-            IsConnected = (_connectionService.OAuth2TokenStore.OAuthConnectionType == OAuthConnectionType.Certified);
+            IsConnected = (_connectionService.OAuth2TokenStore.OAuthConnectionType == OAuthConnectionType.UserCredentials);
 
             Offres = new ObservableCollection<VMOffer>();
         }
@@ -116,7 +106,7 @@ namespace LanteVan.Pages.Acceuil.OngletProposition
         [TagCommanderAttribute(Parameters = new string[] { "Name=Accueil_propositions", "eventType=screen" })]
         public async Task RefreshLists()
         {
-            if (_connectionService.OAuth2TokenStore.OAuthConnectionType == OAuthConnectionType.Certified)
+            if (_connectionService.OAuth2TokenStore.OAuthConnectionType == OAuthConnectionType.UserCredentials)
             {
                 await RecuperationDesOffresAsync();
             }

@@ -278,7 +278,7 @@ namespace LanteVan.Pages.Acceuil.OngletRecherche
                 if (Historiques.Count < 1)
                 {
                     HasHistory = false;
-                    HasHistoryOrConnected = _connectionService.OAuth2TokenStore.OAuthConnectionType == OAuthConnectionType.Connected || Historiques?.Count>0;
+                    HasHistoryOrConnected = _connectionService.OAuth2TokenStore.OAuthConnectionType == OAuthConnectionType.UserCredentials || Historiques?.Count>0;
                 }
                 StartCountdownHistoriqueDeletion();
             }
@@ -378,7 +378,7 @@ namespace LanteVan.Pages.Acceuil.OngletRecherche
             _authenticateUserService.OnDisconnected += _connectionService_OnDisconnected;
             _busyIndicatorService = UtilitiesServicesLocator.BusyIndicatorService;
             _storageService = UtilitiesServicesLocator.StorageService;
-            HasHistoryOrConnected = _connectionService.OAuth2TokenStore.OAuthConnectionType == OAuthConnectionType.Connected || Historiques?.Count>0;
+            HasHistoryOrConnected = _connectionService.OAuth2TokenStore.OAuthConnectionType == OAuthConnectionType.UserCredentials || Historiques?.Count>0;
         }
 
         #region property display
@@ -419,7 +419,7 @@ namespace LanteVan.Pages.Acceuil.OngletRecherche
         {
             try
             {
-                if (_connectionService.OAuth2TokenStore.OAuthConnectionType == OAuthConnectionType.Connected)
+                if (_connectionService.OAuth2TokenStore.OAuthConnectionType == OAuthConnectionType.UserCredentials)
                 {
                     var cancelationSource = new CancellationTokenSource();
                     var abonnements = await EX032_RestitutionPFCEM.GetAbonnements(cancelationSource.Token, true);

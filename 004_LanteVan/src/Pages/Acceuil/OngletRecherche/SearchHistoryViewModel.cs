@@ -67,19 +67,19 @@ namespace LanteVan.Pages.Acceuil.OngletRecherche
             if (searchParametersPageViewModel.TagsMotsClefMetierCompetence != null)
             {
                 string competenceStringTag = string.Empty;
-                string competenceString = string.Join(" ", searchParametersPageViewModel.TagsMotsClefMetierCompetence.Where(x => x.EnumTypeObject == EnumTypeTagMetier.COMPETENCE).Select(x => x.Text).ToList());
+                string competenceString = string.Join(" ", searchParametersPageViewModel.TagsMotsClefMetierCompetence.Where(x => EnumTypeTagMetier.COMPETENCE.Equals(x.EnumTypeObject)).Select(x => x.Text).ToList());
                 if (!string.IsNullOrWhiteSpace(competenceString))
                 {
                     typeTagMotClef = 4;
                 }
 
-                string motsClefMetierString = string.Join(" ", searchParametersPageViewModel.TagsMotsClefMetierCompetence.Where(x => x.EnumTypeObject == EnumTypeTagMetier.MOTCLE).Select(x => x.Text).ToList());
+                string motsClefMetierString = string.Join(" ", searchParametersPageViewModel.TagsMotsClefMetierCompetence.Where(x => EnumTypeTagMetier.MOTCLE.Equals(x.EnumTypeObject)).Select(x => x.Text).ToList());
                 if (!string.IsNullOrWhiteSpace(motsClefMetierString))
                 {
                     typeTagMotClef += 2;
                 }
 
-                competenceStringTag = string.Join(" ", searchParametersPageViewModel.TagsMotsClefMetierCompetence.Where(x => x.EnumTypeObject == EnumTypeTagMetier.METIER).Select(x => x.Text).ToList());
+                competenceStringTag = string.Join(" ", searchParametersPageViewModel.TagsMotsClefMetierCompetence.Where(x => EnumTypeTagMetier.METIER.Equals(x.EnumTypeObject)).Select(x => x.Text).ToList());
                 if (!string.IsNullOrWhiteSpace(competenceStringTag))
                 {
                     typeTagMotClef += 1;

@@ -116,9 +116,8 @@ namespace LanteVan.Pages.CarouselProfilDetail.Component
             string label = "";
             switch (portfolio.format)
             {
-                case TypeDocEnum.PDF:
-                case TypeDocEnum.WORD:
-                    // Only a PDF or Word item whose type label is exactly "CV" (case-sensitive)
+                case TypeDocEnum.DOCUMENT:
+                    // Only a document item whose type label is exactly "CV" (case-sensitive)
                     // gets the CV icon. Every other one is shown as a document.
                     if (portfolio.type.libelle == "CV")
                     {

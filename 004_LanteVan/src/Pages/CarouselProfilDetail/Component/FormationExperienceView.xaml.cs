@@ -8,7 +8,6 @@ using LanteVan.Views.SearchResultPage.ProfilViewModel;
 using Network.Facades.EX032.Models.Response;
 using Utilities.Services;
 using Utilities.Services.ConfigurationService;
-using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -202,7 +202,7 @@ namespace LanteVan.Views.SearchResultPage.ProfilViewModel
         {
             try
             {
-                if (NetworkServiceLocator.ConnectionService.OAuth2TokenStore.OAuthConnectionType == Network.Authentication.OAuth2.Enumerations.OAuthConnectionType.Certified)
+                if (NetworkServiceLocator.ConnectionService.OAuth2TokenStore.OAuthConnectionType == Network.Authentication.OAuth2.Enumerations.OAuthConnectionType.UserCredentials)
                 {
                     if (IsInFavorite)
                     {
@@ -521,31 +521,31 @@ namespace LanteVan.Views.SearchResultPage.ProfilViewModel
                     foreach (var competence in Profil.portefeuilleCompetences.competences)
                     {
                         // typeElement values with no matching case, and competence types other
-                        // than HardSkills, Couverte and SoftSkills, are dropped from all four
+                        // than STRUCTUREE, LIBRE and QUALITEPRO, are dropped from all four
                         // lists.
                         CompetenceLanguePermisEnum typeElement = (CompetenceLanguePermisEnum)competence.typeElement;
                         switch (typeElement)
                         {
-                            case CompetenceLanguePermisEnum.Competence:
+                            case CompetenceLanguePermisEnum.COMPETENCE:
                                 TypeCompetenceEnum typeCompetence = (TypeCompetenceEnum)competence.typeCompetence;
                                 switch (typeCompetence)
                                 {
-                                    case TypeCompetenceEnum.HardSkills:
-                                    case TypeCompetenceEnum.Couverte:
+                                    case TypeCompetenceEnum.STRUCTUREE:
+                                    case TypeCompetenceEnum.LIBRE:
                                         _competences.Add(competence);
                                         break;
-                                    case TypeCompetenceEnum.SoftSkills:
+                                    case TypeCompetenceEnum.QUALITEPRO:
                                         _qualitePro.Add(competence);
                                         break;
                                 }
                                 break;
-                            case CompetenceLanguePermisEnum.Langue:
+                            case CompetenceLanguePermisEnum.LANGUE:
                                 _langues.Add(competence);
                                 break;
-                            case CompetenceLanguePermisEnum.Permis:
+                            case CompetenceLanguePermisEnum.PERMIS:
                                 _permis.Add(competence);
                                 break;
-                            case CompetenceLanguePermisEnum.Undefined:
+                            case CompetenceLanguePermisEnum.INCONNU:
                                 break;
                         }
                     }
