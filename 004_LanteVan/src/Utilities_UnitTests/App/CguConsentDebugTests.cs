@@ -79,6 +79,7 @@ namespace Utilities_UnitTests.App
             screen = phone.Do("back");
             phone.Do("tap " + Before(screen, "Propositions"));
             Wait(phone, "-- alert: Session expirée");
+            phone.Do("answer Plus tard");
             var calls = UtilitiesServicesLocator.Container.Resolve<IDebugService>().NetworkCallsList;
             Assert.Contains(calls, c => c.Type == "Request POST" && c.URL.EndsWith("/oauth2/access_token") && c.Content.Contains("grant_type=refresh_token"));
         }
