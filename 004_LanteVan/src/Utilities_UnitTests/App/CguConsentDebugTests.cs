@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading.Tasks;
 using Java.Interop;
 using LanteVan.Host;
@@ -23,7 +22,6 @@ namespace Utilities_UnitTests.App
         public async Task CguShowsTheTermsSendsTheFeedbackMailAndASwipeOpensTheDebugModeWithThisRunsCalls()
         {
             await Start();
-            ResetLocator();
             using var phone = Phone();
             var screen = Cgu(phone);
             Assert.Contains("Conditions générales d'utilisation", screen);
@@ -36,6 +34,7 @@ namespace Utilities_UnitTests.App
             Assert.Contains("[Email] to=support@lantevan.local subject=LanteVan (Android) : contact body=Système :", mail.ToString());
 
             screen = Debug(phone, screen);
+            Assert.Contains("Chargement des paramètres CloudConfiguration", screen);
             Assert.Contains("tagcommander/hit?Name=Parametres::Mail_Avis&eventType=click", screen);
             screen = phone.Do("tap " + Before(screen, "tagcommander/hit?Name=Informations_LanteVan::CGU&eventType=screen"));
             Assert.Matches(@"\nhttp://[^\n]*/tagcommander/hit\?Name=Informations_LanteVan::CGU&eventType=screen&[^\n]*privacy_cat_1=1", screen);
@@ -47,7 +46,6 @@ namespace Utilities_UnitTests.App
         public async Task DebugModeSendsTheTestExceptionToTheAgentAndClearingTheCacheBringsTheConsentBack()
         {
             await Start();
-            ResetLocator();
             using (var phone = Phone())
             {
                 var screen = Debug(phone, Cgu(phone));
@@ -58,7 +56,7 @@ namespace Utilities_UnitTests.App
                 Assert.Contains("-- alert: Vidage cache", screen);
                 phone.Do("answer OK");
             }
-            ResetLocator();
+            Restart();
             using (var phone = new Phone())
             {
                 phone.Start(() => new LanteVan.App());
@@ -70,7 +68,6 @@ namespace Utilities_UnitTests.App
         public async Task ExpiredSessionMakesTheNextCallRefreshTheToken()
         {
             await Start();
-            ResetLocator();
             using var phone = SignedIn();
             var screen = Debug(phone, Cgu(phone));
             phone.Do("tap " + Number(screen, "button: Expirer la session"));
@@ -88,7 +85,6 @@ namespace Utilities_UnitTests.App
         public async Task SwitchingTheConsentOffIsSentAndTheNextTagsCarryTheRefusal()
         {
             await Start();
-            ResetLocator();
             using var phone = Phone();
             var screen = phone.Do("tap " + Number(phone.Screen(), "image button: white_dots_menu"));
             screen = phone.Do("tap " + Before(screen, UtilitiesServicesLocator.ConfigurationService.GetWording("ConsentPage.Title") + "\""));
@@ -106,20 +102,10 @@ namespace Utilities_UnitTests.App
         [Fact]
         public async Task MaintenanceTurnedOnAtTheServerIsAnnouncedAfterStart()
         {
-            ResetLocator();
             (await Start()).Store.Features["SOCLE.MaintenanceMode.Android"] = true;
             using var phone = Phone();
             var screen = Wait(phone, "-- alert: Information importante");
             Assert.Contains("L'application est en maintenance.", screen);
-        }
-
-        // Each App of these tests starts as in a new process: the locator forgets the services of the one before,
-        // and Flurl has not yet got the network layer's handlers.
-        static void ResetLocator()
-        {
-            foreach (var field in typeof(UtilitiesServicesLocator).GetFields(BindingFlags.NonPublic | BindingFlags.Static))
-                field.SetValue(null, null);
-            Flurl.Http.FlurlHttp.GlobalSettings.ResetDefaults();
         }
 
         // Menu, then the terms page.

@@ -20,11 +20,17 @@ namespace Utilities_UnitTests.App
 
         // Each App starts as in a new process: the locator forgets the services of the one before (else the new
         // configuration load blocks its main thread), and Flurl has not yet got the network layer's handlers.
-        public static async Task<RunningServer> Start()
+        public static void Restart()
         {
             foreach (var field in typeof(UtilitiesServicesLocator).GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static))
                 field.SetValue(null, null);
             Flurl.Http.FlurlHttp.GlobalSettings.ResetDefaults();
+        }
+
+        // The same, with a new user's storage and the server back to its seed.
+        public static async Task<RunningServer> Start()
+        {
+            Restart();
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Directory.CreateTempSubdirectory("lantevan").FullName);
             Xamarin.Essentials.SecureStorage.RemoveAll();
             var server = await Server.Value;

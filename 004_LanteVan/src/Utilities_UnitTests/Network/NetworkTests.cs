@@ -5,7 +5,6 @@ using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Web;
-using Flurl.Http;
 using LanteVan.Host;
 using Network.Authentication.OAuth2;
 using Network.Authentication.OAuth2.Enumerations;
@@ -43,14 +42,11 @@ namespace Utilities_UnitTests.Network
             };
         }
 
-        // The next App starts as in a new process (else its configuration load blocks its main thread): the locator forgets
-        // these services, and Flurl has not yet got the network layer's handlers.
+        // The next App starts as in a new process.
         public void Dispose()
         {
             Phone.Dispose();
-            FlurlHttp.GlobalSettings.ResetDefaults();
-            foreach (var field in typeof(UtilitiesServicesLocator).GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static))
-                field.SetValue(null, null);
+            Harness.Restart();
         }
 
         class NetworkApp : PrismApplication
