@@ -9,6 +9,9 @@ namespace LanteVan.Host
     {
         static void Main()
         {
+            // The app's own data folder, as on a phone: its "clear cache" deletes every file there.
+            var data = Environment.GetEnvironmentVariable("XDG_DATA_HOME") ?? Environment.GetFolderPath(Environment.SpecialFolder.UserProfile) + "/.local/share/lantevan";
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", System.IO.Directory.CreateDirectory(data).FullName);
             using var phone = new Phone();
             phone.Start(() => new App());
             Console.Write(phone.Screen());
