@@ -13,9 +13,6 @@ namespace Utilities_UnitTests.App
     /// </summary>
     public class ProposalTests
     {
-        // The proposal cards (ListProposalsWithoutOffer.4) take these converters from the application's resources.
-        const string AppConverters = "App.xaml does not declare IsNotNullOrEmptyStringToBoolConverter, EnumToStringConverter, BoolToOppositeConverter yet";
-
         // The first profile of the folder "Développeurs Rennes" (a landline and an e-mail, no mobile), its contact popup open.
         static string ContactPopUp(Phone phone)
         {
@@ -52,7 +49,7 @@ namespace Utilities_UnitTests.App
             return alert;
         }
 
-        [Fact(Skip = AppConverters)]
+        [Fact]
         public async Task ProposalIsRefusedWithoutTitleThenSentAndListedUnderPropositions()
         {
             var server = await Start();
@@ -133,7 +130,7 @@ namespace Utilities_UnitTests.App
             Assert.Contains("Envoyer une proposition", screen);
         }
 
-        [Fact(Skip = AppConverters)]
+        [Fact]
         public async Task OfferIsSuspendedReactivatedProlongedAndClosedWithItsReasons()
         {
             var server = await Start();
@@ -186,7 +183,7 @@ namespace Utilities_UnitTests.App
             Assert.Contains("Programmer en JavaScript", Wait(phone, "claire.dubreuil@kerbrat-numerique.example"));
         }
 
-        [Fact(Skip = AppConverters)]
+        [Fact]
         public async Task ProposalsWithoutOfferAreAcceptedWithADateAndRejectedWithAReason()
         {
             var server = await Start();
