@@ -1,7 +1,10 @@
 using System;
 using System.Linq;
+using System.Text.Json;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using LanteVan.Host;
+using LanteVan.Server;
 using LanteVan.Views.SearchQueryPage;
 using Utilities.Services;
 using Xamarin.Forms;
@@ -36,6 +39,29 @@ namespace Utilities_UnitTests.App
             screen = Wait(phone, "Ille-et-Vilaine");
             Assert.Contains("Rechercher des profils", screen);
             Assert.Contains("Développeur / Développeuse web", screen);
+        }
+
+        [Fact]
+        public async Task MoreProfilesLoadWhenTheListIsScrolledPastTheFirstPage()
+        {
+            var server = await Start();
+            var profils = server.Store.Data.Profils;
+            var web = profils.Single(p => p.Titre == "Développeur web full-stack");
+            for (var id = 1; id <= 25; id++)
+            {
+                var copy = JsonSerializer.Deserialize<ProfilSeed>(JsonSerializer.Serialize(web));
+                copy.IdRci = copy.IdCarte = id;
+                copy.Facade["idRci"] = id;
+                profils.Add(copy);
+            }
+            using var phone = Phone();
+
+            var screen = Form(phone, "Développeur / Développeuse web", null, null);
+            phone.Do("tap " + Number(screen, "button: Rechercher"));
+            screen = Wait(phone, "Développeur web junior");
+            Assert.Contains("28\nrésultats", screen);
+            Assert.Equal(28, Regex.Matches(screen, @"\] item\n").Count);
+            Assert.True(screen.LastIndexOf("] item\n") < screen.IndexOf("Développeur web junior"), "the oldest profile comes last, once");
         }
 
         [Fact]
@@ -96,7 +122,7 @@ namespace Utilities_UnitTests.App
             phone.Do("tap " + Number(screen, "button: " + UtilitiesServicesLocator.ConfigurationService.GetWording("BasicAddWording")));
             phone.Do("tap " + Number(Wait(phone, "button: Confirmé"), "button: Confirmé"));
 
-            var parameters = ((SearchParametersPageViewModel)Current(phone).BindingContext).BuildSearchParameters();
+            var parameters = ((SearchParametersPageViewModel)((NavigationPage)phone.App.MainPage).CurrentPage.BindingContext).BuildSearchParameters();
             var criteres = parameters.criteres;
             Assert.Equal("Développeur / Développeuse web", criteres.tagMetier);
             Assert.Equal(new[] { "javascript" }, criteres.tagsMotsCles);
@@ -119,8 +145,8 @@ namespace Utilities_UnitTests.App
             {
                 var screen = Form(phone, "Développeur / Développeuse web", null, null);
                 phone.Do("tap " + Number(screen, "button: Rechercher"));
-                Wait(phone, "résultat");
-                screen = Home(phone);
+                Back(phone, Wait(phone, "résultat"));
+                Back(phone, Wait(phone, "Rechercher des profils"));
                 screen = Wait(phone, "Historique de recherches");
 
                 screen = phone.Do("tap " + Number(screen, "image button: dashboard_cv_searches_history_delete"));
@@ -153,15 +179,5 @@ namespace Utilities_UnitTests.App
 
         // The header's back button, the first button of the screen.
         static string Back(Phone phone, string screen) => phone.Do("tap " + Number(screen, "button"));
-
-        static string Home(Phone phone)
-        {
-            var screen = phone.Screen();
-            while (!screen.Contains("RECRUTEZ"))
-                screen = Back(phone, screen);
-            return screen;
-        }
-
-        static Page Current(Phone phone) => ((NavigationPage)phone.App.MainPage).CurrentPage;
     }
 }
