@@ -18,6 +18,7 @@ namespace LanteVan.Host
         readonly Dictionary<ListView, Dictionary<object, Cell>> _cells = new Dictionary<ListView, Dictionary<object, Cell>>();
         readonly Dictionary<ItemsView, Dictionary<object, View>> _itemViews = new Dictionary<ItemsView, Dictionary<object, View>>();
         readonly Dictionary<ItemsView, int> _thresholds = new Dictionary<ItemsView, int>();
+        readonly Dictionary<CarouselView, object> _carousels = new Dictionary<CarouselView, object>();
         List<Page> _shown = new List<Page>();
         HashSet<Element> _seen;
         StringBuilder _out;
@@ -235,7 +236,8 @@ namespace LanteVan.Host
         {
             var controller = (IListViewController)list;
             Walk(controller.HeaderElement, depth);
-            // A cell is made once per item (a recycling list makes a new one at each ask) and then appears.
+            // A cell is made once per item (a recycling list makes a new one at each ask) and then appears; one
+            // the list has let go of (its items changed) is made anew.
             var items = list.TemplatedItems;
             if (!_cells.TryGetValue(list, out var cells))
                 _cells[list] = cells = new Dictionary<object, Cell>();
@@ -243,7 +245,7 @@ namespace LanteVan.Host
             for (var i = 0; i < items.Count; i++)
             {
                 var data = ((ITemplatedItemsList<Cell>)items).ListProxy[i] ?? i;
-                if (!cells.TryGetValue(data, out var cell))
+                if (!cells.TryGetValue(data, out var cell) || cell.Parent != list)
                 {
                     cell = items[i];
                     controller.SendCellAppearing(cell);
@@ -269,7 +271,11 @@ namespace LanteVan.Host
                 Empty(carousel, depth + 1);
                 return;
             }
-            var position = Math.Clamp(carousel.Position, 0, items.Count - 1);
+            // As the renderer does: an item the app made current is scrolled to, else the position is shown.
+            _carousels.TryGetValue(carousel, out var shownItem);
+            var position = !Equals(carousel.CurrentItem, shownItem) && items.Contains(carousel.CurrentItem)
+                ? items.IndexOf(carousel.CurrentItem) : Math.Clamp(carousel.Position, 0, items.Count - 1);
+            _carousels[carousel] = items[position];
             Set(carousel, CarouselView.PositionProperty, position);
             Set(carousel, CarouselView.CurrentItemProperty, items[position]);
             Walk(ItemView(carousel, items[position], items), depth + 1);

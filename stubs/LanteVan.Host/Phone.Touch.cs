@@ -1,8 +1,10 @@
 // Stands in for the phone's touch screen, keyboard and back key: plays one command on the numbered lines of
 // the last screen (tap N, type N text, swipe N left|right, back, answer TEXT, quit).
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using Syncfusion.XForms.PopupLayout;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 
@@ -132,12 +134,18 @@ namespace LanteVan.Host
             return "nothing to swipe " + direction.ToString().ToLowerInvariant() + " there";
         }
 
-        // The hardware back key: closes an open alert, else the top page handles it, else the navigation pops,
-        // else the app quits.
+        // The hardware back key: closes an open alert, else the innermost open popup that closes on back, else the
+        // top page handles it, else the navigation pops, else the app quits.
         string Back()
         {
             if (_alerts.Count > 0)
                 return Answer(_alerts.Last() is AlertArguments alert ? alert.Cancel : ((ActionSheetArguments)_alerts.Last()).Cancel);
+            var popup = Descendants(ShownPages().LastOrDefault()).OfType<SfPopupLayout>().LastOrDefault(p => p.IsOpen && p.ClosePopupOnBackButtonPressed);
+            if (popup != null)
+            {
+                popup.Dismiss();
+                return null;
+            }
             var main = App.MainPage;
             var modal = main.Navigation.ModalStack.LastOrDefault();
             if (modal != null)
@@ -149,6 +157,9 @@ namespace LanteVan.Host
                 Quit();
             return null;
         }
+
+        static IEnumerable<Element> Descendants(Element element) =>
+            element == null ? Enumerable.Empty<Element>() : new[] { element }.Concat(Children(element).SelectMany(Descendants));
 
         string Answer(string text)
         {

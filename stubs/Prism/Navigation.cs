@@ -165,7 +165,15 @@ namespace Prism.Navigation
             if (page.Parent is NavigationPage navigationPage && navigationPage.Navigation.NavigationStack.Count > 1)
             {
                 if (navigationPage.CurrentPage == page)
-                    await navigationPage.PopAsync(false);
+                    try
+                    {
+                        _popping = true;
+                        await navigationPage.PopAsync(false);
+                    }
+                    finally
+                    {
+                        _popping = false;
+                    }
                 else
                     navigationPage.Navigation.RemovePage(page);
             }
@@ -180,9 +188,24 @@ namespace Prism.Navigation
             if (!PageNavigationRegistry.Pages.TryGetValue(name, out var type))
                 throw new KeyNotFoundException($"No page is registered for navigation under the name '{name}'.");
             var page = (Page)CreateView(type);
+            if (page is NavigationPage navigationPage)
+                navigationPage.Popped += OnSystemGoBack;
             if (!page.IsSet(ViewModelLocator.AutowireViewModelProperty) && page.BindingContext == null)
                 ViewModelLocator.SetAutowireViewModel(page, true);
             return page;
+        }
+
+        static bool _popping;
+
+        /// <summary>A page the device's back key popped, not this service: told as a go-back, and destroyed.</summary>
+        static void OnSystemGoBack(object sender, NavigationEventArgs e)
+        {
+            if (_popping)
+                return;
+            var parameters = new NavigationParameters();
+            Invoke<INavigationAware>(e.Page, p => p.OnNavigatedFrom(parameters));
+            Invoke<INavigationAware>(((NavigationPage)sender).CurrentPage, p => p.OnNavigatedTo(parameters));
+            Destroy(e.Page);
         }
 
         /// <summary>Creates a registered view: by its parameterless constructor, else through the container.</summary>
