@@ -1,9 +1,7 @@
-using System;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using LanteVan.Host;
-using LanteVan.Server;
 using Xunit;
 using static Utilities_UnitTests.App.Harness;
 
@@ -16,78 +14,65 @@ namespace Utilities_UnitTests.App
     public class ProfileTests
     {
         [Fact]
-        public async Task ProfileIsSwipedStarredAndFiledIntoAFolderAndANewFolder()
+        public async Task ProfileFromResultsIsSwipedStarredAndFiledIntoAFolderAndANewFolder()
         {
             var server = await Start();
             using var phone = SignedIn();
 
-            var screen = Wait(phone, "Développeurs Rennes");
-            Assert.Matches(@"Favoris\s+3", screen);
-            phone.Do("tap " + Before(screen, "Développeurs Rennes"));
-            phone.Do("tap " + Number(Wait(phone, "3 profils"), "item"));
-            screen = Wait(phone, "carousel 1/3");
+            var screen = Results(phone);
+            phone.Do("tap " + Before(screen, "Développeuse web"));
+            screen = Wait(phone, "carousel 5/14");
             Assert.Contains("Développeuse web", screen);
-            screen = phone.Do("swipe " + Number(screen, "carousel 1/3") + " left");
-            Assert.Contains("carousel 2/3", screen);
-            Assert.Contains("Développeur web junior", screen);
+            screen = phone.Do("swipe " + Number(screen, "carousel 5/14") + " left");
+            Assert.Contains("carousel 6/14", screen);
+            Assert.Contains("Serveuse", screen);
 
             phone.Do("tap " + Number(screen, "image button: starwhite"));
-            screen = Wait(phone, "image button: starfullwhite");
-            phone.Do("tap " + Number(screen, "image button: foldercompletewhite"));
-            screen = Wait(phone, "Classer");
-            phone.Do("tap " + Before(screen, "Classer"));
-            phone.Do("tap " + Before(Wait(phone, "Saison été"), "Saison été"));
-            screen = Wait(phone, "Saison été");
-            Assert.Contains("carousel 2/3", screen);
-
-            phone.Do("tap " + Before(screen, "Classer"));
+            phone.Do("tap " + Number(Wait(phone, "image button: starfullwhite"), "image button: foldercompletewhite"));
+            phone.Do("tap " + Before(Wait(phone, "Classer"), "Classer"));
+            phone.Do("tap " + Before(Wait(phone, "Comptabilité"), "Comptabilité"));
+            phone.Do("tap " + Before(Wait(phone, "Classer"), "Classer"));
             phone.Do("tap " + Before(Wait(phone, "+ Nouveau dossier"), "+ Nouveau dossier"));
             screen = Wait(phone, "entry: (Nom du dossier)");
             phone.Do("type " + Number(screen, "entry: (Nom du dossier)") + " Candidats test");
             phone.Do("tap " + Number(phone.Screen(), "button: Créer"));
             screen = Wait(phone, "Candidats test");
-            Assert.Contains("Saison été", screen);
+            Assert.Contains("carousel 6/14", screen);
+            Assert.Contains("Comptabilité", screen);
             Assert.Single(server.Store.Data.Dossiers, d => d.Libelle == "Candidats test");
 
-            phone.Do("tap " + Number(screen, "image button: default_header_back"));
-            phone.Do("tap " + Number(Wait(phone, "3 profils"), "image button: default_header_back"));
-            phone.Do("tap " + Before(Wait(phone, "RECRUTEZ"), "Sélection"));
+            Assert.Contains("Serveuse", Starred(phone.Do("back")));
+            phone.Do("back");
+            phone.Do("tap " + Before(phone.Do("back"), "Sélection"));
             screen = Wait(phone, "Candidats test");
             Assert.Matches(@"Favoris\s+4", screen);
             phone.Do("tap " + Before(screen, "Candidats test"));
-            screen = Wait(phone, "1 profils");
-            Assert.Contains("Développeur web junior", screen);
+            Assert.Contains("Serveuse", Wait(phone, "1 profils"));
         }
 
         [Fact]
-        public async Task FolderIsEmptiedOfAProfileFilteredRenamedAndDeleted()
+        public async Task FolderIsFilteredByEmailItsProfileRemovedAndTheFolderRenamedAndDeleted()
         {
             var server = await Start();
             using var phone = SignedIn();
 
             phone.Do("tap " + Before(Wait(phone, "Développeurs Rennes"), "Développeurs Rennes"));
-            phone.Do("tap " + Number(Wait(phone, "3 profils"), "item"));
-            var screen = Wait(phone, "carousel 1/3");
+            var screen = phone.Do("tap " + Number(Wait(phone, "button: E-mail"), "button: E-mail"));
+            Assert.Equal(2, Items(screen));
+            phone.Do("tap " + Regex.Matches(screen, @"^\[(\d+)\] item$", RegexOptions.Multiline)[1].Groups[1].Value);
+            screen = Wait(phone, "carousel 2/2");
+            Assert.Contains("Développeur web full-stack", screen);
             phone.Do("tap " + Number(screen, "image button: foldercompletewhite"));
             phone.Do("tap " + After(Wait(phone, "Classer"), "Développeurs Rennes"));
             Wait(phone, "-- alert: Retirer du dossier");
             phone.Do("answer Ok");
-            screen = Wait(phone, "carousel 1/2");
-            Assert.Contains("Développeur web junior", screen);
-            var folder = server.Store.Data.Dossiers.Single(d => d.Libelle == "Développeurs Rennes").IdDossier;
-            Assert.Equal(2, server.Store.Data.ElementsDossier.Count(e => e.IdDossier == folder));
-            phone.Do("tap " + Number(screen, "image button: default_header_back"));
+            Assert.Contains("Développeuse web", Wait(phone, "carousel 1/1"));
+            Assert.Equal(1, Items(phone.Do("back")));
+            phone.Do("back");
+            Assert.Equal(2, server.Store.Data.ElementsDossier.Count(e => e.IdDossier == 302));
 
-            screen = Wait(phone, "button: E-mail");
-            Assert.Equal(2, Items(screen));
-            screen = phone.Do("tap " + Number(screen, "button: E-mail"));
-            Assert.Equal(1, Items(screen));
-            screen = phone.Do("tap " + Number(screen, "button: Téléphone"));
-            Assert.Equal(1, Items(screen));
-            screen = phone.Do("tap " + Number(screen, "button: E-mail"));
-            Assert.Equal(2, Items(phone.Do("tap " + Number(screen, "button: Téléphone"))));
-
-            phone.Do("tap " + Number(phone.Screen(), "image button: selection_files_edit"));
+            phone.Do("tap " + Before(Wait(phone, "Développeurs Rennes\n  2"), "Développeurs Rennes"));
+            phone.Do("tap " + Number(Wait(phone, "2 profils"), "image button: selection_files_edit"));
             phone.Do("answer Renommer");
             screen = Wait(phone, "Renommer le dossier");
             phone.Do("type " + Number(screen, "entry: \"Développeurs Rennes\"") + " Devs Rennes");
@@ -99,8 +84,8 @@ namespace Utilities_UnitTests.App
             phone.Do("answer Supprimer");
             Wait(phone, "-- alert: Supprimer le dossier");
             phone.Do("answer OUI");
-            screen = Wait(phone, "RECRUTEZ");
-            Assert.DoesNotContain(server.Store.Data.Dossiers, d => d.Libelle == "Devs Rennes");
+            Wait(phone, "Dossier supprimé");
+            Assert.DoesNotContain(server.Store.Data.Dossiers, d => d.IdDossier == 302);
         }
 
         [Fact]
@@ -145,24 +130,89 @@ namespace Utilities_UnitTests.App
             var server = await Start();
             using var phone = SignedIn();
 
-            phone.Do("tap " + Before(Wait(phone, "Profils proposés"), "Profils proposés"));
-            var screen = Wait(phone, "] item");
-            var first = Titles(screen).First();
+            var screen = Promotions(phone);
             Assert.Equal(new[] { "A TRAITER", "A TRAITER", "A TRAITER", "RETENU", "NON RETENU" }, States(screen));
-
             phone.Do("tap " + Number(screen, "item"));
             phone.Do("tap " + Number(Wait(phone, "button: Rejeter"), "button: Rejeter"));
-            screen = Wait(phone, "Indiquez le motif du refus");
-            screen = phone.Do("tap " + Number(screen, "Choisir un motif de refus"));
+            screen = phone.Do("tap " + Number(Wait(phone, "Indiquez le motif du refus"), "Choisir un motif de refus"));
             phone.Do("tap " + Number(screen, "L'expérience est insuffisante"));
             phone.Do("tap " + Number(phone.Screen(), "button: Envoyer"));
             Wait(phone, "Non retenu");
-            Assert.Equal(2, server.Store.Data.Promotions.Count(p => p.Etat == "NON_RETENUE"));
+            Assert.Equal("NON_RETENUE", server.Store.Data.Promotions.Single(p => p.IdRci == 1010).Etat);
 
-            screen = phone.Do("tap " + Number(phone.Screen(), "image button: default_header_back"));
+            screen = phone.Do("back");
             Assert.Equal(new[] { "A TRAITER", "A TRAITER", "RETENU", "NON RETENU", "NON RETENU" }, States(screen));
-            Assert.NotEqual(first, Titles(screen).First());
-            Assert.Contains(first, Titles(screen).Skip(3));
+            Assert.Equal(new[] { "Aide-soignant", "Électricien du bâtiment", "Infirmière diplômée d'État", "Conducteur poids lourd", "Vendeuse en prêt-à-porter" }, Titles(screen));
+        }
+
+        // Promoted profiles: to discover, kept, retained, then rejected; the newest first within a state.
+        [Fact]
+        public async Task PromotedProfilesRetainedOrKeptTakeTheirPlaceByStateThenDate()
+        {
+            await Start();
+            using var phone = SignedIn();
+
+            var screen = Promotions(phone);
+            Assert.Equal(new[] { "Conducteur poids lourd", "Aide-soignant", "Électricien du bâtiment", "Infirmière diplômée d'État", "Vendeuse en prêt-à-porter" }, Titles(screen));
+            phone.Do("tap " + Before(screen, "Électricien du bâtiment"));
+            phone.Do("tap " + Number(Wait(phone, "button: Retenir"), "button: Retenir"));
+            Wait(phone, "Retenu");
+            phone.Do("tap " + Number(phone.Do("back"), "item"));
+            phone.Do("tap " + Number(Wait(phone, "button: Conserver"), "button: Conserver"));
+            Wait(phone, "Prolongé");
+            screen = phone.Do("back");
+            Assert.Equal(new[] { "Aide-soignant", "Conducteur poids lourd", "Électricien du bâtiment", "Infirmière diplômée d'État", "Vendeuse en prêt-à-porter" }, Titles(screen));
+            Assert.Equal(new[] { "A TRAITER", "A TRAITER", "RETENU", "RETENU", "NON RETENU" }, States(screen));
+        }
+
+        // A profile's star and folder marks: unstarred and taken out of its only folder, the lists show it.
+        [Fact]
+        public async Task ProfileUnstarredAndTakenOutOfItsFolderLosesItsMarks()
+        {
+            var server = await Start();
+            using var phone = SignedIn();
+
+            var screen = Results(phone);
+            Assert.Equal(new[] { "Cuisinier de saison", "Développeur web full-stack", "Comptable générale" }, Starred(screen));
+            phone.Do("tap " + Before(screen, "Cuisinier de saison"));
+            phone.Do("tap " + Number(Wait(phone, "carousel 2/14"), "image button: foldercompletewhite"));
+            phone.Do("tap " + After(Wait(phone, "Classer"), "Saison été"));
+            Wait(phone, "-- alert: Retirer du dossier");
+            phone.Do("answer Ok");
+            phone.Do("tap " + Number(Wait(phone, "image button: folderwhite"), "image button: starfullwhite"));
+            Wait(phone, "image button: starwhite");
+            Assert.Equal(new[] { "Développeur web full-stack", "Comptable générale" }, Starred(phone.Do("back")));
+            Assert.DoesNotContain(server.Store.Data.ElementsDossier, e => e.IdRci == 1007);
+
+            phone.Do("back");
+            phone.Do("tap " + Before(phone.Do("back"), "Sélection"));
+            Assert.Matches(@"Favoris\s+2(.*\n)*.*Saison été\s+1", Wait(phone, "Mes dossiers"));
+        }
+
+        [Fact]
+        public async Task FolderFiltersKeepTheProfilesWithAnEmailAPhoneOrBoth()
+        {
+            await Start();
+            using var phone = SignedIn();
+
+            phone.Do("tap " + Before(Wait(phone, "Saison été"), "Saison été"));
+            var screen = Wait(phone, "button: E-mail");
+            int Filter(string button) => Items(screen = phone.Do("tap " + Number(screen, "button: " + button)));
+            Assert.Equal(new[] { 2, 1, 1, 2 }, new[] { "E-mail", "Téléphone", "E-mail", "Téléphone" }.Select(Filter));
+        }
+
+        // The results of an empty search, the newest profile first.
+        static string Results(Phone phone)
+        {
+            phone.Do("tap " + Before(phone.Screen(), "RECRUTEZ"));
+            phone.Do("tap " + Number(Wait(phone, "button: Rechercher"), "button: Rechercher"));
+            return Wait(phone, "14\nrésultats");
+        }
+
+        static string Promotions(Phone phone)
+        {
+            phone.Do("tap " + Before(Wait(phone, "Profils proposés"), "Profils proposés"));
+            return Wait(phone, "] item");
         }
 
         static int Items(string screen) => Regex.Matches(screen, @"^\[\d+\] item$", RegexOptions.Multiline).Count;
@@ -172,5 +222,8 @@ namespace Utilities_UnitTests.App
 
         static string[] Titles(string screen) =>
             Regex.Matches(screen, @"^\[\d+\] item\n  .+\n  (.+)$", RegexOptions.Multiline).Select(m => m.Groups[1].Value).ToArray();
+
+        static string[] Starred(string screen) =>
+            Regex.Matches(screen, @"^  (.+)\n.*\n  \[\d+\] image button: staryellow$", RegexOptions.Multiline).Select(m => m.Groups[1].Value).ToArray();
     }
 }
