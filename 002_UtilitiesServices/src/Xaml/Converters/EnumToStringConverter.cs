@@ -7,7 +7,7 @@ namespace Utilities.Xaml.Converters
 {
     /// <summary>
     /// Valeur d'une énumération (ou d'un booléen) vers l'élément de même rang du paramètre "a|b|c",
-    /// converti dans le type attendu (texte, booléen, couleur, image...).
+    /// converti dans le type attendu (texte, booléen, couleur, image...) ; le dernier pour les rangs au-delà.
     /// </summary>
     public class EnumToStringConverter : IValueConverter
     {
@@ -15,7 +15,8 @@ namespace Utilities.Xaml.Converters
         {
             if (value == null || parameter == null)
                 return null;
-            var text = parameter.ToString().Split('|')[System.Convert.ToInt32(value)];
+            var parts = parameter.ToString().Split('|');
+            var text = parts[Math.Min(System.Convert.ToInt32(value), parts.Length - 1)];
             if (targetType == typeof(object) || targetType == typeof(string))
                 return text;
             var converterTypeName = targetType.GetTypeInfo().GetCustomAttribute<TypeConverterAttribute>()?.ConverterTypeName;

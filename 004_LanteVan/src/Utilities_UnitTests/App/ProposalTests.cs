@@ -113,6 +113,29 @@ namespace Utilities_UnitTests.App
         }
 
         [Fact]
+        public async Task FolderEmailIsOfferedOnlyWhenEverySelectedProfileHasAnAddress()
+        {
+            var server = await Start();
+            using var phone = SignedIn();
+
+            phone.Do("tap " + Before(Wait(phone, "Développeurs Rennes"), "Développeurs Rennes"));
+            phone.Do("tap " + Number(Wait(phone, "3 profils"), "image button: dashboard_cv_selection_unselected"));
+            phone.Do("tap " + Number(Wait(phone, "button: Contacter (1)"), "image button: dashboard_cv_selection_unselected"));
+            phone.Do("tap " + Number(Wait(phone, "button: Contacter (2)"), "button: Contacter (2)"));
+            Assert.Contains("image: cv_detail_contact_details_mail_disabled", Wait(phone, "Envoyer une proposition"));
+            phone.Do("tap " + Number(phone.Screen(), "image button: cv_detail_contact_close"));
+            phone.Do("tap " + Line(Wait(phone, "Envoyer une proposition", false), "image button: dashboard_cv_selection_selected"));
+            phone.Do("tap " + Number(Wait(phone, "button: Contacter (1)"), "button: Contacter (1)"));
+            phone.Do("tap " + After(Wait(phone, "details_mail\nEnvoyer un e-mail"), "Envoyer un e-mail\n"));
+            phone.Do("type " + Number(Wait(phone, "button: Envoyer l'e-mail"), "editor: ()") + " Votre profil nous intéresse.");
+            phone.Do("tap " + Number(phone.Screen(), "button: Envoyer l'e-mail"));
+            Wait(phone, "Les candidats vont recevoir votre proposition.");
+            var mail = Assert.Single(server.Store.Data.Propositions, p => p.Canal == "MAIL");
+            var suivi = Assert.Single(server.Store.Data.Suivis, s => s.IdProposition == mail.Id);
+            Assert.Equal("Développeuse web", server.Store.Data.Profil(suivi.IdRci).Titre);
+        }
+
+        [Fact]
         public async Task UncertifiedRecruiterSeesTheInformationBoxInsteadOfTheChannels()
         {
             var server = await Start();
@@ -181,6 +204,24 @@ namespace Utilities_UnitTests.App
             phone.Do("tap " + After(screen, "Voir l'offre"));
             screen = Wait(phone, "Détail de l'offre");
             Assert.Contains("Programmer en JavaScript", Wait(phone, "claire.dubreuil@kerbrat-numerique.example"));
+        }
+
+        [Fact]
+        public async Task OfferStateDecidesItsStatusTextAndTheActionsOffered()
+        {
+            await Start();
+            using var phone = SignedIn();
+
+            Propositions(phone);
+            var screen = Wait(phone, "Annulée");
+            Assert.Contains("N°152KRBC\n  |\n  Suspendue", screen);
+            Assert.Contains("N°152KRBE\n  |\n  Annulée", screen);
+            Assert.Contains("N°152KRBD\n[", screen);
+            phone.Do("tap " + Before(screen, "N°152KRBD"));
+            screen = Wait(phone, "En attente de validation");
+            Assert.Contains("button: Clôturer\n", screen);
+            foreach (var action in new[] { "button: Prolonger\n", "button: Réactiver\n", "button: Suspendre", "button: Clôturer (disabled)" })
+                Assert.DoesNotContain(action, screen);
         }
 
         [Fact]
