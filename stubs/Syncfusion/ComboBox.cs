@@ -1,6 +1,6 @@
 // Stand-in for Syncfusion's SfComboBox (Syncfusion.XForms.ComboBox): shows the selected item's text (or the
 // watermark) in a tappable label; a tap opens a drop-down of tappable item views, and a tap on one selects
-// it and closes the drop-down.
+// it and closes the drop-down; an open drop-down follows a new data source.
 using System;
 using System.Collections;
 using Syncfusion.Licensing;
@@ -11,7 +11,8 @@ namespace Syncfusion.XForms.ComboBox
     public class SfComboBox : ContentView
     {
         public static readonly BindableProperty DataSourceProperty = BindableProperty.Create(nameof(DataSource),
-            typeof(IEnumerable), typeof(SfComboBox), null);
+            typeof(IEnumerable), typeof(SfComboBox), null,
+            propertyChanged: (b, o, n) => ((SfComboBox)b).FillDropDown());
 
         public static readonly BindableProperty SelectedItemProperty = BindableProperty.Create(nameof(SelectedItem),
             typeof(object), typeof(SfComboBox), null, BindingMode.TwoWay,
@@ -25,6 +26,7 @@ namespace Syncfusion.XForms.ComboBox
         readonly Label text = new Label();
         readonly StackLayout dropDown = new StackLayout { Spacing = 0 };
         string watermark, displayMemberPath;
+        bool open;
 
         public SfComboBox()
         {
@@ -92,12 +94,14 @@ namespace Syncfusion.XForms.ComboBox
         {
             if (!IsEnabled)
                 return;
-            if (dropDown.Children.Count > 0)
-            {
-                dropDown.Children.Clear();
-                return;
-            }
-            if (DataSource == null)
+            open = !open;
+            FillDropDown();
+        }
+
+        void FillDropDown()
+        {
+            dropDown.Children.Clear();
+            if (!open || DataSource == null)
                 return;
             foreach (var item in DataSource)
             {
@@ -112,6 +116,7 @@ namespace Syncfusion.XForms.ComboBox
                 var tap = new TapGestureRecognizer();
                 tap.Tapped += (sender, e) =>
                 {
+                    open = false;
                     dropDown.Children.Clear();
                     SelectedItem = item;
                 };

@@ -25,6 +25,11 @@ namespace Utilities_UnitTests.App
             foreach (var field in typeof(UtilitiesServicesLocator).GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static))
                 field.SetValue(null, null);
             Flurl.Http.FlurlHttp.GlobalSettings.ResetDefaults();
+            // and the connection's lock is free, though an App before may still await an alert under it.
+            var gate = (System.Threading.SemaphoreSlim)typeof(global::Network.Services.ConnectionService.ConnectionService)
+                .GetField("_semaphoreSlim", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            if (gate.CurrentCount == 0)
+                gate.Release();
         }
 
         // The same, with a new user's storage and the server back to its seed.

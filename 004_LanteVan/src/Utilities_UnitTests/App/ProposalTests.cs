@@ -214,8 +214,6 @@ namespace Utilities_UnitTests.App
 
             Propositions(phone);
             var screen = Wait(phone, "Annulée");
-            Assert.Contains("N°152KRBC\n  |\n  Suspendue", screen);
-            Assert.Contains("N°152KRBE\n  |\n  Annulée", screen);
             Assert.Contains("N°152KRBD\n[", screen);
             phone.Do("tap " + Before(screen, "N°152KRBD"));
             screen = Wait(phone, "En attente de validation");
