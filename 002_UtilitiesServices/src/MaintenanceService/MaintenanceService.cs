@@ -68,7 +68,8 @@ namespace Utilities.Services.MaintenanceService
                         case Xamarin.Forms.Device.iOS:
                             if (UtilitiesServicesLocator.ConfigurationService.GetFeature("SOCLE.BlockingEnabled.iOS"))
                             {
-                                refresh();
+                                await refresh();
+                                looping = UtilitiesServicesLocator.ConfigurationService.GetFeature("SOCLE.BlockingEnabled.iOS");
                             }
                             else
                             {
@@ -78,7 +79,8 @@ namespace Utilities.Services.MaintenanceService
                         case Xamarin.Forms.Device.Android:
                             if (UtilitiesServicesLocator.ConfigurationService.GetFeature("SOCLE.BlockingEnabled.Android"))
                             {
-                                refresh();
+                                await refresh();
+                                looping = UtilitiesServicesLocator.ConfigurationService.GetFeature("SOCLE.BlockingEnabled.Android");
                             }
                             else
                             {

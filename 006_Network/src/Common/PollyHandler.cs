@@ -19,11 +19,12 @@ namespace Network.Common
             this._policy = policy;
         }
 
+        // ConfigureAwait(false) : la configuration attend ses appels de façon synchrone depuis le fil de l'interface
         protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
         {
-            request = await NetworkServiceLocator.NetworkService.SendHttpRequest(request);
-            var response = await _policy.ExecuteAsync(token => base.SendAsync(request, token), cancellationToken);
-            return await NetworkServiceLocator.NetworkService.ReceiveHttpResponse(response);
+            request = await NetworkServiceLocator.NetworkService.SendHttpRequest(request).ConfigureAwait(false);
+            var response = await _policy.ExecuteAsync(token => base.SendAsync(request, token), cancellationToken).ConfigureAwait(false);
+            return await NetworkServiceLocator.NetworkService.ReceiveHttpResponse(response).ConfigureAwait(false);
         }
     }
 }

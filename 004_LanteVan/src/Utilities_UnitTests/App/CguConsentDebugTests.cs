@@ -49,6 +49,10 @@ namespace Utilities_UnitTests.App
             using (var phone = Phone())
             {
                 var screen = Debug(phone, Cgu(phone));
+                screen = phone.Do("tap " + Number(screen, "Environnement"));
+                screen = Within(phone, "tap " + Number(screen, "Local|"));
+                Assert.Contains("-- alert: Changement d'environnement\n  L'application a bien basculé sur Local", screen);
+                screen = Within(phone, "answer OK");
                 screen = phone.Do("tap " + Number(screen, "button: Envoyer une exception"));
                 Assert.Contains(JavaJournal.Calls, c => c.Member == "reportError" && c.Arguments[0].Contains("System.NotImplementedException"));
 
@@ -100,12 +104,27 @@ namespace Utilities_UnitTests.App
         }
 
         [Fact]
-        public async Task MaintenanceTurnedOnAtTheServerIsAnnouncedAfterStart()
+        public async Task MaintenanceTurnedOnAtTheServerIsAnnouncedAfterStartAndBlocksTheAppUntilItIsTurnedOff()
         {
-            (await Start()).Store.Features["SOCLE.MaintenanceMode.Android"] = true;
+            var features = (await Start()).Store.Features;
+            features["SOCLE.MaintenanceMode.Android"] = features["SOCLE.BlockingEnabled.Android"] = true;
             using var phone = Phone();
             var screen = Wait(phone, "-- alert: Information importante");
             Assert.Contains("L'application est en maintenance.", screen);
+
+            Assert.Contains("-- alert: Information importante", Within(phone, "answer OK"));
+            features["SOCLE.MaintenanceMode.Android"] = features["SOCLE.BlockingEnabled.Android"] = false;
+            screen = Within(phone, "answer OK");
+            Assert.DoesNotContain("-- alert:", screen);
+            Assert.Contains("RECRUTEZ", screen);
+        }
+
+        // A command that the app answers, else the test fails: a frozen main thread would leave the phone waiting for good.
+        static string Within(Phone phone, string command)
+        {
+            var done = Task.Run(() => phone.Do(command));
+            Assert.True(done.Wait(TimeSpan.FromSeconds(30)), "the app froze on: " + command);
+            return done.Result;
         }
 
         // Menu, then the terms page.
