@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.Linq;
 using System.Threading;
 using Xamarin.Forms;
@@ -36,6 +37,8 @@ namespace LanteVan.Host
             _http = new HttpWatch();
             Loop.Send(_ =>
             {
+                // A French phone, as the app's users have: dates read and are typed dd/MM/yyyy.
+                CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = CultureInfo.GetCultureInfo("fr-FR");
                 Device.PlatformServices = new PlatformServices(this);
                 Device.Info = new PhoneInfo();
                 Device.SetIdiom(TargetIdiom.Phone);

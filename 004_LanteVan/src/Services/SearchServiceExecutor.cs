@@ -11,6 +11,8 @@ namespace LanteVan.Services
 	{
 		public SearchQueryParameters SearchParameters { get; set; }
 		public SearchResult SearchResult { get; set; }
+		//Nom du lieu choisi dans le formulaire, que les critères ne portent que par son code
+		public string LibelleLieu { get; set; }
 
 		public async Task<bool> RechercheByCriteres(CancellationToken token)
 		{

@@ -199,7 +199,7 @@ namespace LanteVan.Pages.SendProposalPage
             catch (Exception e)
             {
                 UtilitiesServicesLocator.LogService.Logger.Error(e, "Erreur d'envoi de la proposition");
-                await _pageDialogService.DisplayAlertAsync("", _configurationService.GetWording("SendProposalConfirmationPageFailedMiddle"), _configurationService.GetWording("Global.OK"));
+                await _pageDialogService.DisplayAlertAsync("", _configurationService.GetWording("SendProposalConfirmationPageFailedTop"), _configurationService.GetWording("Global.OK"));
             }
         }
     }

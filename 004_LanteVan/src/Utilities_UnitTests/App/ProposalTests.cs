@@ -233,7 +233,7 @@ namespace Utilities_UnitTests.App
             phone.Do("tap " + Before(Wait(phone, "Sarah Benali"), "Sarah Benali"));
             phone.Do("tap " + Number(Wait(phone, "button: Retenir"), "button: Retenir"));
             var screen = Wait(phone, "Indiquez la date de début du contrat");
-            phone.Do("type " + Number(screen, "date:") + " 2027-01-15");
+            phone.Do("type " + Number(screen, "date:") + " 15/01/2027");
             phone.Do("tap " + Line(phone.Screen(), "button: Retenir"));
             screen = Wait(phone, "Candidature retenue");
             Assert.DoesNotContain("button: Refuser", screen);

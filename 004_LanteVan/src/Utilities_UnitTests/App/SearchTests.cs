@@ -83,7 +83,7 @@ namespace Utilities_UnitTests.App
             using var phone = Phone();
             var wording = UtilitiesServicesLocator.ConfigurationService;
 
-            var screen = Form(phone, "Développeur / Développeuse web", "ille", "Ille-et-Vilaine");
+            var screen = Form(phone, "Développeur / Développeuse web", "renn", "Rennes");
             phone.Do("tap " + Number(screen, "button: Rechercher"));
             phone.Do("tap " + Number(Wait(phone, "résultat"), "image button: cv_list_header_subscribe"));
             Wait(phone, "-- alert");
@@ -94,7 +94,9 @@ namespace Utilities_UnitTests.App
 
             Back(phone, screen);
             Back(phone, Wait(phone, "Rechercher des profils"));
-            phone.Do("tap " + Before(Wait(phone, "Web à Rennes"), "Web à Rennes"));
+            screen = Wait(phone, "Web à Rennes");
+            Assert.Contains("Web à Rennes\n  Développeur / Développeuse web Rennes\n", screen);
+            phone.Do("tap " + Before(screen, "Web à Rennes"));
             screen = Wait(phone, "1\nrésultat");
             Assert.Contains("Développeur web full-stack", screen);
 

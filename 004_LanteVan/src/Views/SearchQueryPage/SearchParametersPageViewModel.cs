@@ -363,7 +363,7 @@ namespace LanteVan.Views.SearchQueryPage
             try
             {
                 IsSearching = true;
-                var search = new SearchServiceExecutor { SearchParameters = BuildSearchParameters() };
+                var search = new SearchServiceExecutor { SearchParameters = BuildSearchParameters(), LibelleLieu = LocalisationResultItem?.Lieu?.libelle };
                 await search.Count();
 
                 //Historique des recherches, du plus ancien au plus récent

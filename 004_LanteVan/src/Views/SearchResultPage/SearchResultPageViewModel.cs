@@ -242,7 +242,7 @@ namespace LanteVan.Views.SearchResultPage
         {
             try
             {
-                var abonnement = new EX032_RestitutionPFCEM.Abonnement { nom = AbonnementName, criteresRechercheAbo = await CriteresAbonnement(_search.SearchParameters) };
+                var abonnement = new EX032_RestitutionPFCEM.Abonnement { nom = AbonnementName, criteresRechercheAbo = await CriteresAbonnement(_search.SearchParameters, _search.LibelleLieu) };
                 _abonnement = await EX032_RestitutionPFCEM.PostCreeAbonnement(abonnement, true, CancellationToken.None);
                 if (_abonnement == null) return;
                 ShowCreateAbonnement = false;
@@ -259,14 +259,14 @@ namespace LanteVan.Views.SearchResultPage
         /// <summary>
         /// Critères de la recherche sous la forme d'un abonnement, tels que l'onglet Recherches les relit
         /// </summary>
-        private static async Task<EX032_RestitutionPFCEM.Criteresrechercheabo> CriteresAbonnement(SearchQueryParameters parameters)
+        private static async Task<EX032_RestitutionPFCEM.Criteresrechercheabo> CriteresAbonnement(SearchQueryParameters parameters, string libelleLieu)
         {
             var criteres = parameters.criteres;
             var nomenclatures = await ReferentielsService.GetEX018NOMENCLATURE();
             int ordre = 0;
             var lieux = new[] { ("CO", criteres.commune), ("DT", criteres.departement), ("RE", criteres.region), ("PA", criteres.paysContinent) }
                 .Where(x => !string.IsNullOrEmpty(x.Item2))
-                .Select(x => new LieuAbonement { type = x.Item1, code = x.Item2, libelle = nomenclatures?.listeLieux?.FirstOrDefault(l => l.code == x.Item2)?.libelle })
+                .Select(x => new LieuAbonement { type = x.Item1, code = x.Item2, libelle = libelleLieu })
                 .ToList();
             var filtres = new List<Filtre>
             {
