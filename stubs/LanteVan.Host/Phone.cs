@@ -1,12 +1,14 @@
 // Stands in for the Android phone that runs the app: starts it on this host's platform services, then is its
 // screen and touch in text (Screen prints the page on top, Do plays one command), waiting each time until the
-// app is idle (no main-thread work, no timer due soon, no HTTP call in flight).
+// app is idle (no main-thread work, no timer or pause of the app due soon, no HTTP call in flight).
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 
@@ -127,7 +129,34 @@ namespace LanteVan.Host
         bool TimerDueSoon()
         {
             lock (_timers)
-                return _timers.Values.Any(due => due - DateTime.UtcNow < Soon);
+                if (_timers.Values.Any(due => due - DateTime.UtcNow < Soon))
+                    return true;
+            return PauseDueSoon();
+        }
+
+        // The app's pauses (await Task.Delay on the main thread) are timers of the runtime's own queues, their task the
+        // state, posting its continuation to a synchronization context (the main loop's, or the one that the app wraps
+        // it in): one due soon is waited for, as a phone shows the view that the app puts on screen after it.
+        const BindingFlags Members = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+        static readonly Type TimerQueue = typeof(Timer).Assembly.GetType("System.Threading.TimerQueue");
+        static readonly Type QueueTimer = typeof(Timer).Assembly.GetType("System.Threading.TimerQueueTimer");
+        static readonly Type ContextContinuation = typeof(Task).Assembly.GetType("System.Threading.Tasks.SynchronizationContextAwaitTaskContinuation");
+        static readonly PropertyInfo Queues = TimerQueue.GetProperty("Instances", Members), QueueLock = TimerQueue.GetProperty("SharedLock", Members);
+        static readonly FieldInfo[] Lists = { TimerQueue.GetField("_shortTimers", Members), TimerQueue.GetField("_longTimers", Members) };
+        static readonly FieldInfo Next = QueueTimer.GetField("_next", Members), State = QueueTimer.GetField("_state", Members),
+            StartTicks = QueueTimer.GetField("_startTicks", Members), DueTime = QueueTimer.GetField("_dueTime", Members),
+            Continuation = typeof(Task).GetField("m_continuationObject", Members);
+
+        static bool PauseDueSoon()
+        {
+            foreach (var queue in (Array)Queues.GetValue(null))
+                using (((Lock)QueueLock.GetValue(queue)).EnterScope())
+                    foreach (var list in Lists)
+                        for (var timer = list.GetValue(queue); timer != null; timer = Next.GetValue(timer))
+                            if (State.GetValue(timer) is Task pause && ContextContinuation.IsInstanceOfType(Continuation.GetValue(pause))
+                                && (long)StartTicks.GetValue(timer) + (uint)DueTime.GetValue(timer) - Environment.TickCount64 < Soon.TotalMilliseconds)
+                                return true;
+            return false;
         }
 
         bool Idle => !Loop.Busy && _http.InFlight == 0 && Volatile.Read(ref _work) == 0 && !TimerDueSoon() && !_ticker.Running;

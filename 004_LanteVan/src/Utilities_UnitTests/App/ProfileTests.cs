@@ -117,10 +117,7 @@ namespace Utilities_UnitTests.App
 
             screen = phone.Do("tap " + Number(screen, "Choisissez un motif"));
             phone.Do("tap " + Number(screen, "Faux profil"));
-            phone.Do("tap " + Number(phone.Screen(), "button: Envoyer"));
-            Wait(phone, "Votre signalement sera examiné", shown: false);
-            for (var i = 0; i < 50 && server.Store.Data.Signalements.Count == 0; i++)
-                await Task.Delay(100);
+            Assert.Contains("Merci, votre signalement a été envoyé.", phone.Do("tap " + Number(phone.Screen(), "button: Envoyer")));
             Assert.Equal("Faux profil", Assert.Single(server.Store.Data.Signalements).Motif);
         }
 
