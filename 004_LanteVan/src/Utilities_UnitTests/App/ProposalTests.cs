@@ -141,14 +141,10 @@ namespace Utilities_UnitTests.App
             await Start();
             using var phone = Phone();
 
-            phone.Do("tap " + Before(phone.Screen(), "RECRUTEZ"));
-            var screen = phone.Do("tap " + After(Wait(phone, "Ajouter un métier"), "Ajouter un métier"));
-            phone.Do("type " + Number(screen, "entry:") + " Comptable");
-            phone.Do("tap " + After(Wait(phone, "Métiers\n"), "Métiers\n"));
-            phone.Do("tap " + Number(Wait(phone, "Comptable\n"), "button: Rechercher"));
+            phone.Do("tap " + Number(SearchTests.Form(phone, "Comptable", null, null), "button: Rechercher"));
             phone.Do("tap " + Before(Wait(phone, "Comptable générale"), "Comptable générale"));
             phone.Do("tap " + Number(Wait(phone, "carousel 1/1"), "button"));
-            screen = phone.Do("tap " + Number(Wait(phone, "Connectez-vous pour contacter ce candidat."), "button: Se connecter"));
+            var screen = phone.Do("tap " + Number(Wait(phone, "Connectez-vous pour contacter ce candidat."), "button: Se connecter"));
             Assert.Contains("Comptable générale", screen);
             Assert.Contains("Appeler le fixe", screen);
             Assert.Contains("Envoyer un e-mail", screen);

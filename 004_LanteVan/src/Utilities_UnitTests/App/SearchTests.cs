@@ -164,7 +164,7 @@ namespace Utilities_UnitTests.App
         }
 
         // From home, the search form with a job (or keyword) picked through FilterJob and a place through FilterPlace.
-        static string Form(Phone phone, string job, string placeTyped, string place)
+        internal static string Form(Phone phone, string job, string placeTyped, string place)
         {
             phone.Do("tap " + Before(phone.Screen(), "Métier, Mots clés, Compétences"));
             var screen = phone.Do("tap " + After(Wait(phone, "Ajouter un métier"), "Ajouter un métier"));
