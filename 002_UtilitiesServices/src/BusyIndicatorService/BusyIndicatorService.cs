@@ -58,7 +58,6 @@ namespace Utilities.Services.BusyIndicatorService
 
         void Callback(IDialogResult obj)
         {
-            throw new Exception("Callback called busy indicator");
         }
 
         public BusyIndicatorService(IDialogService dialogService) 

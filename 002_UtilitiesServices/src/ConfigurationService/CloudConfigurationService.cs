@@ -65,7 +65,7 @@ namespace Utilities.Services.ConfigurationService
 
         public async Task Refresh()
         {
-            UpdateConfigurationFromCloudConfigurations(Models.CloudConfiguration.UpdateType.All);
+            await Task.Run(() => UpdateConfigurationFromCloudConfigurations(Models.CloudConfiguration.UpdateType.All));
             Configurations = MergeConfigurations(LocalConfigurations, Configurations);
         }
         #endregion
@@ -159,6 +159,7 @@ namespace Utilities.Services.ConfigurationService
             {
                 var results = ConfigurationUrl.WithHeader("X-Api-Key", ApiKey).PostJsonAsync(configRequest).ReceiveJson<Models.CloudConfiguration.ConfigurationResult>().Result;
                 LocalConfigurations = MergeConfigurations(results, LocalConfigurations);
+                Configurations = MergeConfigurations(LocalConfigurations, Configurations);
                 SaveConfigurations();
 
                 Logger.Information($"Chargement des paramètres CloudConfiguration (v.{results.ServerConfigurationVersion}) Nombre de Paramètres : {results.Configurations.Count} , Nombre de Features : {results.Features.Count}, Nombre de Wordings : {results.Wordings.Count} ");

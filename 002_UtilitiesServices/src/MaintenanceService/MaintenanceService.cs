@@ -103,8 +103,14 @@ namespace Utilities.Services.MaintenanceService
                 return;
             }
             _refreshing = true;
-            await _configurationService.Refresh();
-            _refreshing = false;
+            try
+            {
+                await _configurationService.Refresh();
+            }
+            finally
+            {
+                _refreshing = false;
+            }
         }
     }
 }

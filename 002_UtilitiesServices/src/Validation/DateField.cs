@@ -19,8 +19,8 @@ namespace Utilities.Validation
 
         public new DateTime? Value
         {
-            get;
-            set;
+            get => base.Value;
+            set => base.Value = value;
         }
 
         protected override void OnChange(DateTime? newValue)

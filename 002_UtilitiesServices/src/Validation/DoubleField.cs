@@ -12,8 +12,8 @@ namespace Utilities.Validation
 
         public new decimal? Value
         {
-            get;
-            set;
+            get => base.Value;
+            set => base.Value = value;
         }
 
         protected override void OnChange(decimal? newValue)
@@ -33,8 +33,8 @@ namespace Utilities.Validation
 
         public new double? Value
         {
-            get;
-            set;
+            get => base.Value;
+            set => base.Value = value;
         }
 
         protected override void OnChange(double? newValue)

@@ -111,7 +111,7 @@ namespace Utilities.StorageService
             try
             {
                 var JSONObject = JsonConvert.SerializeObject(value);
-                SecureStorage.SetAsync(Key, JSONObject);
+                SecureStorage.SetAsync(Key, JSONObject).Wait();
                 return true;
             }
             catch (Exception)

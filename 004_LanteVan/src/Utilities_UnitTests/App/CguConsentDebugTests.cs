@@ -114,6 +114,8 @@ namespace Utilities_UnitTests.App
 
             Assert.Contains("-- alert: Information importante", Within(phone, "answer OK"));
             features["SOCLE.MaintenanceMode.Android"] = features["SOCLE.BlockingEnabled.Android"] = false;
+            Assert.False(await Xamarin.Forms.Device.InvokeOnMainThreadAsync(() => UtilitiesServicesLocator.ConfigurationService.Refresh().IsCompleted),
+                "the configuration's refresh holds the main thread until the server answers");
             screen = Within(phone, "answer OK");
             Assert.DoesNotContain("-- alert:", screen);
             Assert.Contains("RECRUTEZ", screen);

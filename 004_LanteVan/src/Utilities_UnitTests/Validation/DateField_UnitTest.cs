@@ -19,8 +19,12 @@ namespace Utilities_UnitTests.Validation
             Assert.NotNull(field);
 
             DateTime? testValue = DateTime.Now;
+            var changed = false;
+            field.PropertyChanged += (sender, e) => changed = e.PropertyName == nameof(field.Value);
             field.Value = testValue;
             Assert.Equal(testValue, field.Value);
+            Assert.Equal(testValue, ((Utilities.FormElement<DateTime?>)field).Value);
+            Assert.True(changed);
 
 
         }

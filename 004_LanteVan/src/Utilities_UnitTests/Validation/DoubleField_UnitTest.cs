@@ -18,8 +18,12 @@ namespace Utilities_UnitTests.Validation
             Assert.NotNull(field);
 
             double? testValue = 10;
+            var changed = false;
+            field.PropertyChanged += (sender, e) => changed = e.PropertyName == nameof(field.Value);
             field.Value = testValue;
             Assert.Equal(testValue, field.Value);
+            Assert.Equal(testValue, ((Utilities.FormElement<double?>)field).Value);
+            Assert.True(changed);
 
 
         }
