@@ -43,18 +43,22 @@ namespace AlviRel.Agent.Droid.Binding
 			IntPtr native_p1 = JNIEnv.NewString (p1);
 			IntPtr native_p2 = JNIEnv.NewString (p2);
 			IntPtr native_p3 = JNIEnv.NewArray (p3);
-			JniArgumentValue* __args = stackalloc JniArgumentValue [4];
-			__args [0] = new JniArgumentValue (p0);
-			__args [1] = new JniArgumentValue (native_p1);
-			__args [2] = new JniArgumentValue (native_p2);
-			__args [3] = new JniArgumentValue (native_p3);
-			var __rm = _members.StaticMethods.InvokeObjectMethod ("beginCall.(ZLjava/lang/String;Ljava/lang/String;[Ljava/lang/Object;)Lcom/alvirel/eumagent/runtime/CallTracker;", __args);
-			var __retval = global::Java.Lang.Object.GetObject<global::AlviRel.Agent.Droid.Binding.ICallTracker> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
-			JNIEnv.DeleteLocalRef (native_p1);
-			JNIEnv.DeleteLocalRef (native_p2);
-			if (p3 != null) {
-				JNIEnv.CopyArray (native_p3, p3);
-				JNIEnv.DeleteLocalRef (native_p3);
+			global::AlviRel.Agent.Droid.Binding.ICallTracker __retval;
+			try {
+				JniArgumentValue* __args = stackalloc JniArgumentValue [4];
+				__args [0] = new JniArgumentValue (p0);
+				__args [1] = new JniArgumentValue (native_p1);
+				__args [2] = new JniArgumentValue (native_p2);
+				__args [3] = new JniArgumentValue (native_p3);
+				var __rm = _members.StaticMethods.InvokeObjectMethod ("beginCall.(ZLjava/lang/String;Ljava/lang/String;[Ljava/lang/Object;)Lcom/alvirel/eumagent/runtime/CallTracker;", __args);
+				__retval = global::Java.Lang.Object.GetObject<global::AlviRel.Agent.Droid.Binding.ICallTracker> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p1);
+				JNIEnv.DeleteLocalRef (native_p2);
+				if (p3 != null) {
+					JNIEnv.CopyArray (native_p3, p3);
+					JNIEnv.DeleteLocalRef (native_p3);
+				}
 			}
 			global::System.GC.KeepAlive (p3);
 			return __retval;

@@ -11,7 +11,7 @@ namespace Models.CloudConfiguration
             UpdateLog = new StringBuilder();
         }
 
-        UpdateType UpdateType { get; set; }
+        public UpdateType UpdateType { get; set; }
 
         public int ItemsUpdated { get; set; }
 

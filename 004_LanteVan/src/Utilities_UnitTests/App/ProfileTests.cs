@@ -75,10 +75,10 @@ namespace Utilities_UnitTests.App
             phone.Do("tap " + Number(Wait(phone, "2 profils"), "image button: selection_files_edit"));
             phone.Do("answer Renommer");
             screen = Wait(phone, "Renommer le dossier");
-            phone.Do("type " + Number(screen, "entry: \"Développeurs Rennes\"") + " Devs Rennes");
+            phone.Do("type " + Number(screen, "entry: \"Développeurs Rennes\"") + " Devs C# Rennes");
             phone.Do("tap " + Number(phone.Screen(), "button: Renommer"));
-            Wait(phone, "Devs Rennes");
-            Assert.Contains(server.Store.Data.Dossiers, d => d.Libelle == "Devs Rennes");
+            Wait(phone, "Devs C# Rennes");
+            Assert.Contains(server.Store.Data.Dossiers, d => d.Libelle == "Devs C# Rennes");
 
             phone.Do("tap " + Number(phone.Screen(), "image button: selection_files_edit"));
             phone.Do("answer Supprimer");

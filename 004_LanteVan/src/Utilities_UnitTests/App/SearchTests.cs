@@ -113,6 +113,9 @@ namespace Utilities_UnitTests.App
 
             var screen = Form(phone, "Développeur / Développeuse web", "ille", "Ille-et-Vilaine");
             screen = phone.Do("tap " + After(screen, "Ajouter un métier"));
+            phone.Do("type " + Number(screen, "entry:") + " c#");
+            Assert.Contains("\n  Programmer en C#\n", Wait(phone, "Programmer en C#"));
+            Assert.DoesNotContain("Comptable", phone.Screen());
             phone.Do("type " + Number(screen, "entry:") + " javascript");
             screen = Wait(phone, "\n  javascript\n");
             phone.Do("tap " + Before(screen, "\n  javascript\n"));

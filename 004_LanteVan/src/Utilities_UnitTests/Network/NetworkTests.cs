@@ -12,6 +12,7 @@ using Network.Facades.EX032;
 using Network.Initialize;
 using Network.Services;
 using Network.Services.ConnectionService;
+using Configuration.Network.Constants.Facades;
 using Prism.Ioc;
 using Prism.Unity;
 using Utilities.Initialize;
@@ -29,11 +30,12 @@ namespace Utilities_UnitTests.Network
     public class NetworkPhone : IDisposable
     {
         public Phone Phone { get; } = new Phone();
+        public LanteVan.Server.RunningServer Server { get; }
         public ConcurrentQueue<(HttpRequestMessage Request, string Body)> Sent { get; } = new ConcurrentQueue<(HttpRequestMessage, string)>();
 
         public NetworkPhone()
         {
-            Harness.Start().Wait();
+            Server = Harness.Start().Result;
             Phone.Start(() => new NetworkApp());
             NetworkServiceLocator.NetworkService.OnSendHttpRequest += async request =>
             {
@@ -142,6 +144,48 @@ namespace Utilities_UnitTests.Network
             Assert.Equal(OAuthConnectionType.ApplicationCredentials, Store.OAuthConnectionType);
             Assert.Equal("client_credentials", LastTokenRequest("grant_type"));
             Assert.NotNull(Store.AccessToken?.TokenValue);
+        }
+
+        [Fact]
+        public async Task ConfigurationUpdateMovesEveryFacadeToTheRootOfItsMigrationFlag()
+        {
+            var store = _phone.Server.Store;
+            var port = new Uri(_phone.Server.BaseAddress).Port;
+            // The facades follow this run's configuration service, as in an App that starts once.
+            URLFacades.staticFacadesEventManager = new StaticFacadesEventManager();
+            store.Features["SOCLE.MigrationAM7"] = true;
+            store.ParameterOverrides["SOCLE.Facades.RootUrl.AM7"] = $"http://localhost:{port}/";
+            try
+            {
+                await UtilitiesServicesLocator.ConfigurationService.Refresh();
+                Assert.NotNull(await EX032_RestitutionPFCEM.GetReferenceSDR(CancellationToken.None));
+                Assert.Equal("localhost", _phone.Sent.Last(s => s.Request.RequestUri.AbsolutePath.EndsWith("/referencesdr")).Request.RequestUri.Host);
+            }
+            finally
+            {
+                store.Features.Remove("SOCLE.MigrationAM7");
+                store.ParameterOverrides.Clear();
+                await UtilitiesServicesLocator.ConfigurationService.Refresh();
+            }
+        }
+
+        [Fact]
+        public async Task PinningKeysAfterAnUnreadableAddressAreStillChecked()
+        {
+            var store = _phone.Server.Store;
+            store.ParameterOverrides["SOCLE.SSLPinning"] = "{\"SSLPinning\":[{\"Url\":\"facades.lantevan.local\",\"PublicKey\":\"A1\"},{\"Url\":\"https://auth.lantevan.local\",\"PublicKey\":\"B2\"}]}";
+            try
+            {
+                await UtilitiesServicesLocator.ConfigurationService.Refresh();
+                NetworkServiceLocator.SSLPinningService.Initialize();
+                Assert.True(NetworkServiceLocator.SSLPinningService.IsCertificateValid("https://auth.lantevan.local", "B2"));
+                Assert.False(NetworkServiceLocator.SSLPinningService.IsCertificateValid("https://auth.lantevan.local", "C3"));
+            }
+            finally
+            {
+                store.ParameterOverrides.Clear();
+                await UtilitiesServicesLocator.ConfigurationService.Refresh();
+            }
         }
 
         [Fact]

@@ -159,7 +159,7 @@ namespace Network.Facades.EX006
         /// </summary>
         public static async Task<HttpStatusCode> PutRenommerDossier(string idDossier, string nomDossier, CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = true)
         {
-            var url = URLFacades.URL_EX006_RENOMME_DOSSIER.Replace("<IDDOSSIER>", idDossier) + nomDossier;
+            var url = URLFacades.URL_EX006_RENOMME_DOSSIER.Replace("<IDDOSSIER>", idDossier) + Uri.EscapeDataString(nomDossier);
             var request = await url.OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired);
 
             var result = await request.WithHeader("Accept", @"application/json")

@@ -35,7 +35,7 @@ namespace Network.Facades.EX018
         {
             string url = URLFacades.URL_EX018_AUTOCOMPLETION_METIER_COMPETENCE.Replace("{METIER}", WantJobs.ToString());
             url = url.Replace("{COMPETENCE}", WantSkills.ToString());
-            url = url + motRecherche;
+            url = url + Uri.EscapeDataString(motRecherche);
 
             List<Metier> result = await (await url.OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                                                     .WithHeader("Accept", "application/json")

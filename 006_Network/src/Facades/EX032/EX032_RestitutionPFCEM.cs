@@ -78,7 +78,7 @@ namespace Network.Facades.EX032
                 .OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                 .WithHeader("Accept", "application/json")
                 .WithHeader("pfc-code-acteur", "REC")
-                .PutJsonAsync("");
+                .PutJsonAsync("", token);
             return r.IsSuccessStatusCode;
         }
 

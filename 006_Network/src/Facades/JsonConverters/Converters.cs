@@ -71,7 +71,7 @@ namespace Network.Facades.JsonConverters
                     {
                         result.Add((reader.Value as string));
                     }
-                    else 
+                    else if (reader.TokenType == JsonToken.EndArray)
                         break;
                 }
                 return result.ToArray();

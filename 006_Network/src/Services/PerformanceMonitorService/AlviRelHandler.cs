@@ -27,7 +27,7 @@ namespace Network.Services.PerformanceMonitorService
                     }
                 }
                 task = base.SendAsync(request, cancellationToken);
-                task.ContinueWith(OnRequestCompletion, tracker, cancellationToken);
+                task.ContinueWith(OnRequestCompletion, tracker);
             }
             catch (Exception ex)
             {
@@ -41,16 +41,20 @@ namespace Network.Services.PerformanceMonitorService
 
         private async void OnRequestCompletion(Task<HttpResponseMessage> httpResponseMessage, object trackerObject)
         {
+            var tracker = trackerObject as IHttpRequestTracker;
             try
             {
-                var tracker = trackerObject as IHttpRequestTracker;
                 var result = await httpResponseMessage;
                 tracker.ResponseCode = (int)result.StatusCode;
                 tracker.StatusLine = result.ReasonPhrase;
                 tracker.ResponseHeaderFields = result.Headers;
                 tracker.ReportDone();
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                tracker.Exception = ex;
+                tracker.ReportDone();
+            }
         }
     }
 }

@@ -23,7 +23,13 @@ namespace Network.Services.SSLPinningService
         {
             try {
                 var Sslpinningconfiguration = JsonSerializer.Deserialize<SSLPinningConfiguration>(UtilitiesServicesLocator.ConfigurationService.GetParameter("SOCLE.SSLPinning"));
-                Sslpinningconfiguration?.SSLPinning?.ToList().ForEach(sslPinning => SSLPinningKeyStore.Add(new SSLPinningKey {ServerURL=sslPinning.Url,PublicKey=sslPinning.PublicKey }));
+                Sslpinningconfiguration?.SSLPinning?.ToList().ForEach(sslPinning => {
+                    try {
+                        SSLPinningKeyStore.Add(new SSLPinningKey {ServerURL=sslPinning.Url,PublicKey=sslPinning.PublicKey });
+                    } catch (Exception ex) {
+                        _logger.Error(ex, "SSLPinningService, Erreur d'initialisation du paramètre de " + sslPinning.Url);
+                    }
+                });
             } catch (Exception ex) {
                 _logger.Error(ex, "SSLPinningService, Erreur d'initialisation des paramètres");
             }

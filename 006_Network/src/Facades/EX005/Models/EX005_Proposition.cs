@@ -63,7 +63,7 @@ namespace Network.Facades.EX005.Models
             var result = await (await (URLFacades.URL_EX005_RECUPERATION_PROPOSITION + idProposition).OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                                                    .WithHeader("Accept", "application/json")
                                                    .WithHeader("typeauth", "/employeur")
-                                                   .GetJsonAsync<DetailProposition>();
+                                                   .GetJsonAsync<DetailProposition>(token);
 
             return result;
         }
@@ -73,7 +73,7 @@ namespace Network.Facades.EX005.Models
             var result = await (await (URLFacades.URL_EX005_RECUPERATION_AMIS_IDRCI + idRCI).OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                                                    .WithHeader("Accept", "application/json")
                                                    .WithHeader("typeauth", "/employeur")
-                                                   .GetJsonAsync<List<AMI>>();
+                                                   .GetJsonAsync<List<AMI>>(token);
 
             return result;
         }

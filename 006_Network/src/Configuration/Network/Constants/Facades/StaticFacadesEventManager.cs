@@ -15,7 +15,8 @@ namespace Configuration.Network.Constants.Facades
 
         void ConfigurationService_OnConfigurationUpdated()
         {
-            URLFacades.URL_FACADE_SERVER_ROOT = _configuration.GetParameter("SOCLE.Facades.RootUrl");
+            URLFacades.URL_FACADE_SERVER_ROOT = _configuration.GetFeature("SOCLE.MigrationAM7") ?
+                _configuration.GetParameter("SOCLE.Facades.RootUrl.AM7") : _configuration.GetParameter("SOCLE.Facades.RootUrl");
         }
     }
 }
