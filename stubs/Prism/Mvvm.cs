@@ -17,9 +17,12 @@ namespace Prism.Mvvm
         {
             if (EqualityComparer<T>.Default.Equals(storage, value)) return false;
             storage = value;
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+            RaisePropertyChanged(propertyName);
             return true;
         }
+
+        protected void RaisePropertyChanged([CallerMemberName] string propertyName = null) =>
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
     }
 
     /// <summary>Finds the view model type of a view: by explicit registration, else by naming convention.</summary>

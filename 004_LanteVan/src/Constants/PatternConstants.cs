@@ -10,7 +10,7 @@ namespace LanteVan.Constants
 
         public static string TOKEN_IN_LINK_SINGLE_MODIFICATION = @"(?<=/)[^/][^/](?=/)";
 
-        public static string TOKEN_IN_LINK_REPONDRE_OFFRE = @"[(?<=/jobboard/)0-9a-zA-Z\-]+(?=(/))";
+        public static string TOKEN_IN_LINK_REPONDRE_OFFRE = @"(?<=/jobboard/)[0-9a-zA-Z\-]+(?=(/))";
 
         public static string LIYMO_PATTERN = @".*(?=(/))/(?<token>[^/][^/])";
 

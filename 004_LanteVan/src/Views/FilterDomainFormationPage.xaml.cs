@@ -16,7 +16,8 @@ namespace LanteVan.Views
 		{
 			base.OnAppearing();
 			TopTextEntry.Focus();
-			listView.DataSource.GroupDescriptors.Add(new GroupDescriptor { PropertyName = "Key", KeySelector = obj => (obj as Network.Facades.EX018.CodeLibelleFlagRecruteur)?.libelle[0].ToString().ToUpper() });
+			if (listView.DataSource.GroupDescriptors.Count < 1)
+				listView.DataSource.GroupDescriptors.Add(new GroupDescriptor { PropertyName = "Key", KeySelector = obj => (obj as Network.Facades.EX018.CodeLibelleFlagRecruteur)?.libelle[0].ToString().ToUpper() });
 		}
 
 		private void ImageButton_Clicked(object sender, System.EventArgs e)

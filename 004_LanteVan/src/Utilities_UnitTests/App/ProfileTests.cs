@@ -189,8 +189,12 @@ namespace Utilities_UnitTests.App
         [Fact]
         public async Task FolderFiltersKeepTheProfilesWithAnEmailAPhoneOrBoth()
         {
-            await Start();
+            var server = await Start();
             using var phone = SignedIn();
+
+            // A folder deleted elsewhere since the tab was shown does not open.
+            server.Store.Data.Dossiers.RemoveAll(d => d.Libelle == "Comptabilité");
+            Assert.Contains("Mes dossiers", phone.Do("tap " + Before(Wait(phone, "Comptabilité"), "Comptabilité")));
 
             phone.Do("tap " + Before(Wait(phone, "Saison été"), "Saison été"));
             var screen = Wait(phone, "button: E-mail");

@@ -369,6 +369,7 @@ namespace LanteVan.Pages.Acceuil.OngletDossier
             catch (Exception ex)
             {
                 UtilitiesServicesLocator.LogService.Logger.Warning(ex, "Erreur lors de l'ouverture des PDPs");
+                _parameters = null;
             }
         }
 
@@ -410,7 +411,8 @@ namespace LanteVan.Pages.Acceuil.OngletDossier
             {
                 BlockRefresh = true;
                 await _busyIndicatorService.ShowBusyDialog(GoToPDP(), "DefaultBusyDialogView");
-                _navigationService.NavigateAsync("PromotionProfilListPage", _parameters);
+                if (_parameters != null)
+                    await _navigationService.NavigateAsync("PromotionProfilListPage", _parameters);
                 BlockRefresh = false;
             }
             catch (Exception)
@@ -528,6 +530,7 @@ namespace LanteVan.Pages.Acceuil.OngletDossier
             catch (Exception ex)
             {
                 UtilitiesServicesLocator.LogService.Logger.Warning(ex, "Erreur lors de l'ouverture d'un dossier");
+                _parameters = null;
             }
         }
 
@@ -547,7 +550,7 @@ namespace LanteVan.Pages.Acceuil.OngletDossier
             }
             catch (Exception)
             {
-                return null;
+                throw;
             }
         }
     }

@@ -350,8 +350,8 @@ namespace LanteVan.Views.SearchResultPage.ProfilViewModel
 
 
             HasSkills = false;
-            Title = profil.cartesVisite?.First().titre;
-            CatchPhrase = profil.cartesVisite?.First().accroche;
+            Title = profil.cartesVisite?.FirstOrDefault()?.titre;
+            CatchPhrase = profil.cartesVisite?.FirstOrDefault()?.accroche;
             if (!string.IsNullOrEmpty(CatchPhrase))
             {
                 CatchPhraseExists = true;
@@ -362,10 +362,10 @@ namespace LanteVan.Views.SearchResultPage.ProfilViewModel
             LastDateUpdated = $"{_configurationService.GetWording("ProfilLastUpdatedLabel")}" + profil.portefeuilleCompetences?.dateModificationProfil.ToString("d");
             // A null card or null atouts list gives false, since a lifted comparison with null is
             // false.
-            HasSkills = profil.cartesVisite?.First().atouts?.Count > 0;
-            Skills = profil.cartesVisite?.First().atouts;
-            DisponibilityLabel = profil.cartesVisite?.First().disponibilite?.libelleLong;
-            DisponibilityLabelShort = profil.cartesVisite?.First().disponibilite?.libelle;
+            HasSkills = profil.cartesVisite?.FirstOrDefault()?.atouts?.Count > 0;
+            Skills = profil.cartesVisite?.FirstOrDefault()?.atouts;
+            DisponibilityLabel = profil.cartesVisite?.FirstOrDefault()?.disponibilite?.libelleLong;
+            DisponibilityLabelShort = profil.cartesVisite?.FirstOrDefault()?.disponibilite?.libelle;
 
             // initialize boutons etat
             FolderIcon = "folderwhite";
@@ -512,8 +512,8 @@ namespace LanteVan.Views.SearchResultPage.ProfilViewModel
                     // entries that go into no list. For example, 3 skills, 2 languages and 1
                     // licence give "6".
                     SkillNumber = Profil.portefeuilleCompetences?.competences?.Count.ToString();
-                    // The lists are filled through their fields. The Has flags below are raised
-                    // after filling, so views switched on by those flags find complete lists.
+                    // The lists are filled through their fields, then announced, and the Has flags
+                    // below are raised after them, so views switched on by those flags find complete lists.
                     _competences = new List<Competence>();
                     _qualitePro = new List<Competence>();
                     _langues = new List<Competence>();
@@ -549,6 +549,10 @@ namespace LanteVan.Views.SearchResultPage.ProfilViewModel
                                 break;
                         }
                     }
+                    RaisePropertyChanged(nameof(Competences));
+                    RaisePropertyChanged(nameof(QualitePro));
+                    RaisePropertyChanged(nameof(Langues));
+                    RaisePropertyChanged(nameof(Permis));
                     HasCompetences = _competences.Count > 0;
                     HasQualitePro = _qualitePro.Count > 0;
                     HasLangues = _langues.Count > 0;
