@@ -429,7 +429,7 @@ namespace LanteVan.ViewModels
 
                 if (hasBeenDenied)
                 {
-                    UtilitiesServicesLocator.TagCommanderService.SendTags(new string[] { "Name=Detail_CV::Suppr_CV_dossierr::Valider", "eventType=click", "typeClick=A", "PageOfClick=Detail_CV" });
+                    UtilitiesServicesLocator.TagCommanderService.SendTags(new string[] { "Name=Detail_CV::Suppr_CV_dossier::Valider", "eventType=click", "typeClick=A", "PageOfClick=Detail_CV" });
                     bool successful = await _folderManagerService.RemoveProfilFromFolder(CurrentItem.Profil, elementRecrutement);
                     if (successful)
                     {
@@ -451,7 +451,7 @@ namespace LanteVan.ViewModels
                 }
                 else
                 {
-                    UtilitiesServicesLocator.TagCommanderService.SendTags(new string[] { "Name=Detail_CV::Suppr_CV_dossierr::Annuler", "eventType=click", "typeClick=A", "PageOfClick=Detail_CV" });
+                    UtilitiesServicesLocator.TagCommanderService.SendTags(new string[] { "Name=Detail_CV::Suppr_CV_dossier::Annuler", "eventType=click", "typeClick=A", "PageOfClick=Detail_CV" });
                 }
             }
             catch (Exception ex)

@@ -13,6 +13,6 @@ namespace LanteVan.Models.TagCommander
         public const string CHAPITRES_LISTE_PROPOSITION = "Liste_propositions::";
         public const string CHAPITRES_INCITATION_CONNEXION = "Incitation_connexion::";
         public const string CHAPITRES_AJOUT_CV_DOSSIER = "Ajout_CV_dossier::";
-        public const string CHAPITRES_SUPPR_CV_DOSSIER = "Suppr_CV_dossierr::";
+        public const string CHAPITRES_SUPPR_CV_DOSSIER = "Suppr_CV_dossier::";
     }
 }

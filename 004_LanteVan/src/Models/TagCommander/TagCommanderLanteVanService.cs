@@ -35,7 +35,7 @@ namespace LanteVan.Models.TagCommander
 		{
 			get
             {
-                if (_authenticateUserService.EspaceRecruteur?.idRce <= 0 || _authenticateUserService.EspaceRecruteur?.idRce == 0)
+                if ((_authenticateUserService.EspaceRecruteur?.idRce ?? 0) <= 0 || _authenticateUserService.EspaceRecruteur?.idRce == 0)
                 {
                     return string.Empty;
                 }

@@ -21,7 +21,7 @@ namespace LanteVan.Pages.DebugMode
                 case "Debug":
                     return "https://icons.iconarchive.com/icons/icons8/windows-8/32/Programming-Bug-icon.png";
                 default:
-                  return UtilitiesServicesLocator.ConfigurationService.GetWording($"FilterJobPageType.{value ?? ""}");
+                  return null;
             }
         }
 

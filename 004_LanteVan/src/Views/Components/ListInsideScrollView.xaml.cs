@@ -71,9 +71,8 @@ namespace LanteVan.Views.Components
         }
 
         /// <summary>
-        /// On Add, only the last element of the list is appended, so this assumes items are added
-        /// at the end. On Remove, every tag is rebuilt instead of finding the one that went away.
-        /// Other actions, such as Reset, Replace and Move, change nothing on screen.
+        /// On Add, the new element's tag is inserted at the element's index. On any other action
+        /// (Remove, Reset, Replace, Move), every tag is rebuilt from the list.
         /// </summary>
         private void ItemChangedWithBindableSource(object sender, NotifyCollectionChangedEventArgs e)
         {
@@ -84,11 +83,11 @@ namespace LanteVan.Views.Components
                     var senders = sender as IList<CartoucheFermable>;
                     if (senders.Count > 0)
                     {
-                        this.Children.Add(CreateChildView(senders.Last()));
+                        this.Children.Insert(e.NewStartingIndex, CreateChildView(senders[e.NewStartingIndex]));
                     }
                 }
 
-            } else if (e.Action == NotifyCollectionChangedAction.Remove)
+            } else
             {
                 if (sender != null)
                 {

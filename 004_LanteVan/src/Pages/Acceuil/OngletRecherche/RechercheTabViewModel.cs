@@ -204,7 +204,7 @@ namespace LanteVan.Pages.Acceuil.OngletRecherche
 
                 //Type de recherche
                 if (!string.IsNullOrWhiteSpace(abonnementVM.Abonnement.criteresRechercheAbo.idTypeContrat) && nomenclatures?.listeTypesContrat?.Count>0)
-                    search.SearchParameters.criteres.typeContrat = nomenclatures.listeTypesContrat.First(x=>x.code == abonnementVM.Abonnement.criteresRechercheAbo.idTypeContrat).codeHugo;
+                    search.SearchParameters.criteres.typeContrat = nomenclatures.listeTypesContrat.FirstOrDefault(x=>x.code == abonnementVM.Abonnement.criteresRechercheAbo.idTypeContrat)?.codeHugo;
                 
                 search.SearchParameters.criteres.dureeContrat = abonnementVM.Abonnement.criteresRechercheAbo.dureeContrat;
                 if (abonnementVM.Abonnement.criteresRechercheAbo.dureeHebdomadaire != null)
@@ -243,6 +243,8 @@ namespace LanteVan.Pages.Acceuil.OngletRecherche
 
         //Annulation de la suppression du dernier historique
         private SearchHistoryViewModel _historiqueLastHope;
+        //Place de l'historique supprimé dans la liste, pour l'y remettre
+        private int _historiqueLastHopeIndex;
         
         public bool BottomCancelableActionBarVisible
         {
@@ -269,6 +271,7 @@ namespace LanteVan.Pages.Acceuil.OngletRecherche
                 BottomCancelableActionBarVisible = true;
                 //On récupère la dernier valeur approximative
                 _historiqueLastHope = arg;
+                _historiqueLastHopeIndex = Historiques.IndexOf(arg);
                 //On supprime la recherche
                 Historiques.Remove(arg);
                 //On sauvegarde la nouvelle liste
@@ -289,12 +292,14 @@ namespace LanteVan.Pages.Acceuil.OngletRecherche
         }
 
         //Au bout de 3 secondes on écrase le tampon de la dernière suppression
-        //Et on cache le bandeau
+        //Et on cache le bandeau, sauf si une autre suppression a eu lieu entre temps
         async void StartCountdownHistoriqueDeletion()
         {
             try
             {
+                var historique = _historiqueLastHope;
                 await Task.Delay(3000);
+                if (_historiqueLastHope != historique) return;
                 //On masque le bandeau d'info
                 BottomCancelableActionBarVisible = false;
                 //On supprime le tampon d'annulationpour ne pas alourdir la mémoire
@@ -311,10 +316,10 @@ namespace LanteVan.Pages.Acceuil.OngletRecherche
         {
             //on vérifie qu'on a bien supprimé un historique juste avant
             if (_historiqueLastHope == null) return;
-            //On crée une nouvelle liste dans lequel on ajoute la valeur supprimée
+            //On crée une nouvelle liste dans lequel on remet la valeur supprimée à sa place
             var ithn = new System.Collections.Generic.List<SearchHistoryViewModel>();
-            ithn.Add(_historiqueLastHope);
             ithn.AddRange(Historiques);
+            ithn.Insert(_historiqueLastHopeIndex, _historiqueLastHope);
             //On trie par ordre antichrnologique
             ithn.Reverse();
             //On sauvegarde
