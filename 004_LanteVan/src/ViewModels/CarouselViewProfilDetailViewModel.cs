@@ -1032,12 +1032,17 @@ namespace LanteVan.ViewModels
                         //Remove references
                         resultToAdd = null;
                     }
+                    else
+                    {
+                        _seachServiceExecutor.SearchParameters.parametresTechniques.positionDebut -= 25;
+                    }
                     _aleadyRunning = false;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 _aleadyRunning = false;
+                UtilitiesServicesLocator.LogService.Logger.Error(ex, "Chargement des profils suivants");
             }
         }
 

@@ -204,6 +204,7 @@ namespace LanteVan.ViewModels
             IsFilteringTelephone = false;
             ProfilsViewModels = _fullresults;
             HasResults = ProfilsViewModels.Count > 0 ? StateResults.HasResults : StateResults.TooFiltered;
+            NumberOfProfils = ProfilsViewModels.Count.ToString();
         }
 
         private DelegateCommand _popUpSelectOneMinimumCommand;

@@ -239,8 +239,10 @@ namespace LanteVan.Pages.ContactPopUp
                 IsConnected = false;
                 IsNotConnected = true;
 
-                // The profiles are kept so that a successful sign-in through ConnectCommand can
-                // rebuild the popup for the same candidates.
+                // The profiles, context and title are kept so that a successful sign-in through
+                // ConnectCommand can rebuild the popup for the same candidates.
+                _typeContact = typeContact;
+                PopUpTitle = _configurationService.GetWording(profils.Count == 1 ? "CarouselProfilDetailPageContactProfilButtonText" : "CarouselProfilDetailPageContactProfilsButtonText");
                 _profils = profils;
             }
 

@@ -103,7 +103,7 @@ namespace LanteVan.Pages.DebugMode
             // Selection de l'item cliqué
             var log = sfListView.SelectedItem as LogEntry;
 
-            _dialogService.ShowDialog("LogDetailsDialog", new DialogParameters($"Titre={log?.Message}&Exception={log?.Exception}&ButtonText=OK"));
+            _dialogService.ShowDialog("LogDetailsDialog", new DialogParameters($"Titre={Uri.EscapeDataString(log?.Message ?? "")}&Exception={Uri.EscapeDataString(log?.Exception ?? "")}&ButtonText=OK"));
         }
 
     public DelegateCommand<SfListView> ShowNetworkCommand

@@ -320,7 +320,7 @@ namespace LanteVan.Pages.ListProposalsWithoutOffer
                 DateTime newDate = Offre.DateFin.AddDays(7);
                 Offre.DateFin = newDate;
             }
-            RefreshContent();
+            await RefreshContent();
         }
         private DelegateCommand _suspendCommand;
         public DelegateCommand SuspendCommand =>
@@ -347,7 +347,7 @@ namespace LanteVan.Pages.ListProposalsWithoutOffer
         private async Task SuspendOffre(string code)
         {
             await EX008_GestionOffres.PutSuspendreOffre(Offre.IdOffre, code);
-            RefreshContent();
+            await RefreshContent();
         }
 
         private DelegateCommand _reactivateCommand;
@@ -372,7 +372,7 @@ namespace LanteVan.Pages.ListProposalsWithoutOffer
         private async Task ReactivateOffre()
         {
             await EX008_GestionOffres.PutReactiverOffre(Offre.IdOffre);
-            RefreshContent();
+            await RefreshContent();
         }
 
 
@@ -391,16 +391,16 @@ namespace LanteVan.Pages.ListProposalsWithoutOffer
         private async Task TerminateOffre(string code)
         {
             await EX008_GestionOffres.PutAnnulerOffre(Offre.IdOffre, code);
-            RefreshContent();
+            await RefreshContent();
         }
 
-        public async void RefreshContent()
+        public async Task RefreshContent()
         {
             try
             {
 
                 DetailOffre detail = await EX008_GestionOffres.GetDetailOffre(Offre.IdOffre);
-                Offre.LoadAllInformations(detail);
+                await Offre.LoadAllInformations(detail);
                 VMProposalsCollection VMPropsals = await GenerationDuViewModelPropositionsWithOffre(Offre);
                 Proposals = VMPropsals?.Proposals;
 

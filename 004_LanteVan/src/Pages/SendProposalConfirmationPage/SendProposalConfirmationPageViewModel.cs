@@ -103,7 +103,7 @@ namespace LanteVan.Pages.SendProposalConfirmationPage
                     UtilitiesServicesLocator.TagCommanderService.SendTags(new[] { $"Name=Proposition::Confirmation::Groupe_sans_offre", "eventType=screen" });
                 }
             }
-            else
+            else if (SendProposalNavigationParameters != null)
             {
                 if (SendProposalNavigationParameters.ProposalType == ProposalType.ProposalWithOffer)
                 {

@@ -145,6 +145,7 @@ namespace LanteVan.Pages.Acceuil.OngletDossier
             }
             catch (Exception ex)
             {
+                BlockRefresh = false;
                 UtilitiesServicesLocator.LogService.Logger.Error(ex, "Problème de création des dossiers");
             }
         }
@@ -222,6 +223,7 @@ namespace LanteVan.Pages.Acceuil.OngletDossier
         [TagCommander(Parameters = new string[] { "Name=Accueil_selectioncv", "eventType=screen" })]
         public async Task RefreshLists()
         {
+            if (BlockRefresh) return;
             try
             {
                 if (!BlockRefresh && _connectionService.OAuth2TokenStore.OAuthConnectionType == OAuthConnectionType.UserCredentials)

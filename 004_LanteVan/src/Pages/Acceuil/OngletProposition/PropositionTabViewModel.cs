@@ -117,9 +117,9 @@ namespace LanteVan.Pages.Acceuil.OngletProposition
         /// </summary>
         private async Task RecuperationDesOffresAsync()
         {
+            if (BlockRefresh) return;
             try
             {
-                if (BlockRefresh) return;
                 BlockRefresh = true;
                 DisplaySmallRefresh = true;
 

@@ -44,12 +44,19 @@ namespace LanteVan.Pages.CarouselProfilDetail.Component
         /// <summary>
         /// Fired when the view's binding context changed.
         /// </summary>
-        protected override void OnBindingContextChanged()
+        protected async override void OnBindingContextChanged()
         {
             base.OnBindingContextChanged();
             
             // Load children
-            LoadChildren();
+            try
+            {
+                await LoadChildren();
+            }
+            catch (Exception ex)
+            {
+                UtilitiesServicesLocator.LogService.Logger.Error(ex, "Erreur Bindings");
+            }
         }
 
         /// <summary>
@@ -325,8 +332,9 @@ namespace LanteVan.Pages.CarouselProfilDetail.Component
                     TheImageUpOrDownArrow.Source = "uparrow";
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                UtilitiesServicesLocator.LogService.Logger.Error(ex, "Erreur d'affichage des expériences et formations");
             }
 
         }

@@ -75,6 +75,7 @@ namespace LanteVan.Pages.DebugMode.Dialogs
             URL = parameters["URL"]?.ToString() ?? "Vide";
             Headers = parameters["Headers"]?.ToString() ?? "Vide";
             Content = parameters["Content"]?.ToString() ?? "Vide";
+            Type = parameters["Type"]?.ToString() ?? "Vide";
             ButtonText = parameters["ButtonText"]?.ToString() ?? "Vide";
         }
 
