@@ -39,9 +39,9 @@ namespace Utilities.Services.VersionUpdateService
                     }
 
                    
-                    var currentBuildNumber = Convert.ToInt32(AppBuild);
-                    var latestBuildNumber = Convert.ToInt32(AppInfo.BuildString.Replace(".", ""));
-                    if (currentBuildNumber > latestBuildNumber)
+                    var latestBuildNumber = Convert.ToInt32(AppBuild);
+                    var currentBuildNumber = Convert.ToInt32(AppInfo.BuildString.Replace(".", ""));
+                    if (latestBuildNumber > currentBuildNumber)
                     {
                         ShowAndRedirectToStore(urlStoreiOS, urlStoreAndroid);
                     }
