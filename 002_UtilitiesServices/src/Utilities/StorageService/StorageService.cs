@@ -128,10 +128,10 @@ namespace Utilities.StorageService
         /// <returns><see cref="object"/> : type (<typeparamref name="T"/>)</returns> type désérialisé par <typeparamref name="T"/> de l'objet json
         public T GetSecureObject<T>(string Key) 
         {
-            var ret = SecureStorage.GetAsync(Key).Result;
-            if (ret != null)
+            var json = SecureStorage.GetAsync(Key).Result;
+            if (json != null)
             {
-                return JsonConvert.DeserializeObject<T>(ret);
+                return JsonConvert.DeserializeObject<T>(json);
             }
             else 
             {
