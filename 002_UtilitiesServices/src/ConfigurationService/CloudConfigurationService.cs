@@ -149,7 +149,7 @@ namespace Utilities.Services.ConfigurationService
         {
             var configRequest = new Models.CloudConfiguration.ConfigurationRequest()
             {
-                ApplicationId = (applicationId == default(Guid)) ? new Guid("00000000-0000-0000-0000-000000000000") : applicationId,
+                ApplicationId = (applicationId == default(Guid)) ? Guid.Empty : applicationId,
                 ClientAppVersion = clientVersion,
                 ClientAppPublicKey = string.Empty,
                 UpdateType = updateType
