@@ -50,14 +50,14 @@ namespace Network.Facades.EX006
         /// <summary>
         /// Ajout de profil au dossier
         /// </summary>
-        public static async Task<List<ElementRecrutementight>> PostAjoutProfilAuDossier(string idDossier, CarteDeVisitePourDeplacement carteDeVisitePourDeplacement, CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = true)
+        public static async Task<List<ElementRecrutementLight>> PostAjoutProfilAuDossier(string idDossier, CarteDeVisitePourDeplacement carteDeVisitePourDeplacement, CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = true)
         {
             try
             {
                 string url = URLFacades.URL_EX006_AJOUT_ELEMENT_A_UN_DOSSIER.Replace("<IDDOSSIER>", idDossier);
                 var request = await url.OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired);
                 return await request.WithHeader("Accept", @"application/json")
-                .PostJsonAsync(carteDeVisitePourDeplacement, token).ReceiveJson<List<ElementRecrutementight>>();
+                .PostJsonAsync(carteDeVisitePourDeplacement, token).ReceiveJson<List<ElementRecrutementLight>>();
             }
             catch (Exception)
             {

@@ -35,7 +35,7 @@ namespace Network.Facades.EX006
         public string typeDossier { get; set; }
     }
 
-    public class ElementRecrutementight
+    public class ElementRecrutementLight
     {
         public Int64 idElementRecrutement { get; set; }
         public Int64 idRCI { get; set; }
