@@ -71,9 +71,9 @@ namespace Network.Facades.EX032
         }
 
         
-        public static async Task<bool> PutCompteurProfilIDRCI(string idrdci, CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = true)
+        public static async Task<bool> PutCompteurProfilIDRCI(string idRci, CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = true)
         {
-            var url = URLFacades.URL_EX032_LIRE_PROFIL.Replace("<IDRCIPROFIL>", idrdci);
+            var url = URLFacades.URL_EX032_LIRE_PROFIL.Replace("<IDRCIPROFIL>", idRci);
             var r = await (await url
                 .OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                 .WithHeader("Accept", "application/json")
@@ -160,9 +160,9 @@ namespace Network.Facades.EX032
             return r.IsSuccessStatusCode;
         }
 
-        public static async Task<System.IO.Stream> GetDownloadFile(string idAbonnement, string idDoc, CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = true)
+        public static async Task<System.IO.Stream> GetDownloadFile(string idRci, string idDoc, CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = true)
         {
-            var url = URLFacades.URL_EX032_DOWNLOAD_FILE.Replace("<IDRCIPROFIL>", idAbonnement);
+            var url = URLFacades.URL_EX032_DOWNLOAD_FILE.Replace("<IDRCIPROFIL>", idRci);
             url = url.Replace("<IDGED>", idDoc);
             var r = await (await url.OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                 .WithHeader("Accept", "application/json")
@@ -170,9 +170,9 @@ namespace Network.Facades.EX032
                 .GetStreamAsync(token);
             return r;
         }
-        public static async Task<byte[]> GetDownloadFileByteArray(string idAbonnement, string idDoc, CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = true)
+        public static async Task<byte[]> GetDownloadFileByteArray(string idRci, string idDoc, CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = true)
         {
-            var url = URLFacades.URL_EX032_DOWNLOAD_FILE.Replace("<IDRCIPROFIL>", idAbonnement);
+            var url = URLFacades.URL_EX032_DOWNLOAD_FILE.Replace("<IDRCIPROFIL>", idRci);
             url = url.Replace("<IDGED>", idDoc);
             var r = await (await url.OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                 .WithHeader("Accept", "application/json")
