@@ -92,7 +92,7 @@ namespace Network.Services.ConnectionService
                 }
                 finally
                 {
-                    if (!hasRequiredTokens && OAuth2TokenStore.OAuthConnectionType == OAuthConnectionType.UserCredentials && PopUpAlreadyShown())
+                    if (!hasRequiredTokens && OAuth2TokenStore.OAuthConnectionType == OAuthConnectionType.UserCredentials && PopUpNotShownRecently())
                     {
 
                         bool shouldReconnect = await _pageDialogService.DisplayAlertAsync("Session expirée", "Veuillez vous reconnecter pour disposer de toutes les fonctionnalitées.", "Se connecter", "Plus tard");
@@ -131,7 +131,7 @@ namespace Network.Services.ConnectionService
             return hasRequiredTokens;
         }
 
-        bool PopUpAlreadyShown()
+        bool PopUpNotShownRecently()
         {
             return _timerToAvoidMultipleRequest < DateTime.Now;
         }
