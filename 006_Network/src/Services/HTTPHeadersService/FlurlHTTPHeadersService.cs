@@ -27,15 +27,15 @@ namespace Network.Services.HTTPHeadersService
         {
             try
             {
-                FlurlHttp.ConfigureClient(Url, obj =>
+                FlurlHttp.ConfigureClient(Url, client =>
                 {
-                    if (obj.Headers.ContainsKey(key))
+                    if (client.Headers.ContainsKey(key))
 
-                        obj.Headers[key] = value;
+                        client.Headers[key] = value;
 
                     else
 
-                        obj.Headers.Add(key, value);
+                        client.Headers.Add(key, value);
                 });
                 return true;
             }
@@ -50,9 +50,9 @@ namespace Network.Services.HTTPHeadersService
         {
             try
             {
-                FlurlHttp.ConfigureClient(Url, obj =>
+                FlurlHttp.ConfigureClient(Url, client =>
                 {
-                    obj.Headers.Remove(key);
+                    client.Headers.Remove(key);
                 });
                 return true;
             }
@@ -67,10 +67,10 @@ namespace Network.Services.HTTPHeadersService
         {
             try
             {
-                FlurlHttp.ConfigureClient(Url, obj =>
+                FlurlHttp.ConfigureClient(Url, client =>
                 {
-                    obj.Headers.Remove(key);
-                    obj.Headers.Add(key, value);
+                    client.Headers.Remove(key);
+                    client.Headers.Add(key, value);
                 });
                 return true;
             }
