@@ -13,22 +13,20 @@ namespace Network.Facades.EX018
     {
         public static async Task<List<Lieu>> GetRechercheMultilieux(string cityName, CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = false)
         {
-            List<Lieu> result = await (await URLFacades.URL_EX018_RECHERCHE_AUTOCOMPLETION_MULTILIEUX
+            return await (await URLFacades.URL_EX018_RECHERCHE_AUTOCOMPLETION_MULTILIEUX
                                                     .OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                                                     .WithHeader("Accept", "application/json")
                                                     .WithHeader("nbMaxResult", "20")
                                                     .SetQueryParam("libelle", cityName, Flurl.NullValueHandling.Remove)
                                                     .GetJsonAsync<List<Lieu>>(token);
-            return result;
         }
 
         public static async Task<Nomenclatures> GetNomenclatures(CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = false)
         {
-            Nomenclatures result = await (await URLFacades.URL_EX018_NOMENCLATURE
+            return await (await URLFacades.URL_EX018_NOMENCLATURE
                                                     .OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                                                     .WithHeader("Accept", "application/json")
                                                     .GetJsonAsync<Nomenclatures>(token);
-            return result;
         }
 
         public static async Task<List<Metier>> GetRechercheMetier(string motRecherche, CancellationToken token, bool WantJobs, bool WantSkills, bool askUserToFillCredentialsIfSessionExpired = false)
@@ -37,73 +35,65 @@ namespace Network.Facades.EX018
             url = url.Replace("{COMPETENCE}", WantSkills.ToString());
             url = url + Uri.EscapeDataString(motRecherche);
 
-            List<Metier> result = await (await url.OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
+            return await (await url.OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                                                     .WithHeader("Accept", "application/json")
                                                     .GetJsonAsync<List<Metier>>(token);
-            return result;
         }
 
         public static async Task<List<CodeLibelleFlagRecruteurType>> GetDomainesFormation(CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = false)
         {
-            List<CodeLibelleFlagRecruteurType> result = await (await URLFacades.URL_EX018_DOMAINE_FORMATION
+            return await (await URLFacades.URL_EX018_DOMAINE_FORMATION
                                                     .OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                                                     .WithHeader("Accept", "application/json")
                                                     .GetJsonAsync<List<CodeLibelleFlagRecruteurType>>(token);
-            return result;
         }
 
         public static async Task<List<CodeLibelleType>> GetDisponibilites(CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = false)
         {
-            List<CodeLibelleType> result = await (await URLFacades.URL_EX018_DISPONIBILITES
+            return await (await URLFacades.URL_EX018_DISPONIBILITES
                                                     .OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                                                     .WithHeader("Accept", "application/json")
                                                     .GetJsonAsync<List<CodeLibelleType>>(token);
-            return result;
         }
 
         public static async Task<List<CodeLibelleType>> GetDureesTravail(CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = false)
         {
-            List<CodeLibelleType> result = await (await URLFacades.URL_EX018_DUREES_TRAVAIL
+            return await (await URLFacades.URL_EX018_DUREES_TRAVAIL
                                                     .OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                                                     .WithHeader("Accept", "application/json")
                                                     .GetJsonAsync<List<CodeLibelleType>>(token);
-            return result;
         }
 
         public static async Task<List<ContractType>> GetContractsType(CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = false)
         {
-            List<ContractType> result = await (await URLFacades.URL_EX018_CONTRACTS
+            return await (await URLFacades.URL_EX018_CONTRACTS
                                                     .OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                                                     .WithHeader("Accept", "application/json")
                                                     .GetJsonAsync<List<ContractType>>(token);
-            return result;
         }
 
         public static async Task<List<CodeLibelleLibelleLongFragRecruteurType>> GetLangues(CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = false)
         {
-            List<CodeLibelleLibelleLongFragRecruteurType> result = await (await URLFacades.URL_EX018_LANGUES
+            return await (await URLFacades.URL_EX018_LANGUES
                                                     .OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                                                     .WithHeader("Accept", "application/json")
                                                     .GetJsonAsync<List<CodeLibelleLibelleLongFragRecruteurType>>(token);
-            return result;
         }
 
         public static async Task<List<CodeLibelleType>> GetNiveauxLangue(CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = false)
         {
-            List<CodeLibelleType> result = await (await URLFacades.URL_EX018_NIVEAUX_LANGUE
+            return await (await URLFacades.URL_EX018_NIVEAUX_LANGUE
                                                     .OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                                                     .WithHeader("Accept", "application/json")
                                                     .GetJsonAsync<List<CodeLibelleType>>(token);
-            return result;
         }
 
         public static async Task<List<CodeLibelle>> GetPermis(CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = false)
         {
-            List<CodeLibelle> result = await (await URLFacades.URL_EX018_PERMIS
+            return await (await URLFacades.URL_EX018_PERMIS
                                                     .OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                                                     .WithHeader("Accept", "application/json")
                                                     .GetJsonAsync<List<CodeLibelle>>(token);
-            return result;
         }
 
     }

@@ -26,12 +26,11 @@ namespace Network.Facades.EX032
         {
             try
             {
-                var r = await (await URLFacades.URL_EX032_SEARCH_CRITERIA
+                return await (await URLFacades.URL_EX032_SEARCH_CRITERIA
                     .OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                     .WithHeader("Accept", "application/json")
                     .WithHeader("pfc-code-acteur", "REC")
                     .PostJsonAsync(searchParams, token).ReceiveJson<SearchResult>();
-                return r;
             }
             catch(TaskCanceledException ex)
             {
@@ -52,12 +51,11 @@ namespace Network.Facades.EX032
 
         public static async Task<List<Profil>> PostSearchProfilFromListIdRCI(List<IdRciIdCarteVisite> listIds, CancellationToken token = default (CancellationToken), bool askUserToFillCredentialsIfSessionExpired = false)
         {
-            var r = await (await URLFacades.URL_EX032_SEARCH_PROFILS
+            return await (await URLFacades.URL_EX032_SEARCH_PROFILS
                 .OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                 .WithHeader("Accept", "application/json")
                 .WithHeader("pfc-code-acteur", "REC")
                 .PostJsonAsync(listIds, token).ReceiveJson<List<Profil>>();
-            return r;
         }
 
         public static async Task<bool> PostReportProfil(ReportProfil reportProfil, CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = true)
@@ -89,20 +87,18 @@ namespace Network.Facades.EX032
         /// <returns> </returns>  
         public static async Task<List<Abonnement>> GetAbonnements(CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = true)
         {
-            var r = await (await URLFacades.URL_EX032_ABONNEMENTS
+            return await (await URLFacades.URL_EX032_ABONNEMENTS
                 .OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                 .WithHeader("Accept", "application/json")
                 .GetJsonAsync<List<Abonnement>>(token);
-            return r;
         }
         public static async Task<Abonnement> GetAbonnement(string idAbonnement, CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = true)
         {
             var url = URLFacades.URL_EX032_ABONNEMENTS + "/" + idAbonnement;
-            var r = await (await url.OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
+            return await (await url.OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                 .WithHeader("Accept", "application/json")
                 .WithHeader("pfc-code-acteur", "REC")
                 .GetJsonAsync<Abonnement>(token);
-            return r;
         }
 
         /// <summary>
@@ -114,11 +110,10 @@ namespace Network.Facades.EX032
         public static async Task<SearchResult> PostProfilsAbonnementId(string idAbonnement, ParametrePostResultatsAbonnementObligatoire parametres, CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = true)
         {
             var url = URLFacades.URL_EX032_ABONNEMENTS + "/" + idAbonnement + "/profils";
-            var r = await (await url.OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
+            return await (await url.OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                 .WithHeader("Accept", "application/json")
                 .WithHeader("pfc-code-acteur", "REC")
                 .PostJsonAsync(parametres, token).ReceiveJson<SearchResult>();
-            return r;
         }
 
         /// <summary>
@@ -128,12 +123,11 @@ namespace Network.Facades.EX032
         /// <returns> </returns>  
         public static async Task<ReferenceSDR> GetReferenceSDR(CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = false)
         {
-            var r = await (await URLFacades.URL_EX032_REFERENCE_SDR
+            return await (await URLFacades.URL_EX032_REFERENCE_SDR
                 .OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                 .WithHeader("Accept", "application/json")
                 .WithHeader("pfc-code-acteur", "REC")
                 .GetJsonAsync<ReferenceSDR>(token);
-            return r;
         }
 
         
@@ -164,31 +158,28 @@ namespace Network.Facades.EX032
         {
             var url = URLFacades.URL_EX032_DOWNLOAD_FILE.Replace("<IDRCIPROFIL>", idRci);
             url = url.Replace("<IDGED>", idDoc);
-            var r = await (await url.OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
+            return await (await url.OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                 .WithHeader("Accept", "application/json")
                 .WithHeader("pfc-code-acteur", "REC")
                 .GetStreamAsync(token);
-            return r;
         }
         public static async Task<byte[]> GetDownloadFileByteArray(string idRci, string idDoc, CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = true)
         {
             var url = URLFacades.URL_EX032_DOWNLOAD_FILE.Replace("<IDRCIPROFIL>", idRci);
             url = url.Replace("<IDGED>", idDoc);
-            var r = await (await url.OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
+            return await (await url.OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                 .WithHeader("Accept", "application/json")
                 .WithHeader("pfc-code-acteur", "REC")
                 .GetBytesAsync(token);
-            return r;
         }
 
         public static async Task<Abonnement> PostCreeAbonnement(Abonnement ParamettreAbonnement, bool desiredState, CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = true)
         {            
-            var r = await (await URLFacades.URL_EX032_ABONNEMENTS
+            return await (await URLFacades.URL_EX032_ABONNEMENTS
                 .OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                 .WithHeader("Accept", "application/json")
                 .WithHeader("pfc-code-acteur", "REC")
                 .PostJsonAsync(ParamettreAbonnement, token).ReceiveJson<Abonnement>();
-            return r;
         }
 
         public static async Task<MobilityNames> GetMobilityText(EX018.Lieu lieu, CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = false)
@@ -197,11 +188,10 @@ namespace Network.Facades.EX032
             {
                 var url = URLFacades.URL_EX032_MOBILITY_LABEL.Replace("<CODE>", lieu.code);
                 url = url.Replace("<TYPELIEU>", lieu.typeLieu);
-                var r = await (await url.OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
+                return await (await url.OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                     .WithHeader("Accept", "application/json")
                     .WithHeader("pfc-code-acteur", "REC")
                     .GetJsonAsync<MobilityNames>(token);
-                return r;
             }
             catch(Exception ex)
             {

@@ -13,69 +13,57 @@ namespace Network.Facades.EX005.Models
     {
         public static async Task<ModaliteContact> GetModaliteContactRecruteur(bool askUserToFillCredentialsIfSessionExpired = true)
         {
-            var result = await (await URLFacades.URL_EX005_MODALITE_CONTACT.OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
+            return await (await URLFacades.URL_EX005_MODALITE_CONTACT.OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                                                    .WithHeader("Accept", "application/json")
                                                    .WithHeader("typeauth", "/employeur")
                                                    .GetJsonAsync<ModaliteContact>();
-
-            return result;
         }
 
         public static async Task<ReponseEnvoieProposition> PostEnvoiPropositionSansOffre(FormulairePropositionSansOffre formulaire, CancellationToken token = default, bool askUserToFillCredentialsIfSessionExpired = true)
         {
-            var result = await (await URLFacades.URL_EX005_ENVOI_PROPOSITION_SANS_OFFRE.OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
+            return await (await URLFacades.URL_EX005_ENVOI_PROPOSITION_SANS_OFFRE.OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                                                    .WithHeader("Accept", "application/json")
                                                    .WithHeader("pfc-code-acteur", "REC")
                                                    .WithHeader("typeauth", "/employeur")
                                                    .PostJsonAsync(formulaire, token)
                                                    .ReceiveJson<ReponseEnvoieProposition>();
-
-            return result;
         }
 
         public static async Task<ReponseEnvoieProposition> PostEnvoiProposalType550(FormulaireProposition550 formulaire, CancellationToken token = default, bool askUserToFillCredentialsIfSessionExpired = true)
         {
-            var result = await (await URLFacades.URL_EX005_ENVOI_PROPOSITION_550.OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
+            return await (await URLFacades.URL_EX005_ENVOI_PROPOSITION_550.OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                                                    .WithHeader("Accept", "application/json")
                                                    .WithHeader("pfc-code-acteur", "REC")
                                                    .WithHeader("typeauth", "/employeur")
                                                    .PostJsonAsync(formulaire, token)
                                                    .ReceiveJson<ReponseEnvoieProposition>();
-
-            return result;
         }
 
 
         public static async Task<ReponseEnvoieProposition> PostEnvoiPropositionAvecOffre(FormulairePropositionAvecOffre formulaire, CancellationToken token = default, bool askUserToFillCredentialsIfSessionExpired = true)
         {
-            var result = await (await URLFacades.URL_EX005_ENVOI_PROPOSITION_SANS_OFFRE.OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
+            return await (await URLFacades.URL_EX005_ENVOI_PROPOSITION_SANS_OFFRE.OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                                                    .WithHeader("Accept", "application/json")
                                                    .WithHeader("pfc-code-acteur", "REC")
                                                    .WithHeader("typeauth", "/employeur")
                                                    .PostJsonAsync(formulaire, token)
                                                    .ReceiveJson<ReponseEnvoieProposition>();
-
-            return result;
         }
 
         public static async Task<DetailProposition> GetDetailProposition(string idProposition, CancellationToken token = default, bool askUserToFillCredentialsIfSessionExpired = true)
         {
-            var result = await (await (URLFacades.URL_EX005_RECUPERATION_PROPOSITION + idProposition).OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
+            return await (await (URLFacades.URL_EX005_RECUPERATION_PROPOSITION + idProposition).OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                                                    .WithHeader("Accept", "application/json")
                                                    .WithHeader("typeauth", "/employeur")
                                                    .GetJsonAsync<DetailProposition>(token);
-
-            return result;
         }
 
         public static async Task<List<AMI>> GetAMIs(string idRCI, CancellationToken token, bool askUserToFillCredentialsIfSessionExpired = true)
         {
-            var result = await (await (URLFacades.URL_EX005_RECUPERATION_AMIS_IDRCI + idRCI).OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
+            return await (await (URLFacades.URL_EX005_RECUPERATION_AMIS_IDRCI + idRCI).OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                                                    .WithHeader("Accept", "application/json")
                                                    .WithHeader("typeauth", "/employeur")
                                                    .GetJsonAsync<List<AMI>>(token);
-
-            return result;
         }
 
 

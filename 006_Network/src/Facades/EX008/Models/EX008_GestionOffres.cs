@@ -19,24 +19,20 @@ namespace Network.Facades.EX008.Models
     {
         public static async Task<List<IdOffres>> GetOffresLight(CancellationToken token = default, bool askUserToFillCredentialsIfSessionExpired = true)
         {
-            List<IdOffres> result = await (await URLFacades.URL_EX008_OFFRES_LIGHT
+            return await (await URLFacades.URL_EX008_OFFRES_LIGHT
                 .OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                 .WithHeader("Accept", "application/json")
                 .GetJsonAsync<List<IdOffres>>(token, completionOption: HttpCompletionOption.ResponseContentRead);
-
-            return result;
         }
 
         public static async Task<DetailOffre> GetDetailOffre(string idOffre, CancellationToken token = default, bool askUserToFillCredentialsIfSessionExpired = true)
         {
             String url = URLFacades.URL_EX008_OFFRES_DETAIL.Replace("<IDOFFRE>", idOffre);
 
-            DetailOffre result = await (await url
+            return await (await url
                 .OAuthConnectAsync(askUserToFillCredentialsIfSessionExpired))
                 .WithHeader("Accept", "application/json")
                 .GetJsonAsync<DetailOffre>(token, completionOption: HttpCompletionOption.ResponseContentRead);
-
-            return result;
         }
 
         public static async Task<HttpStatusCode> PutSuspendreOffre(string idOffre, string reason, CancellationToken token = default, bool askUserToFillCredentialsIfSessionExpired = true)
