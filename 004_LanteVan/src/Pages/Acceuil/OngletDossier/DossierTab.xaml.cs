@@ -13,8 +13,8 @@ namespace LanteVan.Pages.Acceuil.OngletDossier
         {
             InitializeComponent();
             ExpanderTop.ContentTemplate = CreateRefreshIndicatorTemplate();
-            ListViewSubFolders.ItemTemplate = new DataTemplate(new jd().LoadDataTemplate);
-            ExpanderSnackBar.ContentTemplate = new DataTemplate(new je { root = this }.LoadDataTemplate);
+            ListViewSubFolders.ItemTemplate = new DataTemplate(new FolderCellTemplate().LoadDataTemplate);
+            ExpanderSnackBar.ContentTemplate = new DataTemplate(new SnackBarTemplate { root = this }.LoadDataTemplate);
             popupLayou.PopupView.ContentTemplate = new DataTemplate(new CreateFolderDialogTemplate().LoadDataTemplate);
         }
 

@@ -6,7 +6,7 @@ namespace LanteVan.Pages.Acceuil.OngletDossier
 {
     public partial class DossierTab : ContentView
     {
-        private sealed partial class jd
+        private sealed partial class FolderCellTemplate
         {
             internal object LoadDataTemplate()
             {
@@ -84,11 +84,11 @@ namespace LanteVan.Pages.Acceuil.OngletDossier
             }
         }
 
-        private sealed class je
+        private sealed class SnackBarTemplate
         {
             internal object[] parentValues;
             internal DossierTab root;
-            public je() { }
+            public SnackBarTemplate() { }
             internal object LoadDataTemplate()
             {
                 var grid = new Grid
@@ -114,11 +114,11 @@ namespace LanteVan.Pages.Acceuil.OngletDossier
             }
         }
 
-        private sealed partial class jf
+        private sealed partial class CreateFolderDialogTemplate
         {
             internal object[] parentValues;
             internal DossierTab root;
-            public jf() { }
+            public CreateFolderDialogTemplate() { }
         }
     }
 }
