@@ -15,7 +15,7 @@ namespace LanteVan.Pages.ListProposalsWithoutOffer
         {
             InitializeComponent();
             CreateItemTemplate();
-            OfferHeader.Content = (View)new ProposalItemTemplate().LoadDataTemplate();
+            OfferHeader.Content = (View)new OfferHeaderTemplate().LoadDataTemplate();
         }
 
         void ListView_ItemTapped(object sender, ItemTappedEventArgs e)

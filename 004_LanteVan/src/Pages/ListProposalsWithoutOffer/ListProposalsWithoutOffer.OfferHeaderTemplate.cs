@@ -9,7 +9,7 @@ namespace LanteVan.Pages.ListProposalsWithoutOffer
     public partial class ListProposalsWithoutOffer : Xamarin.Forms.ContentPage
     {
         #region Templates
-        private sealed class ProposalItemTemplate
+        private sealed class OfferHeaderTemplate
         {
             internal object LoadDataTemplate()
             {
