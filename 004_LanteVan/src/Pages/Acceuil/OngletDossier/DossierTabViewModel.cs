@@ -28,7 +28,7 @@ namespace LanteVan.Pages.Acceuil.OngletDossier
 {
     public class DossierTabViewModel : ViewModelBase
     {
-        private bool _hasHistoryOrConnected;
+        private bool _isConnected;
         private bool _displaySmallRefresh;
 
         private DelegateCommand _connect;
@@ -61,8 +61,8 @@ namespace LanteVan.Pages.Acceuil.OngletDossier
 
         public bool IsConnected
         {
-            get { return _hasHistoryOrConnected; }
-            set { SetProperty(ref _hasHistoryOrConnected, value); }
+            get { return _isConnected; }
+            set { SetProperty(ref _isConnected, value); }
         }
 
         public bool DisplaySmallRefresh
@@ -302,21 +302,21 @@ namespace LanteVan.Pages.Acceuil.OngletDossier
                         idCarteVisite = int.Parse(x.idCarteDeVisite),
                         idRci = x.idRCI
                     }));
-                    List<Profil>?  item = await EX032_RestitutionPFCEM.PostSearchProfilFromListIdRCI(listProfils);
-                    foreach (Profil? item2 in item)
+                    List<Profil>?  profils = await EX032_RestitutionPFCEM.PostSearchProfilFromListIdRCI(listProfils);
+                    foreach (Profil? profil in profils)
                     {
-                        if (item2.isCarteVisiteIntrouvable)
+                        if (profil.isCarteVisiteIntrouvable)
                         {
-                            item2.cartesVisite = new List<Cartesvisite>
+                            profil.cartesVisite = new List<Cartesvisite>
                             {
                                 new Cartesvisite
                                 {
-                                  idCarteVisite = listProfils.First(x => x.idRci == item2.idRci).idCarteVisite.Value,
+                                  idCarteVisite = listProfils.First(x => x.idRci == profil.idRci).idCarteVisite.Value,
                                 }
                             };
                         }
                     }
-                    List<ProfilViewModel>? profilMatch = await AddViewCellsAndLoadFolderInformations(item);
+                    List<ProfilViewModel>? profilMatch = await AddViewCellsAndLoadFolderInformations(profils);
                     foreach (ProfilViewModel? profilVM in profilMatch)
                     {
                         if (!profilVM.Profil.isCarteVisiteIntrouvable)
@@ -473,21 +473,21 @@ namespace LanteVan.Pages.Acceuil.OngletDossier
                         idCarteVisite = int.Parse(x.idCarteDeVisite),
                         idRci = x.idRCI
                     }));
-                    List<Profil>?  item = await EX032_RestitutionPFCEM.PostSearchProfilFromListIdRCI(listProfils);
-                    foreach (Profil? items in item)
+                    List<Profil>?  profils = await EX032_RestitutionPFCEM.PostSearchProfilFromListIdRCI(listProfils);
+                    foreach (Profil? profil in profils)
                     {
-                        if (items.isCarteVisiteIntrouvable)
+                        if (profil.isCarteVisiteIntrouvable)
                         {
-                            items.cartesVisite = new List<Cartesvisite>
+                            profil.cartesVisite = new List<Cartesvisite>
                             {
                                 new Cartesvisite
                                 {
-                                  idCarteVisite = listProfils.First(x => x.idRci == items.idRci).idCarteVisite.Value,
+                                  idCarteVisite = listProfils.First(x => x.idRci == profil.idRci).idCarteVisite.Value,
                                 }
                             };
                         }
                     }
-                    List<ProfilViewModel>? profilMatch = await AddViewCellsAndLoadFolderInformations(item);
+                    List<ProfilViewModel>? profilMatch = await AddViewCellsAndLoadFolderInformations(profils);
                     foreach (ProfilViewModel? profilVM in profilMatch)
                     {
                         if (!profilVM.Profil.isCarteVisiteIntrouvable)

@@ -317,13 +317,13 @@ namespace LanteVan.Pages.Acceuil.OngletRecherche
             //on vérifie qu'on a bien supprimé un historique juste avant
             if (_historiqueLastHope == null) return;
             //On crée une nouvelle liste dans lequel on remet la valeur supprimée à sa place
-            var ithn = new System.Collections.Generic.List<SearchHistoryViewModel>();
-            ithn.AddRange(Historiques);
-            ithn.Insert(_historiqueLastHopeIndex, _historiqueLastHope);
+            var historiques = new System.Collections.Generic.List<SearchHistoryViewModel>();
+            historiques.AddRange(Historiques);
+            historiques.Insert(_historiqueLastHopeIndex, _historiqueLastHope);
             //On trie par ordre antichrnologique
-            ithn.Reverse();
+            historiques.Reverse();
             //On sauvegarde
-            _storageService.SaveObject("Historiques", ithn);
+            _storageService.SaveObject("Historiques", historiques);
             //On recharge la liste
             LoadHistory();
         

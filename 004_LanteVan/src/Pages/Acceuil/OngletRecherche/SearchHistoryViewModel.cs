@@ -154,9 +154,9 @@ namespace LanteVan.Pages.Acceuil.OngletRecherche
             if (searchParametersPageViewModel.MobilitiesOption != null)
             {
                 MobilitiesOption = new List<TitleObject>();
-                foreach (var exp in searchParametersPageViewModel.MobilitiesOption)
+                foreach (var mobility in searchParametersPageViewModel.MobilitiesOption)
                 {
-                    MobilitiesOption.Add(exp);
+                    MobilitiesOption.Add(mobility);
                 }
             }
 
@@ -173,12 +173,12 @@ namespace LanteVan.Pages.Acceuil.OngletRecherche
             if (searchParametersPageViewModel.Formations != null)
             {
                 Formations = new List<CartoucheFermableNonVariable>();
-                foreach (var langue in searchParametersPageViewModel.Formations)
+                foreach (var formation in searchParametersPageViewModel.Formations)
                 {
                     Formations.Add(new CartoucheFermableNonVariable
                     {
-                        Text = langue.Text,
-                        ContainedObject = langue.ContainedObject as List<CodeLibelleFlagRecruteur>,
+                        Text = formation.Text,
+                        ContainedObject = formation.ContainedObject as List<CodeLibelleFlagRecruteur>,
                     });
                 }
                 stringTagCo += $"&f6={Formations.Count}";
