@@ -97,7 +97,7 @@ namespace LanteVan.Pages.Acceuil
 				{
 					Device.BeginInvokeOnMainThread(async () =>
 					{
-						var close = Process.GetCurrentProcess().CloseMainWindow(); //EXIT THE APP
+						Process.GetCurrentProcess().CloseMainWindow(); //EXIT THE APP
 					});
 				}
 				return !IsNavigationBackEnabled.IsEnabled;

@@ -172,8 +172,7 @@ namespace LanteVan.Pages.ListProposalsWithoutOffer
         {
             try
             {
-                EnumActionStarted actionStarted = ActionStarted;
-                switch (actionStarted)
+                switch (ActionStarted)
                 {
                     case EnumActionStarted.Prolong:
                         UtilitiesServicesLocator.TagCommanderService.SendTags(new string[] { "Name=Liste_propositions::Offre_Prolonger::Valider", "eventType=click", "typeClick=A", "PageOfClick=Propositions::Liste_propositions" });
@@ -434,9 +433,7 @@ namespace LanteVan.Pages.ListProposalsWithoutOffer
                 profils = await EX032_RestitutionPFCEM.PostSearchProfilFromListIdRCI(listeIdCarteVisite);
             }
 
-            VMProposalsCollection _Proposals = new VMProposalsCollection(offresSansProposition, profils);
-
-            return _Proposals;
+            return new VMProposalsCollection(offresSansProposition, profils);
         }
         #endregion
     }

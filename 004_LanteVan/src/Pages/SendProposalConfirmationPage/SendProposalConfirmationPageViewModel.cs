@@ -135,8 +135,7 @@ namespace LanteVan.Pages.SendProposalConfirmationPage
         {
             try
             {
-                var type = SendProposalNavigationParameters.ProposalType;
-                switch (type)
+                switch (SendProposalNavigationParameters.ProposalType)
                 {
                     case ProposalType.Mail:
                     case ProposalType.ProposalWithOffer:

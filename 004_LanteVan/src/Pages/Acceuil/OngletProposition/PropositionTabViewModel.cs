@@ -200,9 +200,7 @@ namespace LanteVan.Pages.Acceuil.OngletProposition
                 profils = await EX032_RestitutionPFCEM.PostSearchProfilFromListIdRCI(listeIdCarteVisite);
             }
 
-            var vMProposalsCollection = new VMProposalsCollection(offresSansProposition, profils);
-
-            return vMProposalsCollection;
+            return new VMProposalsCollection(offresSansProposition, profils);
         }
 
         private async static Task<VMProposalsCollection> GenerationDuViewModelPropositions()
@@ -222,9 +220,7 @@ namespace LanteVan.Pages.Acceuil.OngletProposition
                 profils = await EX032_RestitutionPFCEM.PostSearchProfilFromListIdRCI(listeIdCarteVisite);
             }
 
-            var vMProposalsCollection = new VMProposalsCollection(offresSansProposition, profils);
-
-            return vMProposalsCollection;
+            return new VMProposalsCollection(offresSansProposition, profils);
         }
 
         private bool _displaySnackBar;
