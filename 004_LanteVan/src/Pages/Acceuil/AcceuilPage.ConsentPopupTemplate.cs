@@ -120,7 +120,7 @@ namespace LanteVan.Pages.Acceuil
 
             private static string Wording(string key)
             {
-                return ((IMarkupExtension<string>)new GetWordingExtension { Text = key }).ProvideValue(null);
+                return new GetWordingExtension { Text = key }.ProvideValue(null);
             }
         }
     }

@@ -290,7 +290,7 @@ namespace LanteVan.Pages.ListProposalsWithoutOffer
 
             private static string GetWording(string key)
             {
-                return ((IMarkupExtension<string>)new GetWordingExtension { Text = key }).ProvideValue(null);
+                return new GetWordingExtension { Text = key }.ProvideValue(null);
             }
 
             private static object FindResource(string key)

@@ -23,10 +23,9 @@ namespace LanteVan.Pages.Acceuil.OngletDossier
                 grid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Star });
                 grid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(40) });
 
-                IMarkupExtension<string> wording = new GetWordingExtension { Text = "TabsRefreshIndicatorMessage" };
                 var message = new Label
                 {
-                    Text = wording.ProvideValue(null),
+                    Text = new GetWordingExtension { Text = "TabsRefreshIndicatorMessage" }.ProvideValue(null),
                     TextColor = UIConstants.LIGHT_BLUE,
                     Margin = new Thickness(10, 4, 0, 4),
                     FontSize = 12,
