@@ -9,7 +9,7 @@ namespace LanteVan.Pages.ListProposalsWithoutOffer
     public partial class ListProposalsWithoutOffer : Xamarin.Forms.ContentPage
     {
         #region Templates
-        private sealed class ProposalItemTemplate
+        private sealed class OfferHeaderTemplate
         {
             internal object LoadDataTemplate()
             {
@@ -290,7 +290,7 @@ namespace LanteVan.Pages.ListProposalsWithoutOffer
 
             private static string GetWording(string key)
             {
-                return ((IMarkupExtension<string>)new GetWordingExtension { Text = key }).ProvideValue(null);
+                return new GetWordingExtension { Text = key }.ProvideValue(null);
             }
 
             private static object FindResource(string key)
