@@ -67,7 +67,7 @@ namespace LanteVan.Views.SearchResultPage
 
         }
 
-        // Modèles que InitializeComponent (SearchResultPage.2) confie à la liste, au bandeau et au popup
+        // Modèles que InitializeComponent (SearchResultPage.Layout) confie à la liste, au bandeau et au popup
 
         // Fiche d'un profil : le modèle "LoadDataTemplate" des ressources de SearchResultPage.xaml
         private class SearchResultItemTemplate
