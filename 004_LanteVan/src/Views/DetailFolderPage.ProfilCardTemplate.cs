@@ -8,7 +8,7 @@ namespace LanteVan.Views
 {
     public partial class DetailFolderPage : ContentPage
     {
-        private sealed partial class ef
+        private sealed partial class ProfilCardTemplate
         {
             internal object[] parentValues;
 

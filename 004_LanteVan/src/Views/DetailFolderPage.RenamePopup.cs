@@ -9,7 +9,7 @@ namespace LanteVan.Views
 {
     public partial class DetailFolderPage : ContentPage
     {
-        private sealed partial class eg
+        private sealed partial class RenameFolderPopupTemplate
         {
             internal object LoadDataTemplate()
             {

@@ -15,8 +15,8 @@ namespace LanteVan.Views
         public DetailFolderPage()
 		{
 			InitializeComponent();			
-            ListViewProfils.ItemTemplate = new DataTemplate(() => new ef { parentValues = new object[] { this } }.LoadDataTemplate());
-            popupLayout.PopupView.ContentTemplate = new DataTemplate(() => new eg().LoadDataTemplate());
+            ListViewProfils.ItemTemplate = new DataTemplate(() => new ProfilCardTemplate { parentValues = new object[] { this } }.LoadDataTemplate());
+            popupLayout.PopupView.ContentTemplate = new DataTemplate(() => new RenameFolderPopupTemplate().LoadDataTemplate());
         }
 
         void popupLayout_Closing(System.Object sender, Syncfusion.XForms.Core.CancelEventArgs e)

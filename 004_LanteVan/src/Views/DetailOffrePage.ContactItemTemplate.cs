@@ -5,7 +5,7 @@ namespace LanteVan.Views
 {
 	public partial class DetailOffrePage : global::Xamarin.Forms.ContentPage
 	{
-		private sealed partial class el
+		private sealed partial class ContactItemTemplate
 		{
 			internal object[] parentValues;
 

@@ -17,7 +17,7 @@ namespace LanteVan.Views
         {
             InitializeComponent();
             BindableLayout.SetItemTemplate(SkillsLayout, CreateSkillTemplate());
-            BindableLayout.SetItemTemplate(ContactsLayout, new DataTemplate(new el().LoadDataTemplate));
+            BindableLayout.SetItemTemplate(ContactsLayout, new DataTemplate(new ContactItemTemplate().LoadDataTemplate));
         }
 
         private void ScrollView_Scrolled(object sender, ScrolledEventArgs e)
