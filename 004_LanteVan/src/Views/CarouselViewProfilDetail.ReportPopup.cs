@@ -14,7 +14,7 @@ namespace LanteVan.Views
         /// Loads the data template.
         /// </summary>
         /// <returns>The data template.</returns>
-        internal static object LoadDataTemplate()
+        internal static object LoadReportTemplate()
         {
             var safeThickness = SafeAreaRegulator.SafeThickness;
             var serviceProvider = new Xamarin.Forms.Xaml.Internals.XamlServiceProvider();

@@ -7,7 +7,7 @@ namespace LanteVan.Views
 {
     public partial class PropositionDetailPage : ContentPage
     {
-        private object LoadDataTemplate()
+        private object CreateRejectCandidaturePopupContent()
         {
             var closeImageButton = new ImageButton
             {

@@ -15,7 +15,7 @@ namespace LanteVan.Views
         {
             InitializeComponent();
             popupLayout.PopupView.ContentTemplate = new DataTemplate(CreateAcceptCandidaturePopupContent);
-            popupLayoutReject.PopupView.ContentTemplate = new DataTemplate(LoadDataTemplate);
+            popupLayoutReject.PopupView.ContentTemplate = new DataTemplate(CreateRejectCandidaturePopupContent);
         }
 
         void popupLayout_Closing(object sender, CancelEventArgs e)

@@ -9,7 +9,7 @@ namespace LanteVan.Views.Components
     {
         public ExpandableReportView()
         {
-            Content = (View)CarouselViewProfilDetail.LoadDataTemplate();
+            Content = (View)CarouselViewProfilDetail.LoadReportTemplate();
         }
     }
 }

@@ -8,7 +8,7 @@ namespace LanteVan.Views.SearchResultPage
 {
     public partial class SearchResultPage : ContentPage
     {
-        private DataTemplate LoadDataTemplate()
+        private DataTemplate CreateSaveAbonnementPopupTemplate()
         {
             var safeAreaThickness = SafeAreaRegulator.SafeThickness;
             DataTemplate popUp = new DataTemplate(() =>

@@ -100,7 +100,7 @@ namespace LanteVan.Views.SearchResultPage
             public object[] parentValues;
             public SearchResultPage root;
 
-            public object LoadDataTemplate() => root.LoadDataTemplate().CreateContent();
+            public object LoadDataTemplate() => root.CreateSaveAbonnementPopupTemplate().CreateContent();
         }
     }
 }
