@@ -15,19 +15,19 @@ namespace LanteVan.Views
 			return new global::Xamarin.Forms.DataTemplate(delegate
 			{
 				var panel = new StackLayout {};
-				NameScope.SetNameScope((BindableObject)panel, new NameScope());
+				NameScope.SetNameScope(panel, new NameScope());
 				panel.SetValue(Xamarin.Forms.Layout.PaddingProperty, new global::Xamarin.Forms.Thickness(8d, 10d));
 				panel.SetValue(Xamarin.Forms.VisualElement.BackgroundColorProperty, UIConstants.CLASSICAL_BLUE);
-				var flexFolderList2 = new global::LanteVan.Views.Components.FlexFolderList.FlexFolderContainer
+				var folderContainer = new global::LanteVan.Views.Components.FlexFolderList.FlexFolderContainer
 				{
 					CanAddOrDeleteFolders = true,
 				};
-				flexFolderList2.SetValue(Xamarin.Forms.Grid.RowProperty, 2);
-				flexFolderList2.SetBinding(FlexFolderContainer.ItemsSourceProperty, new Binding("SubElementRecrutement"));
-				flexFolderList2.SetValue(Xamarin.Forms.VisualElement.BackgroundColorProperty, Xamarin.Forms.Color.Transparent);
-				flexFolderList2.SetBinding(FlexFolderContainer.CommandRemoveFolderProperty, new Binding("BindingContext.RemoveFromFolderCommand", source: FindByName("ContainerPage")));
-				flexFolderList2.SetBinding(FlexFolderContainer.CommandAddFolderProperty, new Binding("BindingContext.AddFolderCommand", source: FindByName("ContainerPage")));
-				panel.Children.Add(flexFolderList2);
+				folderContainer.SetValue(Xamarin.Forms.Grid.RowProperty, 2);
+				folderContainer.SetBinding(FlexFolderContainer.ItemsSourceProperty, new Binding("SubElementRecrutement"));
+				folderContainer.SetValue(Xamarin.Forms.VisualElement.BackgroundColorProperty, Xamarin.Forms.Color.Transparent);
+				folderContainer.SetBinding(FlexFolderContainer.CommandRemoveFolderProperty, new Binding("BindingContext.RemoveFromFolderCommand", source: FindByName("ContainerPage")));
+				folderContainer.SetBinding(FlexFolderContainer.CommandAddFolderProperty, new Binding("BindingContext.AddFolderCommand", source: FindByName("ContainerPage")));
+				panel.Children.Add(folderContainer);
 				return panel;
 			});
 		}
