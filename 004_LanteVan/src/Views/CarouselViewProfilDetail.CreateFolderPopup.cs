@@ -15,13 +15,11 @@ namespace LanteVan.Views
 
         internal static View LoadAddToFolderTemplate()
         {
-            Thickness safeThickness = SafeAreaRegulator.SafeThickness;
-
             return new Grid
             {
                 BackgroundColor = Color.White,
                 Margin = new Thickness(0),
-                Padding = safeThickness,
+                Padding = SafeAreaRegulator.SafeThickness,
                 RowDefinitions =
                 {
                     new RowDefinition { Height = new GridLength(42) },

@@ -16,7 +16,6 @@ namespace LanteVan.Views
         /// <returns>The data template.</returns>
         internal static object LoadReportTemplate()
         {
-            var safeThickness = SafeAreaRegulator.SafeThickness;
             var serviceProvider = new Xamarin.Forms.Xaml.Internals.XamlServiceProvider();
 
             var closeImageButton = new ImageButton
@@ -81,7 +80,7 @@ namespace LanteVan.Views
             {
                 BackgroundColor = Color.White,
                 Margin = new Thickness(0),
-                Padding = safeThickness,
+                Padding = SafeAreaRegulator.SafeThickness,
                 RowDefinitions =
                     {
                         new RowDefinition { Height = (GridLength)new GridLengthTypeConverter().ConvertFromInvariantString("42") },

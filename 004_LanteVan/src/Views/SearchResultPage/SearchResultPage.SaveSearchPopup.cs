@@ -11,7 +11,7 @@ namespace LanteVan.Views.SearchResultPage
         private DataTemplate CreateSaveAbonnementPopupTemplate()
         {
             var safeAreaThickness = SafeAreaRegulator.SafeThickness;
-            DataTemplate popUp = new DataTemplate(() =>
+            return new DataTemplate(() =>
             {
                 Grid PopUpGrid = new Grid
                 {
@@ -124,8 +124,6 @@ namespace LanteVan.Views.SearchResultPage
 
                 return PopUpGrid;
             });
- 
-            return popUp;
         }
 
         private static string GetWording(string key)
