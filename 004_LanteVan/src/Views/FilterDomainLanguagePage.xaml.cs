@@ -28,11 +28,11 @@ namespace LanteVan.Views
                 listView.DataSource.GroupDescriptors.Add(new GroupDescriptor()
                 {
                     PropertyName = "Key",
-                    KeySelector = (object obj1) =>
+                    KeySelector = (object obj) =>
                     {
-                        var item = obj1 as Network.Facades.EX018.CodeLibelleLibelleLongFragRecruteur;
+                        var item = obj as Network.Facades.EX018.CodeLibelleLibelleLongFragRecruteur;
                         return item != null
-                            ? ((Network.Facades.EX018.CodeLibelle)item).libelle[0].ToString().ToUpper()
+                            ? item.libelle[0].ToString().ToUpper()
                             : null;
                     }
                 });

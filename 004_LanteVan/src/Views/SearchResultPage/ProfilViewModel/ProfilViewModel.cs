@@ -523,11 +523,11 @@ namespace LanteVan.Views.SearchResultPage.ProfilViewModel
                         // typeElement values with no matching case, and competence types other
                         // than STRUCTUREE, LIBRE and QUALITEPRO, are dropped from all four
                         // lists.
-                        CompetenceLanguePermisEnum typeElement = (CompetenceLanguePermisEnum)competence.typeElement;
+                        CompetenceLanguePermisEnum typeElement = competence.typeElement;
                         switch (typeElement)
                         {
                             case CompetenceLanguePermisEnum.COMPETENCE:
-                                TypeCompetenceEnum typeCompetence = (TypeCompetenceEnum)competence.typeCompetence;
+                                TypeCompetenceEnum typeCompetence = competence.typeCompetence;
                                 switch (typeCompetence)
                                 {
                                     case TypeCompetenceEnum.STRUCTUREE:
