@@ -158,7 +158,7 @@ namespace LanteVan.ViewModels
         {
             try
             {
-                _busyIndicatorService.ShowBusyDialog(AcceptDPD(), "DefaultBusyDialogView");
+                _busyIndicatorService.ShowBusyDialog(AcceptPDP(), "DefaultBusyDialogView");
             }
             catch
             {
@@ -168,7 +168,7 @@ namespace LanteVan.ViewModels
         /// <summary>
         /// Envoie de la retenue d'une pdp
         /// </summary>
-        private async Task AcceptDPD()
+        private async Task AcceptPDP()
         {
             try
             {
@@ -198,7 +198,7 @@ namespace LanteVan.ViewModels
             try
             {
                 UtilitiesServicesLocator.TagCommanderService.SendTags(new string[] { "Name=Promotion_profil::Detail_CV::Conserver", "eventType=click", "typeClick=A", "PageOfClick=Promotion_profil::Detail_CV" });
-                _busyIndicatorService.ShowBusyDialog(ProlongDPD(), "DefaultBusyDialogView");
+                _busyIndicatorService.ShowBusyDialog(ProlongPDP(), "DefaultBusyDialogView");
             }
             catch (Exception ex)
             {
@@ -210,7 +210,7 @@ namespace LanteVan.ViewModels
         /// <summary>
         /// Envoie la prolongation de la pdp
         /// </summary>
-        private async Task ProlongDPD()
+        private async Task ProlongPDP()
         {
             bool success = await EX005_Proposition.ExtendPromotion(CurrentItem.IDPDP);
             if (success)
@@ -422,12 +422,12 @@ namespace LanteVan.ViewModels
                 UtilitiesServicesLocator.TagCommanderService.SendTags(new string[] { "Name=Detail_CV::Suppr_CV_dossier", "eventType=click", "typeClick=A", "PageOfClick=Detail_CV" });
                 string name = elementRecrutement.listeDossierContenantLeProfil.FirstOrDefault(x => x.idDossier == elementRecrutement.idDossier)?.nomDossier;
                 string body = _configurationService.GetWording("CarouselProfilDetailPagePopUpRemoveFolderMessage").Replace("<FOLDER_NAME>", name);
-                var hasBeenDenied = await _dialogService.DisplayAlertAsync(_configurationService.GetWording("CarouselProfilDetailPagePopUpRemoveFolderTitle"),
+                var confirmed = await _dialogService.DisplayAlertAsync(_configurationService.GetWording("CarouselProfilDetailPagePopUpRemoveFolderTitle"),
                     body,
                      _configurationService.GetWording("Global.Ok"),
                     _configurationService.GetWording("Global.Cancel"));
 
-                if (hasBeenDenied)
+                if (confirmed)
                 {
                     UtilitiesServicesLocator.TagCommanderService.SendTags(new string[] { "Name=Detail_CV::Suppr_CV_dossier::Valider", "eventType=click", "typeClick=A", "PageOfClick=Detail_CV" });
                     bool successful = await _folderManagerService.RemoveProfilFromFolder(CurrentItem.Profil, elementRecrutement);
@@ -787,13 +787,13 @@ namespace LanteVan.ViewModels
                     }
                     else
                     {
-                        byte[] stream = await EX032_RestitutionPFCEM.GetDownloadFileByteArray(CurrentItem.Profil.idRci.ToString(), document.idGed, System.Threading.CancellationToken.None);
-                        byte[] bytes = stream.ToArray();
+                        byte[] downloadedBytes = await EX032_RestitutionPFCEM.GetDownloadFileByteArray(CurrentItem.Profil.idRci.ToString(), document.idGed, System.Threading.CancellationToken.None);
+                        byte[] bytes = downloadedBytes.ToArray();
 
                         _storageService.SaveByteObject(document.idGed + ".pdf", bytes);
 
-                        string stringfile = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData);
-                        await Launcher.OpenAsync(new OpenFileRequest { File = new ReadOnlyFile(stringfile + "/" + document.idGed + ".pdf") });
+                        string localFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData);
+                        await Launcher.OpenAsync(new OpenFileRequest { File = new ReadOnlyFile(localFolder + "/" + document.idGed + ".pdf") });
                     }
                 }
                 else if (Device.RuntimePlatform == "iOS")

@@ -30,13 +30,13 @@ namespace LanteVan.ViewModels
 			// "idrci"; callers must use these keys.
 			string pdfFileName = parameters.GetValue<string>("PdfDocumentStream");
 
-			string IdRcin = parameters.GetValue<string>("idrci");
+			string idRci = parameters.GetValue<string>("idrci");
 
 			// If the download throws for any reason, the page navigates back rather than staying
 			// without a document.
 			try
 			{
-				PdfDocumentStream = await EX032_RestitutionPFCEM.GetDownloadFile(IdRcin, pdfFileName, System.Threading.CancellationToken.None);
+				PdfDocumentStream = await EX032_RestitutionPFCEM.GetDownloadFile(idRci, pdfFileName, System.Threading.CancellationToken.None);
 			}
 			catch
 			{
