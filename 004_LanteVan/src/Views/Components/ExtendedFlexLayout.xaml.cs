@@ -47,18 +47,18 @@ namespace LanteVan.Views.Components
 
             if (oldVal != null)
             {
-                if (oldVal is INotifyCollectionChanged r)
+                if (oldVal is INotifyCollectionChanged collection)
                 {
-                    r.CollectionChanged -= flexLayout.ItemChangedWithBindableSource;
+                    collection.CollectionChanged -= flexLayout.ItemChangedWithBindableSource;
                 }
             }
 
 
             if (newVal != null)
             {
-                if (newVal is INotifyCollectionChanged r)
+                if (newVal is INotifyCollectionChanged collection)
                 {
-                    r.CollectionChanged += flexLayout.ItemChangedWithBindableSource;
+                    collection.CollectionChanged += flexLayout.ItemChangedWithBindableSource;
                 }
             }
 
@@ -85,15 +85,15 @@ namespace LanteVan.Views.Components
         {
             if (e.Action == NotifyCollectionChangedAction.Add && sender != null)
             {
-                var s = sender as IList<CartoucheFermable>;
-                if(s.Count > 0)
-                    Children.Add(CreateChildView(s.Last()));
+                var items = sender as IList<CartoucheFermable>;
+                if(items.Count > 0)
+                    Children.Add(CreateChildView(items.Last()));
             }
             else if (e.Action == NotifyCollectionChangedAction.Remove && sender != null)
             {
                 Children.Clear();
-                var s = sender as IList<CartoucheFermable>;
-                foreach(var element in s)
+                var items = sender as IList<CartoucheFermable>;
+                foreach(var element in items)
                     Children.Add(CreateChildView(element));
             }
         }

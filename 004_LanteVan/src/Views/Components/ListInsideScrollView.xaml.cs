@@ -39,31 +39,31 @@ namespace LanteVan.Views.Components
         /// </summary>
         private static void OnItemsSourceChanged(BindableObject bindable, object oldVal, object newVal)
         {
-            ListInsideScrollView flexFolderContainer = (ListInsideScrollView)bindable;
+            ListInsideScrollView list = (ListInsideScrollView)bindable;
 
             if (oldVal != null)
             {
                 if (oldVal is INotifyCollectionChanged)
                 {
-                    ((INotifyCollectionChanged)oldVal).CollectionChanged -= flexFolderContainer.ItemChangedWithBindableSource;
+                    ((INotifyCollectionChanged)oldVal).CollectionChanged -= list.ItemChangedWithBindableSource;
                 }
             }
             if (newVal != null)
             {
                 if (newVal is INotifyCollectionChanged)
                 {
-                    ((INotifyCollectionChanged)newVal).CollectionChanged += flexFolderContainer.ItemChangedWithBindableSource;
+                    ((INotifyCollectionChanged)newVal).CollectionChanged += list.ItemChangedWithBindableSource;
                 }
             }
 
-            var view = newVal as IEnumerable;
-            flexFolderContainer.Children.Clear();
+            var items = newVal as IEnumerable;
+            list.Children.Clear();
             {
-                if (view != null)
+                if (items != null)
                 {
-                    foreach (var item in view)
+                    foreach (var item in items)
                     {
-                        flexFolderContainer.Children.Add(flexFolderContainer.CreateChildView(item));
+                        list.Children.Add(list.CreateChildView(item));
                     }
                 }
                 
@@ -80,10 +80,10 @@ namespace LanteVan.Views.Components
             {
                 if (sender != null)
                 {
-                    var senders = sender as IList<CartoucheFermable>;
-                    if (senders.Count > 0)
+                    var items = sender as IList<CartoucheFermable>;
+                    if (items.Count > 0)
                     {
-                        this.Children.Insert(e.NewStartingIndex, CreateChildView(senders[e.NewStartingIndex]));
+                        this.Children.Insert(e.NewStartingIndex, CreateChildView(items[e.NewStartingIndex]));
                     }
                 }
 
@@ -92,10 +92,10 @@ namespace LanteVan.Views.Components
                 if (sender != null)
                 {
                     this.Children.Clear();
-                    var senders = sender as IList<CartoucheFermable>;
-                    foreach (var send in senders)
+                    var items = sender as IList<CartoucheFermable>;
+                    foreach (var item in items)
                     {
-                        this.Children.Add(CreateChildView(send));
+                        this.Children.Add(CreateChildView(item));
                     }
 
                 }

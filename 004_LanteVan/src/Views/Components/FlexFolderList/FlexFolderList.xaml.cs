@@ -98,14 +98,14 @@ namespace LanteVan.Views.Components.FlexFolderList
                 }
             }
 
-            var view = newVal as IEnumerable;
+            var items = newVal as IEnumerable;
             flexFolderContainer.Children.Clear();
-            if (view != null)
+            if (items != null)
             {
                 
                 if(!(flexFolderContainer.CanAddOrDeleteFolders))
                     flexFolderContainer.Children.Add(flexFolderContainer.AddFirstImage());
-                foreach (var item in view)
+                foreach (var item in items)
                 {
                         
                                 
@@ -124,13 +124,13 @@ namespace LanteVan.Views.Components.FlexFolderList
         /// </summary>
         private void ItemChangedWithBindableSource(object sender, NotifyCollectionChangedEventArgs e)
         {
-            var senders = sender as IList<ElementRecrutement>;
+            var items = sender as IList<ElementRecrutement>;
             this.Children.Clear();
-            if (senders != null && senders.Count > 0)
+            if (items != null && items.Count > 0)
             {
                 if (!(this.CanAddOrDeleteFolders))
                     this.Children.Add(AddFirstImage());
-                foreach (var item in senders)
+                foreach (var item in items)
                 {
                     this.Children.Add(CreateChildView(item));
                 }
@@ -148,7 +148,7 @@ namespace LanteVan.Views.Components.FlexFolderList
         private View CreateChildView(object item)
         {
             
-            var vm = item as ElementRecrutement;
+            var element = item as ElementRecrutement;
             Grid grid = new Grid();
             // Labels get 4 units of vertical padding in edit mode and 1 in read-only mode.
             StackLayout litleFrame = new StackLayout()
@@ -180,7 +180,7 @@ namespace LanteVan.Views.Components.FlexFolderList
                 FontSize = this.CanAddOrDeleteFolders?14:12,
                 TextColor = CanAddOrDeleteFolders ? UIConstants.DARKER_BLUE : UIConstants.YELLOW,
                 FontAttributes = FontAttributes.Bold,
-                Text = vm.listeDossierContenantLeProfil.FirstOrDefault(x => x.idDossier == vm.idDossier)?.nomDossier,
+                Text = element.listeDossierContenantLeProfil.FirstOrDefault(x => x.idDossier == element.idDossier)?.nomDossier,
                 VerticalOptions = LayoutOptions.Center,
                 HorizontalOptions = LayoutOptions.Center,
                 VerticalTextAlignment = TextAlignment.Center,
@@ -202,10 +202,10 @@ namespace LanteVan.Views.Components.FlexFolderList
 
 
                 };
-                // vm is captured once per label, so each cross removes its own folder.
+                // element is captured once per label, so each cross removes its own folder.
                 removeFolder.Clicked += ((object sender, EventArgs e) =>
                 {
-                    Execute(CommandRemoveFolder,vm);
+                    Execute(CommandRemoveFolder,element);
 
                 });
                 grid.Children.Add(
