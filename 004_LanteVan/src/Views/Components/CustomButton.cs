@@ -27,7 +27,7 @@ namespace LanteVan.Views.Components
             control.DisabledTextColor = (Color)newValue;
         }
 
-        private static void TitleTextPropertyChanged(BindableObject bindable, object oldValue, object newValue)
+        private static void DisableBackGroundPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
             var control = (CustomButton)bindable;
             control.DisableBackGroundColor = (Color)newValue;
@@ -40,7 +40,7 @@ namespace LanteVan.Views.Components
                 defaultValue: Color.FromHex("#f9c6cb"),
                 declaringType: typeof(CustomButton),
                 defaultBindingMode: BindingMode.TwoWay,
-                propertyChanged: TitleTextPropertyChanged);
+                propertyChanged: DisableBackGroundPropertyChanged);
 
         public static readonly BindableProperty DisabledTextProperty =
             BindableProperty.Create(

@@ -185,10 +185,10 @@ namespace LanteVan.Views.SearchResultPage.ProfilViewModel
         }
 
         private DelegateCommand _showHideFolders;
-        public DelegateCommand ShowHideFoldersCommand => _showHideFolders ?? (_showHideFolders = new DelegateCommand(ExecuteAShowHideFoldersCommand));
+        public DelegateCommand ShowHideFoldersCommand => _showHideFolders ?? (_showHideFolders = new DelegateCommand(ExecuteShowHideFoldersCommand));
 
         [SafeCommand]
-        private void ExecuteAShowHideFoldersCommand()
+        private void ExecuteShowHideFoldersCommand()
         {
             FolderVisibility = !FolderVisibility;
         }
