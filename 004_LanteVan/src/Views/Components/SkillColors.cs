@@ -12,7 +12,7 @@ namespace LanteVan.Views.Components
         public static Color KnowledgeText { get => Color.FromHex("#10816C"); }
         public static Color SocialSkill { get => Color.FromHex("#E6F4FF"); }
         public static Color SocialSkillText { get => Color.FromHex("#24739D"); }
-        public static Color Hobbies { get => Color.FromHex("#F0F0F0"); }
+        public static Color Hobbies { get => Constants.UIConstants.LIGHT_GRAY; }
         public static Color HobbiesText { get => Color.FromHex("#000000"); }
     }
 }
