@@ -51,10 +51,10 @@ namespace LanteVan.Views.SearchResultPage
         {
             try
             {
-                SearchResultPageViewModel conn = BindingContext as SearchResultPageViewModel;
-                if (conn.ShowCreateAbonnement)
+                SearchResultPageViewModel vm = BindingContext as SearchResultPageViewModel;
+                if (vm.ShowCreateAbonnement)
                 {
-                    conn.ShowCreateAbonnement = false;
+                    vm.ShowCreateAbonnement = false;
                     return true;
                 }
                 else
