@@ -925,7 +925,7 @@ namespace LanteVan.ViewModels
                 }
                 else
                 {
-                    AddToFolderBydyIndicator(CurrentItem, chosenFolder);
+                    AddToFolderBusyIndicated(CurrentItem, chosenFolder);
                 }
             }
             else if (parameters.ContainsKey("index"))
@@ -974,7 +974,7 @@ namespace LanteVan.ViewModels
             base.OnNavigatedFrom(parameters);
         }
 
-        private async Task AddToFolderBydyIndicator(Views.SearchResultPage.ProfilViewModel.ProfilViewModel profil, Dossier chosenFolder)
+        private async Task AddToFolderBusyIndicated(Views.SearchResultPage.ProfilViewModel.ProfilViewModel profil, Dossier chosenFolder)
         {
             try
             {
