@@ -51,10 +51,10 @@ namespace LanteVan.Views.SearchResultPage
         {
             try
             {
-                SearchResultPageViewModel conn = BindingContext as SearchResultPageViewModel;
-                if (conn.ShowCreateAbonnement)
+                SearchResultPageViewModel vm = BindingContext as SearchResultPageViewModel;
+                if (vm.ShowCreateAbonnement)
                 {
-                    conn.ShowCreateAbonnement = false;
+                    vm.ShowCreateAbonnement = false;
                     return true;
                 }
                 else
@@ -67,7 +67,7 @@ namespace LanteVan.Views.SearchResultPage
 
         }
 
-        // Modèles que InitializeComponent (SearchResultPage.2) confie à la liste, au bandeau et au popup
+        // Modèles que InitializeComponent (SearchResultPage.Layout) confie à la liste, au bandeau et au popup
 
         // Fiche d'un profil : le modèle "LoadDataTemplate" des ressources de SearchResultPage.xaml
         private class SearchResultItemTemplate
@@ -100,7 +100,7 @@ namespace LanteVan.Views.SearchResultPage
             public object[] parentValues;
             public SearchResultPage root;
 
-            public object LoadDataTemplate() => root.LoadDataTemplate().CreateContent();
+            public object LoadDataTemplate() => root.CreateSaveAbonnementPopupTemplate().CreateContent();
         }
     }
 }

@@ -14,9 +14,8 @@ namespace LanteVan.Views
         /// Loads the data template.
         /// </summary>
         /// <returns>The data template.</returns>
-        internal static object LoadDataTemplate()
+        internal static object LoadReportTemplate()
         {
-            var safeThickness = SafeAreaRegulator.SafeThickness;
             var serviceProvider = new Xamarin.Forms.Xaml.Internals.XamlServiceProvider();
 
             var closeImageButton = new ImageButton
@@ -81,7 +80,7 @@ namespace LanteVan.Views
             {
                 BackgroundColor = Color.White,
                 Margin = new Thickness(0),
-                Padding = safeThickness,
+                Padding = SafeAreaRegulator.SafeThickness,
                 RowDefinitions =
                     {
                         new RowDefinition { Height = (GridLength)new GridLengthTypeConverter().ConvertFromInvariantString("42") },

@@ -8,10 +8,10 @@ namespace LanteVan.Views.SearchResultPage
 {
     public partial class SearchResultPage : ContentPage
     {
-        private DataTemplate LoadDataTemplate()
+        private DataTemplate CreateSaveAbonnementPopupTemplate()
         {
             var safeAreaThickness = SafeAreaRegulator.SafeThickness;
-            DataTemplate popUp = new DataTemplate(() =>
+            return new DataTemplate(() =>
             {
                 Grid PopUpGrid = new Grid
                 {
@@ -124,8 +124,6 @@ namespace LanteVan.Views.SearchResultPage
 
                 return PopUpGrid;
             });
- 
-            return popUp;
         }
 
         private static string GetWording(string key)
