@@ -15,8 +15,7 @@ namespace LanteVan.Views
     {
         private static string GetWording(string key)
         {
-            var extension = new GetWordingExtension { Text = key };
-            return ((IMarkupExtension<string>)extension).ProvideValue(null);
+            return new GetWordingExtension { Text = key }.ProvideValue(null);
         }
 
         internal static object LoadRejectPromotionPopUpTemplate()

@@ -33,10 +33,10 @@ namespace LanteVan.Views
                 HeightRequest = 40,
                 Margin = new Thickness(5,0,0,0),
                 SuggestionMode = Syncfusion.XForms.ComboBox.SuggestionMode.StartsWith,
-                Watermark = ((IMarkupExtension<string>)new Utilities.Xaml.MarkupExtensions.GetWordingExtension
+                Watermark = new Utilities.Xaml.MarkupExtensions.GetWordingExtension
                 {
                     Text = "CarouselProfilDetailPagePopUpReportProfilSubTitle"
-                }).ProvideValue(serviceProvider),
+                }.ProvideValue(serviceProvider),
                 DisplayMemberPath = "libelle",
                 IsEditableMode = false,
                 IgnoreDiacritic = false,
@@ -52,10 +52,10 @@ namespace LanteVan.Views
 
             var cancelButton = new Button
             {
-                Text = ((IMarkupExtension<string>)new Utilities.Xaml.MarkupExtensions.GetWordingExtension
+                Text = new Utilities.Xaml.MarkupExtensions.GetWordingExtension
                 {
                     Text = "CarouselProfilDetailPagePopUpReportProfilAnnulerBouton"
-                }).ProvideValue(serviceProvider),
+                }.ProvideValue(serviceProvider),
                 FontSize = (double)new FontSizeConverter().ConvertFromInvariantString("18"),
                 BorderColor = UIConstants.CLASSICAL_BLUE,
                 BorderWidth = 1,
@@ -66,10 +66,10 @@ namespace LanteVan.Views
 
             var sendButton = new Button
             {
-                Text = ((IMarkupExtension<string>)new Utilities.Xaml.MarkupExtensions.GetWordingExtension
+                Text = new Utilities.Xaml.MarkupExtensions.GetWordingExtension
                 {
                     Text = "CarouselProfilDetailPagePopUpReportProfilEnvoyerBouton"
-                }).ProvideValue(serviceProvider),
+                }.ProvideValue(serviceProvider),
                 FontSize = (double)new FontSizeConverter().ConvertFromInvariantString("18"),
                 BackgroundColor = UIConstants.RASPBERRY_COLOR,
                 TextColor = Color.White,
@@ -103,10 +103,10 @@ namespace LanteVan.Views
                             {
                                 new Label
                                 {
-                                    Text = ((IMarkupExtension<string>)new Utilities.Xaml.MarkupExtensions.GetWordingExtension
+                                    Text = new Utilities.Xaml.MarkupExtensions.GetWordingExtension
                                     {
                                         Text = "CarouselProfilDetailPagePopUpReportProfilTitle"
-                                    }).ProvideValue(serviceProvider),
+                                    }.ProvideValue(serviceProvider),
                                     TextColor = UIConstants.CHARCOAL_BLACK,
                                     FontAttributes = (FontAttributes)new FontAttributesConverter().ConvertFromInvariantString("Bold"),
                                     FontSize = (double)new FontSizeConverter().ConvertFromInvariantString("18"),
@@ -120,10 +120,10 @@ namespace LanteVan.Views
                         {
                             new Label
                             {
-                                Text = ((IMarkupExtension<string>)new Utilities.Xaml.MarkupExtensions.GetWordingExtension
+                                Text = new Utilities.Xaml.MarkupExtensions.GetWordingExtension
                                 {
                                     Text = "CarouselProfilDetailPagePopUpReportProfilSubTitle"
-                                }).ProvideValue(serviceProvider),
+                                }.ProvideValue(serviceProvider),
                                 TextColor = UIConstants.CHARCOAL_BLACK,
                                 Margin = new Thickness(5, 8, 5, 0),
                                 FontAttributes = (FontAttributes)new FontAttributesConverter().ConvertFromInvariantString("Bold"),
@@ -150,10 +150,10 @@ namespace LanteVan.Views
                         {
                             new Label
                             {
-                                Text = ((IMarkupExtension<string>)new Utilities.Xaml.MarkupExtensions.GetWordingExtension
+                                Text = new Utilities.Xaml.MarkupExtensions.GetWordingExtension
                                 {
                                     Text = "CarouselProfilDetailPagePopUpReportProfilInformationText"
-                                }).ProvideValue(serviceProvider),
+                                }.ProvideValue(serviceProvider),
                                 TextColor = UIConstants.CHARCOAL_BLACK,
                                 Margin = new Thickness(5, 8, 5, 0),
                                 FontSize = (double)new FontSizeConverter().ConvertFromInvariantString("15")

@@ -131,7 +131,7 @@ namespace LanteVan.Views
 
             private static string GetWording(string key)
             {
-                return ((IMarkupExtension<string>)new GetWordingExtension { Text = key }).ProvideValue(null);
+                return new GetWordingExtension { Text = key }.ProvideValue(null);
             }
         }
     }

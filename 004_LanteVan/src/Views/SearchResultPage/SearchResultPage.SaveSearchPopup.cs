@@ -128,7 +128,7 @@ namespace LanteVan.Views.SearchResultPage
 
         private static string GetWording(string key)
         {
-            return ((IMarkupExtension<string>)new GetWordingExtension { Text = key }).ProvideValue(null);
+            return new GetWordingExtension { Text = key }.ProvideValue(null);
         }
     }
 }
