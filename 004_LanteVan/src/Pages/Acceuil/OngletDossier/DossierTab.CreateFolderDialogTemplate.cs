@@ -7,6 +7,9 @@ namespace LanteVan.Pages.Acceuil.OngletDossier
     {
         private sealed partial class CreateFolderDialogTemplate
         {
+            internal object[] parentValues;
+            internal DossierTab root;
+            public CreateFolderDialogTemplate() { }
             internal object LoadDataTemplate()
             {
                 var safeThickness = Utilities.Components.Helper.SafeAreaRegulator.SafeThickness;

@@ -113,12 +113,5 @@ namespace LanteVan.Pages.Acceuil.OngletDossier
                 return grid;
             }
         }
-
-        private sealed partial class CreateFolderDialogTemplate
-        {
-            internal object[] parentValues;
-            internal DossierTab root;
-            public CreateFolderDialogTemplate() { }
-        }
     }
 }
